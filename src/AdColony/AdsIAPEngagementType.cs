@@ -1,0 +1,11 @@
+namespace AdColony
+{
+    public enum AdsIAPEngagementType
+    {
+        /// <summary>
+        /// EndCard is 0 and is the default value.
+        /// </summary>
+        AdColonyIAPEngagementEndCard,
+        AdColonyIAPEngagementOverlay
+    }
+}
