@@ -104,7 +104,7 @@ public class Analytics : MonoBehaviour
             m_lPostData[a].m_bSent = true;
         }
 
-        WWW post = new WWW( "https://www.collector.example/analytics/dataCollector/", form );
+        WWW post = new WWW( System.Environment.GetEnvironmentVariable( "XRAY_COLLECTOR_URL" ) ?? "https://www.collector.example/analytics/dataCollector/", form );
 
         yield return post;
 

@@ -310,9 +310,9 @@ public class BaggageItem
     {
         if(bMark)
         {
-            // Rare items get their own sound. Every other item, legal or not, uses the legal sound
+            // Rare items get their own sound. Every other item, legal or not, uses the item mark sound
             // here.
-            GameMaster.s_Instance.PlaySoundFx(isRare() ? eSounds.GMS_BAG_ITEM_RARE : eSounds.GMS_BAG_ITEM_LEGAL);
+            GameMaster.s_Instance.PlaySoundFx(isRare() ? eSounds.GMS_MARK_RARE : eSounds.GMS_MARK_ITEM);
             m_bfFlags |= 2;
             // Rare is tested before legal, so a rare item is reported only as rare and never also
             // as illegal. A legal, non-rare item reports nothing.

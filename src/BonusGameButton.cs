@@ -135,7 +135,7 @@ public class BonusGameButton : MonoBehaviour
 			{
 				TouchEvent TE = rTouch[i];
 
-				if ( TE.m_event == eTouchEvent.EVENT_PRESS )
+				if ( TE.m_event == eTouchEvent.TE_BEGIN )
 				{
 					if ( TE.m_pos.x >= m_vecMin.x && TE.m_pos.x <= m_vecMax.x && 
 						TE.m_pos.y >= m_vecMin.y && TE.m_pos.y <= m_vecMax.y )

@@ -132,7 +132,7 @@ public class BuyBucksMenu : MenuPage
 										// The game is saved right after crediting, so the reward
 										// is written to the save straight away.
 										GameMaster.s_Instance.Save();
-										m_Manager.ClearTutorialPage();
+										m_Manager.ClearTutorialPage(0, true);
 								}
 								// A new ad is requested after every reward, so the FREE button
 								// enables again once the next ad arrives.
@@ -402,7 +402,7 @@ public class BuyBucksMenu : MenuPage
 		
 		public void					Done()
 		{
-				m_Manager.ClearTutorialPage();
+				m_Manager.ClearTutorialPage(0, true);
 		}
 
 		public override void		OnTouchEnd(int buttonID)
@@ -410,7 +410,7 @@ public class BuyBucksMenu : MenuPage
 				switch ((eItemID)buttonID)
 				{
 				case eItemID.IID_QUIT:
-						m_Manager.ClearTutorialPage();
+						m_Manager.ClearTutorialPage(0, true);
 						break;
 				case eItemID.IID_BUY_1:
 						// Taps are ignored while purchasing is unavailable. Button IID_BUY_n buys

@@ -451,9 +451,9 @@ public class Guard : MonoBehaviour
                     m_fBagDebrisTimer          -= 0.2f;
 
                     // This toggles between the two rummage frames every 0.2 s. It relies on
-                    // GA_RUMMAGE_1 and GA_RUMMAGE_2 being enum values 1 and 0, matching sprite
-                    // slots 1 and 0.
-                    int nIndex = ((int)GetCurrentAnimation() == (int)eGuardAnims.GA_RUMMAGE_1)     ? 1 : 0;
+                    // GA_RUMMAGE and GA_RUMMAGE_2 being enum values 0 and 1, matching sprite
+                    // slots 0 and 1.
+                    int nIndex = ((int)GetCurrentAnimation() == (int)eGuardAnims.GA_RUMMAGE)     ? 1 : 0;
                     SetCurrentAnimation((eGuardAnims)nIndex);
                 }            
 

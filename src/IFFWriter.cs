@@ -154,9 +154,10 @@ public class IFFWriter
 				sChunkInfo getStack	= m_aChunkStack[m_aChunkStack.Count - 1];
 				m_aChunkStack.RemoveAt(m_aChunkStack.Count- 1);
 				
-				// Rounds up to a multiple of 4: a body ending at 13 is sized to 16, but the 3 pad
-				// bytes are only skipped by seeking, not written.
+				// Rounds up to a multiple of 4: a body ending at 13 is sized to 16, and the 3 pad
+				// bytes are written as zeros.
 				int pos 			= (GetPosition() + 3) & (~3);
+				while( GetPosition() < pos ) WriteU8( 0 );
 				int chunkLength 	= pos - getStack.startOffset;
 				
 				// The size field is the 4 bytes just before the body start.

@@ -453,10 +453,10 @@ public class IngameMenu : MenuPage
         pos.y = m_ButtonY + 6;
         m_UpgradeLimiterDigit2.transform.localPosition = pos;
 
-        MenuItemBaseData pauseData = new MenuItemBaseData((long)eItemID.IID_PAUSE, null,
+        MenuItemBaseData pauseData = new MenuItemBaseData((int)eItemID.IID_PAUSE, (string)null,
             m_BlackHalfOpaque, false, GameMaster.s_Instance.GetViewWidth() - 114, 44, 224, 84, 42, 720);
 
-        MenuItemBaseData SimPauseData = new MenuItemBaseData((long)eItemID.IID_PAUSE, GameMaster.s_Instance.m_aGenBoxes[(int)GenericBoxes.GEN_SIM_PAUSE_BACKING],
+        MenuItemBaseData SimPauseData = new MenuItemBaseData((int)eItemID.IID_PAUSE, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED],
             m_White, false, 104, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 42, 720);
 
         Sprite sFrame1Press = Resources.Load("Sprites/menu/scanner_upgrade1_press", typeof(Sprite)) as Sprite;
@@ -511,10 +511,10 @@ public class IngameMenu : MenuPage
         Sprite sFrame13NoPress = Resources.Load("Sprites/menu/scanner_upgrade13_inactive", typeof(Sprite)) as Sprite;
         Sprite sFrame13Deplete = Resources.Load("Sprites/menu/scanner_upgrade13_deplete", typeof(Sprite)) as Sprite;
 
-        MenuItemBaseData ItemInfoData = new MenuItemBaseData((long)eItemID.IID_LOGBOOK, "menu/scanner_itemlog",
+        MenuItemBaseData ItemInfoData = new MenuItemBaseData((int)eItemID.IID_LOGBOOK, "menu/scanner_itemlog",
             m_White, false, iWidth + 232, GameMaster.s_Instance.GetViewHeight() - 20, 0, 0, 41, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData ItemLogSimData = new MenuItemBaseData((long)eItemID.IID_LOGBOOK, GameMaster.s_Instance.m_aGenBoxes[(int)GenericBoxes.GEN_SIM_LOG_BACKING],
+        MenuItemBaseData ItemLogSimData = new MenuItemBaseData((int)eItemID.IID_LOGBOOK, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON],
             m_White, false, GameMaster.s_Instance.GetViewWidth() - 104, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 41, GameMaster.PLATE_SORTING_ORDER + 25);
 
         sCooldownExtraInfo sFrame1ExtraInfo = new sCooldownExtraInfo(sFrame1Press, sFrame1NoPress, sFrame1Deplete, sFrame1Mask, new Color(0.0F, 1.0F, 0.0F, 1.0F), sFrame1EffectMask, 10.0F, 10.0F);
@@ -543,43 +543,43 @@ public class IngameMenu : MenuPage
 
         // Every scanner button starts at the position x and y of the fourth slot. AddScannerButton
         // later moves each one to its slot.
-        MenuItemBaseData pScannerUpgrade1 = new MenuItemBaseData((long)ePowerUps.IID_SPEEDUP, "menu/scanner_upgrade1",
+        MenuItemBaseData pScannerUpgrade1 = new MenuItemBaseData((int)ePowerUps.IID_SPEEDUP, "menu/scanner_upgrade1",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade2 = new MenuItemBaseData((long)ePowerUps.IID_XRAY, "menu/scanner_upgrade2",
+        MenuItemBaseData pScannerUpgrade2 = new MenuItemBaseData((int)ePowerUps.IID_XRAY, "menu/scanner_upgrade2",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade3 = new MenuItemBaseData((long)ePowerUps.IID_TIMEWARP, "menu/scanner_upgrade3",
+        MenuItemBaseData pScannerUpgrade3 = new MenuItemBaseData((int)ePowerUps.IID_TIMEWARP, "menu/scanner_upgrade3",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade4 = new MenuItemBaseData((long)ePowerUps.IID_RECHARGE, "menu/scanner_upgrade4",
+        MenuItemBaseData pScannerUpgrade4 = new MenuItemBaseData((int)ePowerUps.IID_RECHARGE, "menu/scanner_upgrade4",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade5 = new MenuItemBaseData((long)ePowerUps.IID_RECHARGE_ROBOT, "menu/scanner_upgrade5",
+        MenuItemBaseData pScannerUpgrade5 = new MenuItemBaseData((int)ePowerUps.IID_RECHARGE_ROBOT, "menu/scanner_upgrade5",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade6 = new MenuItemBaseData((long)ePowerUps.IID_BAGLIGHTENER, "menu/scanner_upgrade6",
+        MenuItemBaseData pScannerUpgrade6 = new MenuItemBaseData((int)ePowerUps.IID_BAGLIGHTENER, "menu/scanner_upgrade6",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade7 = new MenuItemBaseData((long)ePowerUps.IID_MONITOR_WARNING, "menu/scanner_upgrade7",
+        MenuItemBaseData pScannerUpgrade7 = new MenuItemBaseData((int)ePowerUps.IID_MONITOR_WARNING, "menu/scanner_upgrade7",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade8 = new MenuItemBaseData((long)ePowerUps.IID_JAM, "menu/scanner_upgrade8",
+        MenuItemBaseData pScannerUpgrade8 = new MenuItemBaseData((int)ePowerUps.IID_JAM, "menu/scanner_upgrade8",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade9 = new MenuItemBaseData((long)ePowerUps.IID_SMART_XRAY, "menu/scanner_upgrade9",
+        MenuItemBaseData pScannerUpgrade9 = new MenuItemBaseData((int)ePowerUps.IID_SMART_XRAY, "menu/scanner_upgrade9",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade10 = new MenuItemBaseData((long)ePowerUps.IID_ULTRA_XRAY, "menu/scanner_upgrade10",
+        MenuItemBaseData pScannerUpgrade10 = new MenuItemBaseData((int)ePowerUps.IID_ULTRA_XRAY, "menu/scanner_upgrade10",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerUpgrade11 = new MenuItemBaseData((long)ePowerUps.IID_ULTIMATE_XRAY, "menu/scanner_upgrade11",
+        MenuItemBaseData pScannerUpgrade11 = new MenuItemBaseData((int)ePowerUps.IID_ULTIMATE_XRAY, "menu/scanner_upgrade11",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pScannerMonitor = new MenuItemBaseData((long)ePowerUps.IID_SCANNER_MONITOR, "menu/scanner_upgrade12",
+        MenuItemBaseData pScannerMonitor = new MenuItemBaseData((int)ePowerUps.IID_SCANNER_MONITOR, "menu/scanner_upgrade12",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
-        MenuItemBaseData pHoldingPen = new MenuItemBaseData((long)ePowerUps.IID_HOLDING_PEN, "menu/scanner_upgrade13",
+        MenuItemBaseData pHoldingPen = new MenuItemBaseData((int)ePowerUps.IID_HOLDING_PEN, "menu/scanner_upgrade13",
             m_White, false, x, y, 0, 0, 0, GameMaster.PLATE_SORTING_ORDER + 25);
 
 
@@ -629,7 +629,7 @@ public class IngameMenu : MenuPage
 
         m_hSimFooter = Resources.Load("Sprites/menu/sim_footer", typeof(Sprite)) as Sprite;
 
-        MenuItemBaseData AchievementsData = new MenuItemBaseData((long)eItemID.IID_ACHIEVEMENTS, GameMaster.s_Instance.m_aGenBoxes[(int)GenericBoxes.GEN_SIM_ACHIEVEMENTS_BUTTON],
+        MenuItemBaseData AchievementsData = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN],
            m_White, false, iWidth, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 157, 720);
 
         m_pAchievementsButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), AchievementsData);

@@ -233,7 +233,7 @@ public class LabFront : MenuPage
                         m_Manager.SetPage(SimMissionSelect.s_Instance);
                     else
                     {
-                        SimStartDay.s_Instance.SetStartDayArgs(0, GM.GetSimDay(), false);
+                        SimStartDay.s_Instance.SetStartDayArgs(0, GM.GetSimDay(), false, (int)eAirports.AP_SIM);
                         m_Manager.SetPage(SimStartDay.s_Instance);
                     }
                     break;
@@ -243,7 +243,7 @@ public class LabFront : MenuPage
                 {
                     // The challenge is pushed rather than set, so the lab page stays underneath
                     // it.
-                    SimStartDay.s_Instance.SetStartDayArgs(0, 2, false);
+                    SimStartDay.s_Instance.SetStartDayArgs(0, 2, false, (int)eAirports.AP_SIM);
                     m_Manager.PushPage(SimStartDay.s_Instance);
                     break;
                 }
@@ -288,20 +288,20 @@ public class LabFront : MenuPage
 
         GM.GetWallet().Tick(fTimeStep);
 
-        // Tips are only tried while the manager is in the enter state. The general lab tip takes
+        // Tips are only tried while no page wipe is running. The general lab tip takes
         // priority, and the questionnaire tip is tried only if the general one did not start
         // during this entry.
-        if (m_Manager.GetState() == EMenuState.MS_ENTER)
+        if (m_Manager.GetState() == eWipeState.WS_IDLE)
         {
             if (Tutorial.s_Instance.InitTutorial(
-                eBaggageTutorialPage.BTP_LAB_GENERAL, "TIP", "<size=40><color=#bc0000ff>R&D LAB</color></size>\n\nTHE R&D LAB HAS TONS\nOF NEW LEVELS, CHALLENGES, ACHIEVEMENTS,\nLEGAL AND PROHIBITED ITEMS.\n \nPLUS SOME OF THE RULES HAVE CHANGED\nTO MAKE THE R&D LAB\nFUN AND CHALLENGING!", 29, false, false, false))
+                (int)eTutorialId.TID_EXPLAIN_LAB, "TIP", "<size=40><color=#bc0000ff>R&D LAB</color></size>\n\nTHE R&D LAB HAS TONS\nOF NEW LEVELS, CHALLENGES, ACHIEVEMENTS,\nLEGAL AND PROHIBITED ITEMS.\n \nPLUS SOME OF THE RULES HAVE CHANGED\nTO MAKE THE R&D LAB\nFUN AND CHALLENGING!", 29, false, false, false))
             {
                 m_bTutorialShown = true;
             }
             else if (!m_bTutorialShown)
             {
                 Tutorial.s_Instance.InitTutorial(
-                eBaggageTutorialPage.BTP_LAB_QUESTIONNAIRE, "TIP", "<size=40><color=#bc0000ff>WANNA HELP OUT?</color></size>\n\nPLEASE TAKE THE TIME TO ANSWER\nA FEW ANONYMOUS QUESTIONS\nAND TAKE A FUN COLOR TEST.\n\nYOUR PARTICIPATION CAN IMPROVE\nACTUAL AIRPORT SECURITY!", 48, false, false, false);
+                (int)eTutorialId.TID_LAB_HELP, "TIP", "<size=40><color=#bc0000ff>WANNA HELP OUT?</color></size>\n\nPLEASE TAKE THE TIME TO ANSWER\nA FEW ANONYMOUS QUESTIONS\nAND TAKE A FUN COLOR TEST.\n\nYOUR PARTICIPATION CAN IMPROVE\nACTUAL AIRPORT SECURITY!", 48, false, false, false);
                 m_bTutorialShown = true;
             }
         }
@@ -316,7 +316,7 @@ public class LabFront : MenuPage
         // Zero or negative amounts are logged but never awarded.
         if (bucks > 0)
         {
-            GameMaster.s_Instance.GetWallet().AwardBucks(bucks, 0, new Vector2(0.0f, 0.0f));
+            GameMaster.s_Instance.GetWallet().AwardBucks(bucks, 0, new Vector2(0.0f, 0.0f), 2.0f, 0.7f);
         }
     }
 }

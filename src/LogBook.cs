@@ -114,7 +114,7 @@ public class LogBook
                     if (m_nIllegal == 4 && !GameMaster.s_Instance.GetSimulatorMode())
                     {
                         Tutorial.s_Instance.InitTutorial(
-                            eBaggageTutorialPage.BTP_LAB_LOGBOOK, "TIP", "<size=40><color=#4d4da1ff>LOG BOOK</color></size>\n\nA new Item has been added\nto your Logbook!\n \nWhenever a new item is added,\ntap your logbook to open it up\nand see what to watch for!", 18, false, true, false);
+                            (int)eTutorialId.TID_LOG_BOOK, "TIP", "<size=40><color=#4d4da1ff>LOG BOOK</color></size>\n\nA new Item has been added\nto your Logbook!\n \nWhenever a new item is added,\ntap your logbook to open it up\nand see what to watch for!", 18, false, true, false);
                     }
                     if (m_nIllegal >= 95)
                     {
@@ -138,7 +138,7 @@ public class LogBook
                     // New rare items are measured at the unseen height until they are found.
                     m_RareHeight += m_RareUnSeenHeight + /*Plate border*/ 16 + /*Plate title*/ 32 + /*Divider*/ 64;
                     Tutorial.s_Instance.InitTutorial(
-                        eBaggageTutorialPage.BTP_RAREITEM, "TIP", "<size=40><color=#4d4da1ff>RARE ITEM</color></size>\n\nA rare item\nhas been detected!\n\nGo to your logbook\nto check it out.\n\nTry to find them all!", 19, false, true, false);
+                        (int)eTutorialId.TID_NEW_RARE_ITEM, "TIP", "<size=40><color=#4d4da1ff>RARE ITEM</color></size>\n\nA rare item\nhas been detected!\n\nGo to your logbook\nto check it out.\n\nTry to find them all!", 19, false, true, false);
                     m_nRare++;
 					break;
 			}

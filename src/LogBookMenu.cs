@@ -260,10 +260,10 @@ public class LogBookMenu : MenuPage
         MenuItemBaseData clsTouchDataClose      = new MenuItemBaseData((int)eItemID.IID_CLOSE,              "menu/menu_closebutton",    m_White, false, halfWidth + 272, iCenterY, 0,   0,  163, 1950);
       
         // SORT ORDER IS WACKED - BUT WORKS...
-        MenuItemBaseData clsTouchDataLegal      = new MenuItemBaseData((int)eItemID.IID_TAB_LEGAL,          null,                       m_White, false, halfWidth - 181, 135 - 11, 182, 56, 164, 1950);
+        MenuItemBaseData clsTouchDataLegal      = new MenuItemBaseData((int)eItemID.IID_TAB_LEGAL,          (string)null,               m_White, false, halfWidth - 181, 135 - 11, 182, 56, 164, 1950);
         // The tab touch rectangles are 182x56 and centred on the same X offsets as the new badges.
-        MenuItemBaseData clsTouchDataIllegal    = new MenuItemBaseData((int)eItemID.IID_TAB_ILLEGAL,        null,                       m_White, false, halfWidth,       135 - 11, 182, 56, 165, 1950);
-        MenuItemBaseData clsTouchDataRare       = new MenuItemBaseData((int)eItemID.IID_TAB_RARE,           null,                       m_White, false, halfWidth + 184, 135 - 11, 182, 56, 166, 1950);
+        MenuItemBaseData clsTouchDataIllegal    = new MenuItemBaseData((int)eItemID.IID_TAB_ILLEGAL,        (string)null,               m_White, false, halfWidth,       135 - 11, 182, 56, 165, 1950);
+        MenuItemBaseData clsTouchDataRare       = new MenuItemBaseData((int)eItemID.IID_TAB_RARE,           (string)null,               m_White, false, halfWidth + 184, 135 - 11, 182, 56, 166, 1950);
 
 		AddMenuItem(new MenuButtonItem(), clsTouchDataClose);
 		m_pTabLegal = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), clsTouchDataLegal);
@@ -386,8 +386,9 @@ public class LogBookMenu : MenuPage
                     GameMaster.s_Instance.GetLogBook().RareItemSold(m_aItems[i].m_ItemId);
                     GameMaster.s_Instance.GetWallet().SetBillSpawnPos(m_aItems[i].m_SellButton.GetRect().GetPos());
                     // The shift binds more loosely than the minus, so the payout is 5000 << (level
-                    // - 1). Level 1 pays 5000, level 2 pays 10000, and level 4 pays 40000.
-                    GameMaster.s_Instance.GetWallet().AddBucks((5000 << GameMaster.s_Instance.GetCareerLevel() - 1), 0.5f);
+                    // - 1). Level 1 pays 5000, level 2 pays 10000, and level 4 pays 40000. Level 0
+                    // pays as level 1, whose sell button it shows.
+                    GameMaster.s_Instance.GetWallet().AddBucks((5000 << Mathf.Max(GameMaster.s_Instance.GetCareerLevel() - 1, 0)), 0.5f);
                 }
                 break;
         }
@@ -406,7 +407,7 @@ public class LogBookMenu : MenuPage
 				TouchEvent clsTouch = rTouch[i];
                 
                 // Detect touch and start of drag in the Entry area
-                if(clsTouch.m_event == eTouchEvent.TE_BEGAN && clsTouch.m_pos.y >= 172)
+                if(clsTouch.m_event == eTouchEvent.TE_BEGIN && clsTouch.m_pos.y >= 172)
                 {
                     m_StartDragY = (int)clsTouch.m_pos.y;
 			        m_LastTickDragY = m_StartDragY;

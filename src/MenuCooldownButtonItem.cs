@@ -144,14 +144,14 @@ public class MenuCooldownButtonItem : MenuEffectItem
         m_Booster2Scale = 0f;
 
         base.OnInit(pUserData);
-        m_Percent = Instantiate(GameMaster.s_Instance.m_PowerUpPercent);
+        m_Percent = Object.Instantiate(GameMaster.s_Instance.m_PowerUpPercent);
         m_Percent.transform.SetParent(m_Plate.transform, false);
         m_Percent.GetComponent<Image>().sprite = m_hGfx;
         m_Percent.GetComponent<Image>().fillAmount = 1;
 
         m_Glow.GetComponent<SpriteRenderer>().color = m_extraInfo.m_GlowColor;
-        m_Boost1 = Instantiate(GameMaster.s_Instance.m_PowerUpBoostTemplate);
-        m_Boost2 = Instantiate(GameMaster.s_Instance.m_PowerUpBoostTemplate);
+        m_Boost1 = Object.Instantiate(GameMaster.s_Instance.m_PowerUpBoostTemplate);
+        m_Boost2 = Object.Instantiate(GameMaster.s_Instance.m_PowerUpBoostTemplate);
         m_Boost1.GetComponent<SpriteRenderer>().color = new Color(0, 1, 1, 1);
         m_Boost1.transform.SetParent(m_Plate.transform, false);
         m_Boost2.GetComponent<SpriteRenderer>().color = new Color(1, 1, 0, 1);
@@ -238,9 +238,9 @@ public class MenuCooldownButtonItem : MenuEffectItem
         {
             case 1:
                 m_fGlowScale += fTimeStep * 10f;
-                // The active period drains at 0.9 speed with style 10, so a 10 s active time lasts
-                // about 11.1 s.
-                m_timerOn -= fTimeStep * (GameMaster.s_Instance.GetCurrentStylePack() == eStyles.GMS_STYLE_10 ? 0.9f : 1.0f);
+                // The active period drains at 0.9 speed with style pack 1, so a 10 s active time
+                // lasts about 11.1 s.
+                m_timerOn -= fTimeStep * (GameMaster.s_Instance.GetCurrentStylePack() == 1 ? 0.9f : 1.0f);
 
                 if (m_timerOn <= 0)
                 {
@@ -279,9 +279,9 @@ public class MenuCooldownButtonItem : MenuEffectItem
                     rechargeRate *= 2.0f;
                 }
 
-                // Style 11 speeds recharge by 10%; for example, with both boosters a 20 s cooldown
-                // ends in 20/(4·1.1) ≈ 4.5 s.
-                m_timerCooldown -= fTimeStep * rechargeRate * (GameMaster.s_Instance.GetCurrentStylePack() == eStyles.GMS_STYLE_11 ? 1.10f : 1.0f);
+                // Style pack 2 speeds recharge by 10%; for example, with both boosters a 20 s
+                // cooldown ends in 20/(4·1.1) ≈ 4.5 s.
+                m_timerCooldown -= fTimeStep * rechargeRate * (GameMaster.s_Instance.GetCurrentStylePack() == 2 ? 1.10f : 1.0f);
 
                 if (m_timerCooldown <= 0)
                 {

@@ -65,7 +65,7 @@ public class MenuEffectItem : MenuItem
     public override bool OnInit(MenuItemBaseData UserData)
     {
         base.OnInit(UserData);
-        m_Glow = Instantiate(GameMaster.s_Instance.m_PowerUpGlowTemplate);
+        m_Glow = Object.Instantiate(GameMaster.s_Instance.m_PowerUpGlowTemplate);
         m_Glow.transform.SetParent(m_Plate.transform,false);
         m_Glow.SetActive(false);
         return true;

@@ -450,7 +450,7 @@ public class OptionsMenu : MenuPage {
 			// does not also start a drag.
 			for(int i=0;i < rTouch.Count; ++i) {
 				TouchEvent touch = rTouch[i];
-				if(touch.m_event == eTouchEvent.TE_START) {
+				if(touch.m_event == eTouchEvent.TE_BEGIN) {
 					// A drag starts only inside the vertical plate band from m_PlateTop to
 					// m_PlateBottom. Resetting the samples and the speed stops any earlier
 					// momentum.

@@ -386,10 +386,10 @@ public class Passenger : MonoBehaviour {
 
         if (cMP != null)
         {
-            if (cMP.m_Difficulty == ePassengerDifficulty.PD_EASY)
+            if (cMP.m_Difficulty == eCMPassengerDiff.CMP_DIFF_RANDOM)
             {
-                // Even when the challenge asks for an easy passenger, the rolled difficulty and
-                // the airport's passenger list pick the definition.
+                // When the challenge leaves the difficulty random, the rolled difficulty and the
+                // airport's passenger list pick the definition.
                 passDef = s_aPassengerDefinitions[iDifficulty];
                 // m_aaPassengers lists which definition indices this airport allows per
                 // difficulty. m_anPassengers gives how many of them are valid, and Random.Range
@@ -443,7 +443,7 @@ public class Passenger : MonoBehaviour {
                 // flight crew and marshal each get roughly 7.5% of spawns.
                 float rSP = UnityEngine.Random.Range(0, 13.33f);
 
-                if (cMP != null && cMP.m_Special != eChallengeMissionSpecial.CMST_BASIC)
+                if (cMP != null && cMP.m_Special != eCMPassengerBehaviour.CMP_SPECIAL_RANDOM)
                 {
                     // A challenge special with enum value n maps to n - 0.1, which lands inside
                     // the band [n-1, n) and forces that special.
@@ -931,7 +931,7 @@ public class Passenger : MonoBehaviour {
 		}
 
 		m_fSinAngle += Mathf.Deg2Rad * fAngleDeltaInRad;
-        if (m_fSinAngle < 2*Mathf.PI)
+        if (m_fSinAngle > 2*Mathf.PI)
         {
             m_fSinAngle -= 2 * Mathf.PI;
         }

@@ -121,17 +121,17 @@ public class ResultsScreen : MenuPage
 			   		))
 			{
 				m_pBigButton.SetText(0, 30, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MISSION SELECT");
-				m_pBigButton.SetId((int)eItemID.IID_MISSION_SELECT, (int)MenuPage.eInputType.INPUT_SE_MISSION_SELECT);
+				m_pBigButton.SetId((int)eItemID.IID_MISSION_SELECT, (int)eGlobalButtonIds.RESULTS_MISSION_SELECT);
 
 				m_apSmallButtons[0].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "REPLAY MISSION");
-				m_apSmallButtons[0].SetId((int)eItemID.IID_REPLAY, (int)MenuPage.eInputType.INPUT_SE_REPLAY);
+				m_apSmallButtons[0].SetId((int)eItemID.IID_REPLAY, (int)eGlobalButtonIds.RESULTS_REPLAY);
 
 				m_apSmallButtons[1].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MAIN MENU");
-				m_apSmallButtons[1].SetId((int)eItemID.IID_MAIN_MENU, (int)MenuPage.eInputType.INPUT_SE_BUTTON);
+				m_apSmallButtons[1].SetId((int)eItemID.IID_MAIN_MENU, (int)eGlobalButtonIds.RESULTS_MAINMENU);
 
 				// The shop button shows an image instead of text, so its label is cleared.
 				m_apSmallButtons[2].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Empty);
-				m_apSmallButtons[2].SetId((int)eItemID.IID_XRAY_SHOP, (int)MenuPage.eInputType.INPUT_SE_SHOP);
+				m_apSmallButtons[2].SetId((int)eItemID.IID_XRAY_SHOP, (int)eGlobalButtonIds.RESULTS_XRAY_SHOP);
 
 				m_apSmallButtons[2].SetImage(m_hXrayShopButton);
 
@@ -141,27 +141,27 @@ public class ResultsScreen : MenuPage
 				m_pBigButton.SetText(0, 30, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "NEXT MISSION");
 				if(GameMaster.s_Instance.GetIsChallenge())
 				{
-					m_pBigButton.SetId((int)eItemID.IID_NEXT_CHALLENGE, (int)MenuPage.eInputType.INPUT_SE_SWITCH);
+					m_pBigButton.SetId((int)eItemID.IID_NEXT_CHALLENGE, (int)eGlobalButtonIds.RESULTS_PLAY);
 				}
 				else
 				{
-					m_pBigButton.SetId((int)eItemID.IID_PLAY, (int)MenuPage.eInputType.INPUT_SE_SWITCH);
+					m_pBigButton.SetId((int)eItemID.IID_PLAY, (int)eGlobalButtonIds.RESULTS_PLAY);
 				}
 
 				m_apSmallButtons[0].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MISSION SELECT");
-				m_apSmallButtons[0].SetId((int)eItemID.IID_MISSION_SELECT, (int)MenuPage.eInputType.INPUT_SE_MISSION_SELECT);
+				m_apSmallButtons[0].SetId((int)eItemID.IID_MISSION_SELECT, (int)eGlobalButtonIds.RESULTS_MISSION_SELECT);
 
 				m_apSmallButtons[1].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "REPLAY MISSION");
-				m_apSmallButtons[1].SetId((int)eItemID.IID_REPLAY, (int)MenuPage.eInputType.INPUT_SE_REPLAY);
+				m_apSmallButtons[1].SetId((int)eItemID.IID_REPLAY, (int)eGlobalButtonIds.RESULTS_REPLAY);
 
 				m_apSmallButtons[2].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MAIN MENU");
-				m_apSmallButtons[2].SetId((int)eItemID.IID_MAIN_MENU, (int)MenuPage.eInputType.INPUT_SE_BUTTON);
+				m_apSmallButtons[2].SetId((int)eItemID.IID_MAIN_MENU, (int)eGlobalButtonIds.RESULTS_MAINMENU);
 
 				// This slot showed the shop image on other paths, so its plain button sprite must
 				// be restored here.
 				m_apSmallButtons[2].SetImage(m_hSmallButton);
 
-				m_apSmallButtons[3].SetId((int)eItemID.IID_XRAY_SHOP, (int)MenuPage.eInputType.INPUT_SE_SHOP);
+				m_apSmallButtons[3].SetId((int)eItemID.IID_XRAY_SHOP, (int)eGlobalButtonIds.RESULTS_XRAY_SHOP);
 				// The shop moves to the extra fourth row on this path because all three regular
 				// rows are already in use.
 				InsertItem(m_apSmallButtons[3], null, true);
@@ -174,24 +174,24 @@ public class ResultsScreen : MenuPage
 			if(GameMaster.s_Instance.GetCurrentLevel() == 4 && !GameMaster.s_Instance.GetWasReplay() && !GameMaster.s_Instance.GetIsChallenge())
 			{
 				m_pBigButton.SetText(0, 30, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MISSION SELECT");
-				m_pBigButton.SetId((int)eItemID.IID_MISSION_SELECT, (int)MenuPage.eInputType.INPUT_SE_MISSION_SELECT);
+				m_pBigButton.SetId((int)eItemID.IID_MISSION_SELECT, (int)eGlobalButtonIds.RESULTS_MISSION_SELECT);
 
 				m_apSmallButtons[0].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "REPLAY MISSION");
-				m_apSmallButtons[0].SetId((int)eItemID.IID_PLAY_AGAIN, (int)MenuPage.eInputType.INPUT_SE_SWITCH);
+				m_apSmallButtons[0].SetId((int)eItemID.IID_PLAY_AGAIN, (int)eGlobalButtonIds.RESULTS_PLAY);
 			}
 			else
 			{
 				m_pBigButton.SetText(0, 30, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "REPLAY MISSION");
-				m_pBigButton.SetId((int)eItemID.IID_PLAY_AGAIN, (int)MenuPage.eInputType.INPUT_SE_SWITCH);
+				m_pBigButton.SetId((int)eItemID.IID_PLAY_AGAIN, (int)eGlobalButtonIds.RESULTS_PLAY);
 				m_apSmallButtons[0].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MISSION SELECT");
-				m_apSmallButtons[0].SetId((int)eItemID.IID_MISSION_SELECT, (int)MenuPage.eInputType.INPUT_SE_MISSION_SELECT);
+				m_apSmallButtons[0].SetId((int)eItemID.IID_MISSION_SELECT, (int)eGlobalButtonIds.RESULTS_MISSION_SELECT);
 			}
 	
 			m_apSmallButtons[1].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, "MAIN MENU");
-			m_apSmallButtons[1].SetId((int)eItemID.IID_MAIN_MENU, (int)MenuPage.eInputType.INPUT_SE_BUTTON);
+			m_apSmallButtons[1].SetId((int)eItemID.IID_MAIN_MENU, (int)eGlobalButtonIds.RESULTS_MAINMENU);
 			
 			m_apSmallButtons[2].SetText(0, 16, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Empty);
-			m_apSmallButtons[2].SetId((int)eItemID.IID_XRAY_SHOP, (int)MenuPage.eInputType.INPUT_SE_SHOP);
+			m_apSmallButtons[2].SetId((int)eItemID.IID_XRAY_SHOP, (int)eGlobalButtonIds.RESULTS_XRAY_SHOP);
 			m_apSmallButtons[2].SetImage(m_hXrayShopButton);
 		}
 		
@@ -420,27 +420,27 @@ public class ResultsScreen : MenuPage
 		iY += 76;	// The middle of the first row of buttons
 
 		MenuItemBaseData	MBIBig = new MenuItemBaseData((int)eItemID.IID_PLAY, "menu/menu_tallbutton_green", m_White, false, iOffsetX, iY,
-		                                                  0, 0, (int)MenuPage.eInputType.INPUT_SE_SWITCH, 1950);
+		                                                  0, 0, (int)eGlobalButtonIds.RESULTS_PLAY, 1950);
 		
 		iY += 96;	// The middle of the second row of buttons
 		MenuItemBaseData	MBIr1 = new MenuItemBaseData((int)eItemID.IID_MAIN_MENU, "menu/menu_button_l", m_White, false, iOffsetX, iY,
-		                                                 0, 0, (int)MenuPage.eInputType.INPUT_SE_BUTTON, 1950);
+		                                                 0, 0, (int)eGlobalButtonIds.RESULTS_MAINMENU, 1950);
 
 		iY += 80;	// The middle of the third row of buttons
 		MenuItemBaseData	MBIr2 = new MenuItemBaseData((int)eItemID.IID_MAIN_MENU, "menu/menu_button_l", m_White, false, iOffsetX, iY,
-		                                                 0, 0, (int)MenuPage.eInputType.INPUT_SE_BUTTON, 1950);
+		                                                 0, 0, (int)eGlobalButtonIds.RESULTS_MAINMENU, 1950);
 
 		iY += 80;	// The middle of the fourth row of buttons
 		MenuItemBaseData	MBIr3 = new MenuItemBaseData((int)eItemID.IID_MAIN_MENU, "menu/menu_button_l", m_White, false, iOffsetX, iY,
-		                                                 0, 0, (int)MenuPage.eInputType.INPUT_SE_BUTTON, 1950);
+		                                                 0, 0, (int)eGlobalButtonIds.RESULTS_MAINMENU, 1950);
 
 		iY += 80;	// The middle of the extra row of buttons
 		MenuItemBaseData	MBIr4 = new MenuItemBaseData((int)eItemID.IID_XRAY_SHOP, "menu/menu_xrayshopbutton_small", m_White, false, iOffsetX, iY,
-		                                                 0, 0, (int)MenuPage.eInputType.INPUT_SE_SHOP, 1950);
+		                                                 0, 0, (int)eGlobalButtonIds.RESULTS_XRAY_SHOP, 1950);
 
 		// Lower Right
 		MenuItemBaseData	MBI3 = new MenuItemBaseData((int)eItemID.IID_SHAREBUTTON, "menu/menu_share_button", m_White, false, iOffsetX + 174, iOffsetY - 14 - 28,
-		                                                0, 0, (int)MenuPage.eInputType.INPUT_SE_SHARE, 1950);
+		                                                0, 0, (int)eGlobalButtonIds.RESULTS_SHARE, 1950);
 
 		// The creation order of the buttons fixes which row each element of m_apSmallButtons
 		// occupies; OnPageEnter relies on index 3 being the extra row.

@@ -699,8 +699,8 @@ public class ShareMenu : MenuPage
         RemoveItem( m_pShareButton1 );
         RemoveItem( m_pShareButton2 );
         RemoveItem( m_pContinueButton );
-        InsertItem( m_pFBUploadButton );
-        InsertItem( m_pFBCancelUploadButton );
+        InsertItem( m_pFBUploadButton, null, true );
+        InsertItem( m_pFBCancelUploadButton, null, true );
         (m_UploadButtonFadePlate.GetComponent< SpriteRenderer >()).enabled  = true;
 
         // Resetting here makes a new preview wait for the upload button before any capture begins.
@@ -757,9 +757,9 @@ public class ShareMenu : MenuPage
     RemoveItem( m_pContinueButton );
     RemoveItem( m_pShareButton1 );
     RemoveItem( m_pShareButton2 );
-    InsertItem( m_pContinueButton );
-    InsertItem( m_pShareButton1 );
-    InsertItem( m_pShareButton2 );
+    InsertItem( m_pContinueButton, null, true );
+    InsertItem( m_pShareButton1, null, true );
+    InsertItem( m_pShareButton2, null, true );
 
     if ( GameMaster.s_Instance.GetBagOfTheDay() != null )
     {
@@ -889,9 +889,9 @@ public class ShareMenu : MenuPage
     RemoveItem( m_pContinueButton );
     RemoveItem( m_pShareButton1 );
     RemoveItem( m_pShareButton2 );
-    InsertItem( m_pContinueButton );
-    InsertItem( m_pShareButton1 );
-    InsertItem( m_pShareButton2 );
+    InsertItem( m_pContinueButton, null, true );
+    InsertItem( m_pShareButton1, null, true );
+    InsertItem( m_pShareButton2, null, true );
 
     m_bScreenShot  =  false;
     m_UploadImageState  =  0;
@@ -908,6 +908,9 @@ public class ShareMenu : MenuPage
   {
     m_bDailyReportShared  =  bShared;
   }
+
+  public bool  GetBagOfTheDayShared()   { return  m_bBagOfTheDayShared; }
+  public bool  GetDailyReportShared()   { return  m_bDailyReportShared; }
 
   public void  SetDailyReport( string pszDailyReport )
   {

@@ -209,8 +209,8 @@ public class SimAchievements : MenuPage
 	int						m_LastTickDragY;
 	bool					m_bDrag;
 
-	bool [ ]				m_abAchievements = new bool [ (int)eAchievement.AID_MAX ];
-	eAchievement[ ]			m_aAchievements = new eAchievement [ (int)eAchievement.AID_MAX ];
+	bool [ ]				m_abAchievements = new bool [ (int)eAchievement.NUM_ACHIEVEMENT_IDS ];
+	eAchievement[ ]			m_aAchievements = new eAchievement [ (int)eAchievement.NUM_ACHIEVEMENT_IDS ];
 	int						m_nEntries;
 
 	string					m_szSaveBuffer;
@@ -233,9 +233,9 @@ public class SimAchievements : MenuPage
 
 		// Allow scrolling based on known achievements
 		int	nToRender = 0;
-		// The render order table must list every achievement, at least AID_MAX entries, because
-		// this loop and both loops in UpdatePositions index it up to AID_MAX.
-		for( int i = 0; i < (int)eAchievement.AID_MAX; ++i )
+		// The render order table must list every achievement, at least NUM_ACHIEVEMENT_IDS entries, because
+		// this loop and both loops in UpdatePositions index it up to NUM_ACHIEVEMENT_IDS.
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS; ++i )
 		{
 			eAchievement eAchievement = s_aAchievementsRenderOrder[ i ];
 			sAchievementDef pAchievement = s_aAchievementDefs[ (int)eAchievement ];
@@ -339,7 +339,7 @@ public class SimAchievements : MenuPage
 		}
 
 		// Load our achievement icons
-		for( int i = 0; i < (int)eAchievement.AID_MAX; ++i )
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS; ++i )
 		{
 			// Icons are resolved once here. HUD messages and the completed-icon getters read
 			// m_hIcon, so they need OnInit to have run.
@@ -348,7 +348,7 @@ public class SimAchievements : MenuPage
 
 		// add the close box
 		MenuItemBaseData itemData = new MenuItemBaseData( (int) eItemID.IID_CLOSE,
-															GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.X_BOX],
+															GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_CLOSE_BUTTON],
 															MenuPage.s_White, 
 															false, 
 															iCenterX + 272, 
@@ -372,7 +372,7 @@ public class SimAchievements : MenuPage
 		{
 
 		case (int)eItemID.IID_CLOSE:
-			m_Manager.ClearOverlayPage( (int) WorldMenuPages.MP_SIMACHIEVEMENTS);
+			m_Manager.ClearOverlayPage( 0 );
 			break;
 		}
 	}
@@ -500,7 +500,7 @@ public class SimAchievements : MenuPage
 		int		nActive = 0;
 
 		// Go through our active achievements first
-		for( int i = 0; i < (int)eAchievement.AID_MAX && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
 		{
 			eAchievement eAchievement = s_aAchievementsRenderOrder[ i ];
 			sAchievementDef pAchievement = s_aAchievementDefs[ (int)eAchievement ];
@@ -529,7 +529,7 @@ public class SimAchievements : MenuPage
 
 		// The second pass lists unearned entries whose prerequisite is met, with the locked icon
 		// and grey text. Earned entries therefore always come before available ones.
-		for( int i = 0; i < (int)eAchievement.AID_MAX && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
 		{
 			eAchievement eAchievement = s_aAchievementsRenderOrder[ i ];
 			sAchievementDef pAchievement = s_aAchievementDefs[ (int)eAchievement ];
@@ -540,7 +540,7 @@ public class SimAchievements : MenuPage
 				{
 					if( iYoffsetToRenderStart + 100 > iFadeBottomY )
 					{
-						m_aRenderRows[ nActive ].GetComponent< SpriteRenderer >().sprite = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.ICON_LOCKED ];
+						m_aRenderRows[ nActive ].GetComponent< SpriteRenderer >().sprite = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_ACHIEVEMENT_LOCKED ];
 						Text pText = (Text)m_aRenderRows[ nActive ].transform.Find( "Info" ).GetComponent<Text>( );
 						pText.text = "<size=36>" + pAchievement.m_pszName + "</size>\n" + pAchievement.m_pszDescription;
 						pText.color = s_Grey;
@@ -587,7 +587,7 @@ public class SimAchievements : MenuPage
 			}
 
 			// Check for complete list
-			if( m_nEntries + 1 == (int)eAchievement.AID_MAX && m_abAchievements[ (int)eAchievement.AID_TRULY_ACCOMPLISHED ] == false )
+			if( m_nEntries + 1 == (int)eAchievement.NUM_ACHIEVEMENT_IDS && m_abAchievements[ (int)eAchievement.AID_TRULY_ACCOMPLISHED ] == false )
 			{
 				// Complete the final achievement
 				CompleteAchievement( eAchievement.AID_TRULY_ACCOMPLISHED );
@@ -613,7 +613,7 @@ public class SimAchievements : MenuPage
 			{
 				string			szEntry = paszEntries[ i ];
 				// Each entry is a hex id, such as "00,1B,05". A non-hex entry makes int.Parse
-				// throw, and a value at or above AID_MAX is out of range for both arrays.
+				// throw, and a value at or above NUM_ACHIEVEMENT_IDS is out of range for both arrays.
 				int				nValue = int.Parse( szEntry, System.Globalization.NumberStyles.HexNumber);
 
 				m_abAchievements[ nValue ] = true;

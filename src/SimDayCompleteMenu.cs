@@ -306,9 +306,9 @@ public class SimDayCompleteMenu : MenuPage
         m_NewBucksText.GetComponent<Text>().text = wNewBucks.ToString("N0");
 
 
-        if (m_Manager.GetOverlayState() == PageState.SHOW && m_Manager.GetTutorialPage() == null)
+        if (m_Manager.GetOverlayState() == eWipeState.WS_IDLE && m_Manager.GetTutorialPage() == null)
         {
-            Tutorial.s_Instance.InitTutorial((int)TutorialKey.RATINGS, "TIP", "<size=36><color=#ff0000ff>RATINGS</color></size>" +
+            Tutorial.s_Instance.InitTutorial((int)eTutorialId.TID_RATINGS, "TIP", "<size=36><color=#ff0000ff>RATINGS</color></size>" +
                                                 "\nTRY TO GET A PERFECT RATING!" +
                                                 "\n " +
                                                 "\nMISSION COMPLETE = 1 STAR." +

@@ -390,7 +390,7 @@ public class SimFlashChallenge : MenuPage
                     {
                         TouchEvent pEvent = rTouch[i];
 
-                        if ((pEvent.m_event == eTouchEvent.TE_START) &&
+                        if ((pEvent.m_event == eTouchEvent.TE_BEGIN) &&
                             Mathf.Abs(m_vItemPos.x - pEvent.m_pos.x) < touchDistX &&
                             Mathf.Abs(m_vItemPos.y - pEvent.m_pos.y) < touchDistY)
                         {
@@ -508,7 +508,7 @@ public class SimFlashChallenge : MenuPage
 
     override public void OnTick(float fTimeStep)
     {
-        if (m_Manager.GetState() == eMenuPageState.ST_RUN)
+        if (m_Manager.GetState() == eWipeState.WS_IDLE)
         {
             int x = GameMaster.s_Instance.GetViewWidth() >> 1;
             int y = GameMaster.s_Instance.GetViewHeight() >> 1;

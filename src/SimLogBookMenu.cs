@@ -162,9 +162,9 @@ public class SimLogBookMenu : MenuPage {
         int locY = 50;
 
         // Button ids 0, 1 and 2 must match the eItemID values that OnTouchEnd switches on.
-        MenuItemBaseData Header = new MenuItemBaseData(0, GameMaster.s_Instance.m_aGenBoxes[0], MenuPage.s_White, false, iCenterX + 272, locY, 0, 0, (int)eTexID.TID_GENBOX_00_157_136_65, 4250);
-        MenuItemBaseData TabLegal   = new MenuItemBaseData(1, (string)null, MenuPage.s_White, false, iCenterX + 158, 129, 316, 62, (int)eTexID.TID_GENBOX_00_158_137_66, 4250);
-        MenuItemBaseData TabIllegal = new MenuItemBaseData(2, (string)null, MenuPage.s_White, false, iCenterX - 158, 129, 316, 62, (int)eTexID.TID_GENBOX_00_159_138_73, 4250);
+        MenuItemBaseData Header = new MenuItemBaseData(0, GameMaster.s_Instance.m_aGenBoxes[0], MenuPage.s_White, false, iCenterX + 272, locY, 0, 0, (int)eGlobalButtonIds.LOGBOOK_CLOSE, 4250);
+        MenuItemBaseData TabLegal   = new MenuItemBaseData(1, (string)null, MenuPage.s_White, false, iCenterX + 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_LEGAL, 4250);
+        MenuItemBaseData TabIllegal = new MenuItemBaseData(2, (string)null, MenuPage.s_White, false, iCenterX - 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_ILLEGAL, 4250);
 
         AddMenuItem(new MenuButtonItem(), Header);
         m_pTabLegal   = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), TabLegal);
@@ -426,8 +426,8 @@ public class SimLogBookMenu : MenuPage {
         if(s_Inst.isAssessmentLevel()==true)
         {
             for (int j = 0; j < Baggage.GetAssessmentLevelIllegalItems(); j++) {
-                // Illegal slots may hold BI_NONE and are skipped. Legal slots are not checked.
-                if (Baggage.GetAssessmentLevelIllegalItemId(j) != BaggageItem.e_BaggageItems.BI_NONE) {
+                // Illegal slots may hold -1 (no item) and are skipped. Legal slots are not checked.
+                if (Baggage.GetAssessmentLevelIllegalItemId(j) != -1) {
                     sBaggageItemDefinition pDef = BaggageItem.GetIllegalItemDef(Baggage.GetAssessmentLevelIllegalItemId(j));
                     if (s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]) == true) {
                         bFound = true;

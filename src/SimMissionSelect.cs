@@ -94,7 +94,7 @@ public class SimMissionSelect : MenuPage
     /// </summary>
     public override void OnExit(int userData)
     {
-        Settings.s_Instance.SetMissionSelectPage(m_iCurrentSlot);
+        Settings.s_Instance.SetSimMissionSelectPage(m_iCurrentSlot);
 
 		GameMaster.s_Instance.PlayMusic("Menu_music");
 
@@ -306,11 +306,11 @@ public class SimMissionSelect : MenuPage
 					int iTmpY = iCenterY + 40 - 250 + 80 + 130 * nTmp - 96;
 
 					MenuItemBaseData itemMissionButtonObj = new MenuItemBaseData(s_aMissionSlots[i].m_Level * 10 + nTmp,
-						GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenges.CHALLENGE_NONE ? 1 : 2], s_White,
+						GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 1 : 2], s_White,
 						false, iTmp, iTmpY, 512, 96, 0, 4060);
 					s_aMissionSlots[i].m_aaPlayButtons[nTmp] = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), itemMissionButtonObj);
-					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetText(-160, sGameDayInt.m_eSimChallenge != eSimChallenges.CHALLENGE_NONE ? 12 : 26, GameMaster.s_Instance.m_SmallSimFont, s_White,
-						sGameDayInt.m_eSimChallenge != eSimChallenges.CHALLENGE_NONE ? sGameDayInt.m_pszButtonLabel : "<size=36>LEVEL " + (nTmp + 1) + "</size>");
+					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetText(-160, sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 12 : 26, GameMaster.s_Instance.m_SmallSimFont, s_White,
+						sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? sGameDayInt.m_pszButtonLabel : "<size=36>LEVEL " + (nTmp + 1) + "</size>");
 					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetTextShadow(0, 2, s_Black);
 					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetTextAlign(TextAnchor.UpperLeft);
 
@@ -525,7 +525,7 @@ public class SimMissionSelect : MenuPage
 					if(iLevel <= pGame.GetSimLevel() &&
 					iDay == 4 &&
 					pGame.GetSimRating(iLevel, 2) > 0 &&
-					pGame.GetSimGameDay(iLevel, 3).m_eSimChallenge != eSimChallenges.CHALLENGE_NONE)
+					pGame.GetSimGameDay(iLevel, 3).m_eSimChallenge != eSimChallenge.SCI_NONE)
 					{
 						bUnlocked = true;
 					}
@@ -674,7 +674,7 @@ public class SimMissionSelect : MenuPage
 					// except for the day 4 challenge skip.
 					if (iDay > 0 && pGame.GetSimRating(s_aMissionSlots[i].m_Level, iDay - 1) == 0)
 					{
-						if(iDay == 4 && pGame.GetSimRating(s_aMissionSlots[i].m_Level, 2) > 0 && pGame.GetSimGameDay(s_aMissionSlots[i].m_Level, 3).m_eSimChallenge != eSimChallenges.CHALLENGE_NONE)
+						if(iDay == 4 && pGame.GetSimRating(s_aMissionSlots[i].m_Level, 2) > 0 && pGame.GetSimGameDay(s_aMissionSlots[i].m_Level, 3).m_eSimChallenge != eSimChallenge.SCI_NONE)
 						{
 							bMissionLocked = false;
 						}
@@ -708,7 +708,7 @@ public class SimMissionSelect : MenuPage
 						// A rating of 2 fills holders 0 and 1. Empty holders use a different
 						// sprite on challenge days.
 						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().sprite = iRating > j ? GameMaster.s_Instance.m_aGenBoxes[19] :
-							GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge == eSimChallenges.CHALLENGE_NONE ? 18 : 41];
+							GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge == eSimChallenge.SCI_NONE ? 18 : 41];
 
 						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().color = sColor;
 					}
@@ -717,7 +717,7 @@ public class SimMissionSelect : MenuPage
 				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetDisabled(bMissionLocked);
 								
 				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetTextShadow(0, 2, !bMissionLocked ? s_Black : s_SimLockedColor);
-				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetImage(!bMissionLocked ? GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenges.CHALLENGE_NONE ? 1 : 2] : 
+				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetImage(!bMissionLocked ? GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 1 : 2] : 
 					GameMaster.s_Instance.m_aGenBoxes[39]);
 			}
 		}
@@ -734,7 +734,7 @@ public class SimMissionSelect : MenuPage
 	{
 		GameMaster pGame = GameMaster.s_Instance;
 
-		if(m_Manager.GetState() == eMenuManagerState.MMS_EXECUTING)
+		if(m_Manager.GetState() == eWipeState.WS_IDLE)
 		{
 			////////////////////////////////////////
 

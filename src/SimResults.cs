@@ -372,14 +372,14 @@ public class SimResults : MenuPage
 		switch(buttonID)
 		{
 			case (int)eItemID.IID_PLAY:
-				SimStartDay.s_Instance.SetStartDayArgs(pMaster.GetSimLevel(), pMaster.GetSimDay(), false, (int)eAudioKeys.MENU_BACK);
+				SimStartDay.s_Instance.SetStartDayArgs(pMaster.GetSimLevel(), pMaster.GetSimDay(), false, (int)eAirports.AP_SIM);
                 m_Manager.PushPage(SimStartDay.s_Instance);
 				break;
 
 			case (int)eItemID.IID_NEXT_CHALLENGE:
 				// IID_NEXT_CHALLENGE starts the day after the current sim day; OnPageEnter never
 				// assigns this id to a button.
-				SimStartDay.s_Instance.SetStartDayArgs(pMaster.GetSimLevel(), pMaster.GetSimDay()+1, false, (int)eAudioKeys.MENU_BACK);
+				SimStartDay.s_Instance.SetStartDayArgs(pMaster.GetSimLevel(), pMaster.GetSimDay()+1, false, (int)eAirports.AP_SIM);
                 m_Manager.PushPage(SimStartDay.s_Instance);
 				break;
 

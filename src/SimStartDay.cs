@@ -218,10 +218,10 @@ public class SimStartDay : MenuPage
 
 		// START sits 174 below centre and CANCEL 112 further down, at 286.
 		int iY = iCentreY + 174;
-		MenuItemBaseData pStartButton = new MenuItemBaseData((int)eItemID.IID_START_DAY,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.GB_GREEN],
+		MenuItemBaseData pStartButton = new MenuItemBaseData((int)eItemID.IID_START_DAY,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_GREEN],
 			MenuPage.s_White, false, iCentreX,iY,0,0,39,1650);
 		iY += 112;
-		MenuItemBaseData pMissionSelect = new MenuItemBaseData((int)eItemID.IID_MISSION_SELECT,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.GB_YELLOW],
+		MenuItemBaseData pMissionSelect = new MenuItemBaseData((int)eItemID.IID_MISSION_SELECT,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_L],
 			MenuPage.s_White, false, iCentreX,iY,0,0,114,1650);
 
 		m_pStart = (MenuButtonItem) AddMenuItem(new MenuButtonItem(),pStartButton);
@@ -232,17 +232,17 @@ public class SimStartDay : MenuPage
 		m_pMissionSelect.SetText(0,28,GameMaster.s_Instance.m_BigSimFont,MenuPage.s_White,"CANCEL");
 		m_pMissionSelect.SetTextShadow(0,2,MenuPage.s_Black);
 
-		MenuItemBaseData pLogBookButton = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.GB_SIM_LOGBOOK],MenuPage.s_White,
+		MenuItemBaseData pLogBookButton = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON],MenuPage.s_White,
 			false,GameMaster.s_Instance.GetViewWidth() - 104,GameMaster.s_Instance.GetViewHeight() - 32,0,0,41,1650);
 		m_pLogButton = (MenuButtonItem) AddMenuItem(new MenuButtonItem(),pLogBookButton);
 
-		MenuItemBaseData pQuitButton = new MenuItemBaseData((int)eItemID.IID_QUIT,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.GB_MAIN_MENU],MenuPage.s_White,
+		MenuItemBaseData pQuitButton = new MenuItemBaseData((int)eItemID.IID_QUIT,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED],MenuPage.s_White,
 			false,104,GameMaster.s_Instance.GetViewHeight() - 32,0,0,42,1650);
 		m_pQuitButton = (MenuButtonItem) AddMenuItem(new MenuButtonItem(),pQuitButton);
 		m_pQuitButton.SetText(0,12,GameMaster.s_Instance.m_SmallSimFont,MenuPage.s_White,"MAIN MENU");
 		m_pQuitButton.SetTextShadow(0,2,MenuPage.s_Black);
 
-		MenuItemBaseData pAchievementsButton = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.GB_ACHIEVEMENTS],MenuPage.s_White,
+		MenuItemBaseData pAchievementsButton = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS,GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN],MenuPage.s_White,
 			false,iCentreX,GameMaster.s_Instance.GetViewHeight() - 32,0,0,157,1650);
 		m_pAchievementsButton = (MenuButtonItem) AddMenuItem(new MenuButtonItem(),pAchievementsButton);
 		m_pAchievementsButton.SetText(0,12,GameMaster.s_Instance.m_SmallSimFont,MenuPage.s_White,"ACHIEVEMENTS");
@@ -293,9 +293,9 @@ public class SimStartDay : MenuPage
 	public override void	OnTick(float fTimeStep)
 	{
 		// This runs once per page entry. m_bChallengeIntroShown is cleared in OnPageEnter and set
-		// here when the menu manager reports EXITED, which is after START has closed the menu. The
-		// intro therefore appears over the running day, not on this screen.
-		if(m_bChallengeIntroShown == false && m_Manager.GetState() == eMenuState.EXITED)
+		// here when the menu manager starts wiping this page out, which START's ExitMenu does after
+		// starting the day. The intro therefore appears over the running day, not on this screen.
+		if(m_bChallengeIntroShown == false && m_Manager.GetState() == eWipeState.WS_WIPENEW)
 		{
 			m_bChallengeIntroShown = true;
 			GameMaster pMaster = GameMaster.s_Instance;
@@ -305,7 +305,7 @@ public class SimStartDay : MenuPage
 			{
 			case eSimChallenge.SCI_ACCURACY:
 				SimChallengeIntro.s_Instance.Init("CHALLENGE","<size=36><color=#ff0000ff>ACCURACY</color></size>\n\n \nDO NOT MAKE ANY MISTAKES.\n \n" +
-					"IF YOU MISS A PROHIBITED ITEM\nOR MARK AN ALLOWED ITEM\nYOU WILL LOSE.",eChallengeIntroImage.CII_ACCURACY);
+					"IF YOU MISS A PROHIBITED ITEM\nOR MARK AN ALLOWED ITEM\nYOU WILL LOSE.",eChallengeIntroImage.CII_ACCURACY,0,false);
 			break;
 			case eSimChallenge.SCI_ASSESSMENT:
 				// The assessment intro is skipped once any attempt is done. OnPageEnter uses the
@@ -315,12 +315,12 @@ public class SimStartDay : MenuPage
 				{
 					SimChallengeIntro.s_Instance.Init("CHALLENGE","<size=36><color=#ff0000ff>BIG PLANE CHALLENGE</color></size>\n\nYOU WILL HAVE SEVERAL OPPORTUNITIES TO\n" +
 						"COMPLETE THE BIG PLANE CHALLENGE.\n \nPROCESS EVERY BAG AS ACCURATELY\n" +
-						"AND QUICKLY AS YOU CAN AND\nTRY TO IMPROVE YOUR RESULTS.",eChallengeIntroImage.CII_ASSESSMENT);
+						"AND QUICKLY AS YOU CAN AND\nTRY TO IMPROVE YOUR RESULTS.",eChallengeIntroImage.CII_ASSESSMENT,0,false);
 				}
 			break;
 			case eSimChallenge.SCI_LOW_PREVALENCE:
 				SimChallengeIntro.s_Instance.Init("CHALLENGE","<size=36><color=#ff0000ff>LOW PREVALENCE</color></size>\n\n \nPAY ATTENTION!\n \n" +
-					"PROHIBITED ITEMS WILL\nAPPEAR VERY RARELY.\n \nDO NOT MISS THEM!",eChallengeIntroImage.CII_LOW_PREVALENCE);
+					"PROHIBITED ITEMS WILL\nAPPEAR VERY RARELY.\n \nDO NOT MISS THEM!",eChallengeIntroImage.CII_LOW_PREVALENCE,0,false);
 			break;
 			case eSimChallenge.SCI_NEW_INTEL_HIGHLIGHT:
 				// This reads back the id that OnPageEnter stored, so both must see the same value.
@@ -342,12 +342,12 @@ public class SimStartDay : MenuPage
 					eChallengeIntroImage.CII_NEW_INTEL_REMOVE,pDay.m_ItemAdded,false);
 			break;
 			case eSimChallenge.SCI_SPEED:
-				SimChallengeIntro.s_Instance.Init("CHALLENGE","<size=36><color=#ff0000ff>HIGH SPEED</color></size>\n\n \nIN THIS CHALLENGE\nTIME ALLOWED IS REDUCED.",eChallengeIntroImage.CII_SPEED);
+				SimChallengeIntro.s_Instance.Init("CHALLENGE","<size=36><color=#ff0000ff>HIGH SPEED</color></size>\n\n \nIN THIS CHALLENGE\nTIME ALLOWED IS REDUCED.",eChallengeIntroImage.CII_SPEED,0,false);
 			break;
 			}
 
 			// Show a quick tip if this is the first time the player has gone into this screen
-			Tutorial.s_Instance.InitTutorial(47,"TIP","<size=36><color=#bc0000ff>DIFFERENCES</color></size>\n\nITEMS IN THE R&D LAB ARE DIFFERENT\nAND MORE REALISTIC.\n \nIT MAY BE HARDER TO IDENTIFY\nPROHIBITED ITEMS.<color=#bc0000ff>\n \nSTUDY THE ITEM LOG CAREFULLY!</color>",28);
+			Tutorial.s_Instance.InitTutorial(47,"TIP","<size=36><color=#bc0000ff>DIFFERENCES</color></size>\n\nITEMS IN THE R&D LAB ARE DIFFERENT\nAND MORE REALISTIC.\n \nIT MAY BE HARDER TO IDENTIFY\nPROHIBITED ITEMS.<color=#bc0000ff>\n \nSTUDY THE ITEM LOG CAREFULLY!</color>",28,false,true);
 		}
 
 		base.OnTick(fTimeStep);

@@ -520,13 +520,14 @@ public class StartDayMenu : MenuPage
     //-----------------------------------------------------------------------------
     public      override        void            OnTick      ( float fTimeStep )
     {
-        if ( m_Manager.GetOverlayState() == MenuGraph.eState.IS_LIVE )
+        if ( m_Manager.GetOverlayState() == eWipeState.WS_IDLE )
         {
+            // No eTutorialId names the bucks tip; 12 is a career tip id no other tip uses.
             if ( GameMaster.s_Instance.GetWallet().GetBucks() >= 5000 )
-                Tutorial.s_Instance.InitTutorial(   eTutorialID.TI_COLLECTED_5000_BCKS, "TIP", "<size=40><color=#4d4da1ff>X-RAY BUCKS</color></size>\n\nYou have earned\nsome Xray bucks!\n \nGo to the X-ray shop to buy\n the SUPER X-RAY upgrade.\n \n<color=#ff0000ff>You are going to need it!</color>", 10, false, false, false );
+                Tutorial.s_Instance.InitTutorial(   12, "TIP", "<size=40><color=#4d4da1ff>X-RAY BUCKS</color></size>\n\nYou have earned\nsome Xray bucks!\n \nGo to the X-ray shop to buy\n the SUPER X-RAY upgrade.\n \n<color=#ff0000ff>You are going to need it!</color>", 10, false, false, false );
 
             if ( m_bChallenge )
-                Tutorial.s_Instance.InitTutorial(   eTutorialID.TI_CHALLENGE, "TIP", "<size=40>CHALLENGES</size>\n\n\nChallenge missions are special.\nYour upgrades are picked for you,\nand the passenger combinations\ncan be extra tricky!", 28, false, false, false );
+                Tutorial.s_Instance.InitTutorial(   (int)eTutorialId.TID_CHALLENGE_MISSION, "TIP", "<size=40>CHALLENGES</size>\n\n\nChallenge missions are special.\nYour upgrades are picked for you,\nand the passenger combinations\ncan be extra tricky!", 28, false, false, false );
         }
 
         // On a normal day the badge and slot icons are refreshed every tick, so purchases made in

@@ -430,7 +430,7 @@ public class XRayShopMenu : MenuPage
 			pObject.transform.SetParent(m_Plate.transform, false);
 			m_aLabelRights[ i ] = pObject;
 
-			pObject = new GameObject( "Title_" + 1 );
+			pObject = new GameObject( "Title_" + i );
 			pObject.AddComponent<Text>();
 			pObject.GetComponent<Text>().font = GameMaster.s_Instance.m_BigFont;
 			pObject.GetComponent<Text>().horizontalOverflow = HorizontalWrapMode.Overflow;
@@ -446,7 +446,7 @@ public class XRayShopMenu : MenuPage
 			pObject.transform.localScale = vPos;
 			m_aTitles[ i ] = pObject;
 
-			pObject = new GameObject( "Description_" + 1 );
+			pObject = new GameObject( "Description_" + i );
 			pObject.AddComponent<Text>();
 			pObject.GetComponent<Text>().font = GameMaster.s_Instance.m_SmallFont;
 			pObject.GetComponent<Text>().horizontalOverflow = HorizontalWrapMode.Wrap;
@@ -478,30 +478,30 @@ public class XRayShopMenu : MenuPage
 		MenuItemBaseData moreBucksButtonData = new MenuItemBaseData( ITEM_ID_MORE_BUCKS, "menu/xrayshop_getmore", s_White, false, lPosX, yPos, 0, 0, 5, GameMaster.MENU_ORDER_MAX + 150);
 
 		const int ITEM_ID_TAB_UPGRADES = (int)eItemID.IID_TAB_UPGRADES;
-		MenuItemBaseData upgradeButtonData = new MenuItemBaseData( ITEM_ID_TAB_UPGRADES, null, s_White, false, cx - 208, 152, 200, 80, 2, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData upgradeButtonData = new MenuItemBaseData( ITEM_ID_TAB_UPGRADES, (string)null, s_White, false, cx - 208, 152, 200, 80, 2, GameMaster.MENU_ORDER_MAX + 150);
 		
 		const int ITEM_ID_TAB_MACHINES = (int)eItemID.IID_TAB_MACHINES;
-		MenuItemBaseData machineButtonData = new MenuItemBaseData( ITEM_ID_TAB_MACHINES, null, s_White, false, cx, 152, 200, 80, 3, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData machineButtonData = new MenuItemBaseData( ITEM_ID_TAB_MACHINES, (string)null, s_White, false, cx, 152, 200, 80, 3, GameMaster.MENU_ORDER_MAX + 150);
 		
 		const int ITEM_ID_TAB_AIRPORTS = (int)eItemID.IID_TAB_AIRPORTS;
-		MenuItemBaseData airportButtonData = new MenuItemBaseData( ITEM_ID_TAB_AIRPORTS, null, s_White, false, cx + 208, 152, 200, 80, 4, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData airportButtonData = new MenuItemBaseData( ITEM_ID_TAB_AIRPORTS, (string)null, s_White, false, cx + 208, 152, 200, 80, 4, GameMaster.MENU_ORDER_MAX + 150);
 
 		const int ITEM_ID_EQUIP_STYLEPACK = (int)eItemID.IID_EQUIP_STYLE_PACK;
-		MenuItemBaseData equipStylePackData = new MenuItemBaseData( ITEM_ID_EQUIP_STYLEPACK, null, s_White, false, cx + ( 200 ) , GameMaster.s_Instance.GetViewHeight() - 184, 176, 100, 0, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData equipStylePackData = new MenuItemBaseData( ITEM_ID_EQUIP_STYLEPACK, (string)null, s_White, false, cx + ( 200 ) , GameMaster.s_Instance.GetViewHeight() - 184, 176, 100, 0, GameMaster.MENU_ORDER_MAX + 150);
 		
 		const int ITEM_ID_EQUIP_UPGRADE_1 = (int)eItemID.IID_EQUIP_UPGRADE_1;
 		// Equip bar buttons sit 96 px apart, starting 233 px left of centre. The PowerUpWidget is
 		// placed with the same formula.
-		MenuItemBaseData equipUpgrade1Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_1, null, s_White, false, cx - 233 , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData equipUpgrade1Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_1, (string)null, s_White, false, cx - 233 , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
 		
 		const int ITEM_ID_EQUIP_UPGRADE_2 = (int)eItemID.IID_EQUIP_UPGRADE_2;
-		MenuItemBaseData equipUpgrade2Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_2, null, s_White, false, cx - 233 + ( 1 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData equipUpgrade2Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_2, (string)null, s_White, false, cx - 233 + ( 1 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
 
 		const int ITEM_ID_EQUIP_UPGRADE_3 = (int)eItemID.IID_EQUIP_UPGRADE_3;
-		MenuItemBaseData equipUpgrade3Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_3, null, s_White, false, cx - 233 + ( 2 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData equipUpgrade3Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_3, (string)null, s_White, false, cx - 233 + ( 2 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
 		
 		const int ITEM_ID_EQUIP_UPGRADE_4 = (int)eItemID.IID_EQUIP_UPGRADE_4;
-		MenuItemBaseData equipUpgrade4Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_4, null, s_White, false, cx - 233 + ( 3 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
+		MenuItemBaseData equipUpgrade4Data = new MenuItemBaseData( ITEM_ID_EQUIP_UPGRADE_4, (string)null, s_White, false, cx - 233 + ( 3 * 96 ) , GameMaster.s_Instance.GetViewHeight() - 196, 84, 72, 0, GameMaster.MENU_ORDER_MAX + 150);
 
 		m_hBackdrop = (Sprite)Resources.Load("Sprites/menu/xrayshop_backdrop", typeof(Sprite));
 		m_hBackdropEnd = (Sprite)Resources.Load("Sprites/menu/xrayshop_backdropend", typeof(Sprite));
@@ -523,21 +523,21 @@ public class XRayShopMenu : MenuPage
 		
 		AddMenuItem( new MenuButtonItem(), closeButtonData );		
 		AddMenuItem( new MenuButtonItem(), moreBucksButtonData );		
-		m_EquipStylePackButton = AddMenuItem( new MenuButtonItem(), equipStylePackData );		
-		m_aUpgradeBarButtons[ 0 ] = AddMenuItem( new MenuButtonItem(), equipUpgrade1Data );		
-		m_aUpgradeBarButtons[ 1 ] = AddMenuItem( new MenuButtonItem(), equipUpgrade2Data );		
-		m_aUpgradeBarButtons[ 2 ] = AddMenuItem( new MenuButtonItem(), equipUpgrade3Data );		
-		m_aUpgradeBarButtons[ 3 ] = AddMenuItem( new MenuButtonItem(), equipUpgrade4Data );		
+		m_EquipStylePackButton = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), equipStylePackData );		
+		m_aUpgradeBarButtons[ 0 ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), equipUpgrade1Data );		
+		m_aUpgradeBarButtons[ 1 ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), equipUpgrade2Data );		
+		m_aUpgradeBarButtons[ 2 ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), equipUpgrade3Data );		
+		m_aUpgradeBarButtons[ 3 ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), equipUpgrade4Data );		
 				
-		m_pTabUpgrades = AddMenuItem( new MenuButtonItem(), upgradeButtonData );
+		m_pTabUpgrades = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), upgradeButtonData );
 		m_pTabUpgrades.SetSelectedGfx((Sprite)Resources.Load("Sprites/menu/xrayshop_upgradesbutton", typeof(Sprite)));  
 		m_pTabUpgrades.SetSelected( true );
 
-		m_pTabMachines = AddMenuItem( new MenuButtonItem(), machineButtonData );
+		m_pTabMachines = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), machineButtonData );
 		m_pTabMachines.SetSelectedGfx((Sprite)Resources.Load("Sprites/menu/xrayshop_machinesbutton", typeof(Sprite)));  
 		m_pTabMachines.SetSelected( false );
 
-		m_pTabAirports = AddMenuItem( new MenuButtonItem(), airportButtonData );
+		m_pTabAirports = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), airportButtonData );
 		m_pTabAirports.SetSelectedGfx((Sprite)Resources.Load("Sprites/menu/xrayshop_airportsbutton", typeof(Sprite)));  
 		m_pTabAirports.SetSelected( false );
 
@@ -574,7 +574,7 @@ public class XRayShopMenu : MenuPage
 				// in OnTouchEnd therefore handle equip taps too, telling them apart by the popup
 				// flags.
 				MenuItemBaseData buyShopUpgradeData = new MenuItemBaseData( s_aShopSlots[ i ].m_ButtonId, "menu/menu_buy-button", s_White, false, iPosX, cy + 160, 0, 0, s_aShopSlots[ i ].m_AnalyticsButtonId, GameMaster.MENU_ORDER_MAX + 150);
-				s_aShopSlots[ i ].m_pBuyButton = AddMenuItem( new MenuButtonItem(), buyShopUpgradeData );
+				s_aShopSlots[ i ].m_pBuyButton = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), buyShopUpgradeData );
 				s_aShopSlots[ i ].m_pBuyButton.SetText( 0, 12, GameMaster.s_Instance.m_BigFont, s_Black, s_aShopSlots[ i ].m_pszDisplayPrice );
 				
 				// Grid position in the equip popup: 4 columns 106 px apart chosen by ItemId & 3,
@@ -586,7 +586,7 @@ public class XRayShopMenu : MenuPage
 				MenuItemBaseData upgradeData = new MenuItemBaseData( s_aShopSlots[ i ].m_ButtonId, s_aShopSlots[ i ].m_pszIconName, s_White, false, xPos, yPosUpgrade, 0, 0, 0, GameMaster.MENU_ORDER_MAX + 192);
 				// m_apUpgradeButtons is indexed by ItemId, so upgrade ItemIds must stay within
 				// 0..12.
-				m_apUpgradeButtons[ s_aShopSlots[ i ].m_ItemId ] = AddMenuItem( new MenuButtonItem(), upgradeData );
+				m_apUpgradeButtons[ s_aShopSlots[ i ].m_ItemId ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), upgradeData );
 				// The button is created and removed at once, so it exists but stays hidden until
 				// an equip popup inserts it.
 				RemoveItem( m_apUpgradeButtons[ s_aShopSlots[ i ].m_ItemId ] );
@@ -598,7 +598,7 @@ public class XRayShopMenu : MenuPage
 				// A machine buy button uses its own icon when s_apszMachineBuyButtonIcons has one
 				// for that ItemId. Only the plain buy button gets price text.
 				MenuItemBaseData buyStylePackData = new MenuItemBaseData( s_aShopSlots[ i ].m_ButtonId, s_apszMachineBuyButtonIcons[s_aShopSlots[ i ].m_ItemId] != null ? s_apszMachineBuyButtonIcons[s_aShopSlots[ i ].m_ItemId] : "menu/menu_buy-button", s_White, false, iPosX, cy + 160, 0, 0, s_aShopSlots[ i ].m_AnalyticsButtonId, GameMaster.MENU_ORDER_MAX + 150);
-				s_aShopSlots[ i ].m_pBuyButton = AddMenuItem( new MenuButtonItem(), buyStylePackData );
+				s_aShopSlots[ i ].m_pBuyButton = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), buyStylePackData );
 				if(s_apszMachineBuyButtonIcons[s_aShopSlots[ i ].m_ItemId] == null){
 					s_aShopSlots[ i ].m_pBuyButton.SetText( 0, 12, GameMaster.s_Instance.m_BigFont, s_Black, s_aShopSlots[ i ].m_pszDisplayPrice );
 				}
@@ -613,7 +613,7 @@ public class XRayShopMenu : MenuPage
 				MenuItemBaseData stylePackData = new MenuItemBaseData( s_aShopSlots[ i ].m_ButtonId, "menu/xrayshop_stlyepackbutton" + (s_aShopSlots[ i ].m_ItemId+1), s_White, false, xPos1, yPos1, 0, 0, 0, GameMaster.MENU_ORDER_MAX + 192);
 				// m_apStylePackButtons is indexed by ItemId, so style pack ItemIds must stay
 				// within 0..5.
-				m_apStylePackButtons[ s_aShopSlots[ i ].m_ItemId ] = AddMenuItem( new MenuButtonItem(), stylePackData );
+				m_apStylePackButtons[ s_aShopSlots[ i ].m_ItemId ] = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), stylePackData );
 				RemoveItem( m_apStylePackButtons[ s_aShopSlots[ i ].m_ItemId ] );
 				break;
 
@@ -622,7 +622,7 @@ public class XRayShopMenu : MenuPage
 				s_aShopSlots[ i ].m_hBg = m_hBackdrop;
 				
 				MenuItemBaseData buyAirportData = new MenuItemBaseData( s_aShopSlots[ i ].m_ButtonId, "menu/menu_buy-button", s_White, false, iPosX, cy + 160, 0, 0, s_aShopSlots[ i ].m_AnalyticsButtonId, GameMaster.MENU_ORDER_MAX + 150);
-				s_aShopSlots[ i ].m_pBuyButton = AddMenuItem( new MenuButtonItem(), buyAirportData );
+				s_aShopSlots[ i ].m_pBuyButton = (MenuButtonItem)AddMenuItem( new MenuButtonItem(), buyAirportData );
 				s_aShopSlots[ i ].m_pBuyButton.SetText( 0, 12, GameMaster.s_Instance.m_BigFont, s_Black, s_aShopSlots[ i ].m_pszDisplayPrice );
 				s_aShopSlots[ i ].m_hAirport =  (Sprite)Resources.Load("Sprites/" + s_aShopSlots[ i ].m_pszIconName, typeof(Sprite));;
 				break;
@@ -876,7 +876,7 @@ public class XRayShopMenu : MenuPage
 				
 			// This runs on every tap of the tab, even when the tab is already selected or an equip
 			// popup is open.
-			Tutorial.s_Instance.InitTutorial( 35, "TIP", "<size=40><color=#bc0000ff>AIRPORTS</color></size>\n\nUse X-Ray bucks\nto buy new Airports!\n \nNOTICE:\nYou must Reach ELITE RANK\nbefore you can play new airports!", 25 );
+			Tutorial.s_Instance.InitTutorial( 35, "TIP", "<size=40><color=#bc0000ff>AIRPORTS</color></size>\n\nUse X-Ray bucks\nto buy new Airports!\n \nNOTICE:\nYou must Reach ELITE RANK\nbefore you can play new airports!", 25, false, false );
 			break;
 
 		case (int)eItemID.IID_MORE_BUCKS:
@@ -913,7 +913,7 @@ public class XRayShopMenu : MenuPage
 				{
 					if ( GameMaster.s_Instance.HaveStylePack( i ) == true )
 					{
-						InsertItem( m_apStylePackButtons[ i ] );
+						InsertItem( m_apStylePackButtons[ i ], null, true );
 					}
 				}
 			}
@@ -968,7 +968,7 @@ public class XRayShopMenu : MenuPage
 				{
 					if ( GameMaster.s_Instance.HavePowerup( (ePowerUps)i ) == true )
 					{
-						InsertItem( m_apUpgradeButtons[ i ] );
+						InsertItem( m_apUpgradeButtons[ i ], null, true );
 					}
 				}
 			}
@@ -1098,7 +1098,7 @@ public class XRayShopMenu : MenuPage
 						}
 						else
 						{
-							Tutorial.s_Instance.InitTutorial( 30, "TIP", "<size=40><color=#bc0000ff>UN-EQUIP</color></size>\n\nYou can only have 4 upgrades\nequipped at a time.\n \nYou must un-equip one\nto equip a fifth.", 22 );
+							Tutorial.s_Instance.InitTutorial( 30, "TIP", "<size=40><color=#bc0000ff>UN-EQUIP</color></size>\n\nYou can only have 4 upgrades\nequipped at a time.\n \nYou must un-equip one\nto equip a fifth.", 22, false, false );
 						}
 						break;
 					}
@@ -1117,7 +1117,7 @@ public class XRayShopMenu : MenuPage
 						// This tip is skipped only when the current level is 4.
 						if ( GameMaster.s_Instance.GetCurrentLevel() != 4 )
 						{
-							Tutorial.s_Instance.InitTutorial( 36, "TIP", "<size=40><color=#bc0000ff>CONGRATULATIONS</color></size>\n\nYou have purchased a new Airport.\n \nHowever, you must reach\nELITE RANK\nbefore you can play it!", 25 );
+							Tutorial.s_Instance.InitTutorial( 36, "TIP", "<size=40><color=#bc0000ff>CONGRATULATIONS</color></size>\n\nYou have purchased a new Airport.\n \nHowever, you must reach\nELITE RANK\nbefore you can play it!", 25, false, false );
 						}
 						break;
 					}
@@ -1209,17 +1209,17 @@ public class XRayShopMenu : MenuPage
 				if ( s_aShopSlots[ i ].m_Type == 2 && GameMaster.s_Instance.HavePowerup( (ePowerUps)s_aShopSlots[ i ].m_ItemId ) == false )
 				{
 					m_aShopSlotsRenderOrder[ upgradeIndex++ ] = i;
-					InsertItem( s_aShopSlots[ i ].m_pBuyButton );
+					InsertItem( s_aShopSlots[ i ].m_pBuyButton, null, true );
 				}
 				if ( s_aShopSlots[ i ].m_Type == 3 && GameMaster.s_Instance.HaveStylePack( s_aShopSlots[ i ].m_ItemId ) == false )
 				{
 					m_aShopSlotsRenderOrder[ stylepackIndex++ ] = i;
-					InsertItem( s_aShopSlots[ i ].m_pBuyButton );
+					InsertItem( s_aShopSlots[ i ].m_pBuyButton, null, true );
 				}
 				if ( s_aShopSlots[ i ].m_Type == 4 && GameMaster.s_Instance.HaveAirport( s_aShopSlots[ i ].m_ItemId ) == false)
 				{
 					m_aShopSlotsRenderOrder[ airportIndex++ ] = i;
-					InsertItem( s_aShopSlots[ i ].m_pBuyButton );
+					InsertItem( s_aShopSlots[ i ].m_pBuyButton, null, true );
 				}
 			}
 		}
@@ -1248,7 +1248,7 @@ public class XRayShopMenu : MenuPage
 		UpdatePositions();
 		
 		//Tutorial stuff
-		Tutorial.s_Instance.InitTutorial( 33, "TIP", "<size=40><color=#bc0000ff>X-RAY SHOP</color></size>\n\nWelcome to the X-Ray Shop!\n \nHere you can buy Upgrades,\nNew X-Ray Machines\nand New Airports.", 24 );
+		Tutorial.s_Instance.InitTutorial( 33, "TIP", "<size=40><color=#bc0000ff>X-RAY SHOP</color></size>\n\nWelcome to the X-Ray Shop!\n \nHere you can buy Upgrades,\nNew X-Ray Machines\nand New Airports.", 24, false, false );
 		// Counts owned upgrades; the second tip is shown once at least 4 are owned.
 		int nUnlockedUpgradesCount = 0;
 		for ( int i = 0; i < 13; i++ )
@@ -1260,7 +1260,7 @@ public class XRayShopMenu : MenuPage
 		}
 		if ( nUnlockedUpgradesCount >= 4 )
 		{
-			Tutorial.s_Instance.InitTutorial( 34, "TIP", "<size=40><color=#bc0000ff>X-RAY SHOP</color></size>\n\nDon't miss the X-Ray Machines\nand New Airports\navailable in the other\nsections of the shop!", 24 );
+			Tutorial.s_Instance.InitTutorial( 34, "TIP", "<size=40><color=#bc0000ff>X-RAY SHOP</color></size>\n\nDon't miss the X-Ray Machines\nand New Airports\navailable in the other\nsections of the shop!", 24, false, false );
 		}
 		
 		base.OnPageEnter( pParent );

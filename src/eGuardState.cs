@@ -1,0 +1,17 @@
+public enum eGuardState
+{
+    GS_IDLE,
+    GS_IDLEQ,
+    GS_IDLESCAN,
+    GS_READY,
+    GS_GRAB,
+    GS_WAIT_BAG,
+    GS_THROWLEFT,
+    GS_THROWRIGHT,
+    GS_CHECKBAG,
+    GS_CHECK_BAG_PRESENT,
+    GS_CHECKBAGEND,
+    GS_SECURITYBREACH,
+    GS_MOVEON,
+    GS_STOP
+};

@@ -1,0 +1,604 @@
+// Stand-in for the game engine's object model (not the real engine): Object, GameObject, Component,
+// Behaviour, MonoBehaviour, Transform and RectTransform, with the engine's lifetime, hierarchy,
+// cloning and "destroyed object compares equal to null" semantics.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        string m_Name = "";
+        internal bool m_Destroyed;
+        internal bool m_DestroyPending;
+
+        public virtual string name { get => m_Name; set => m_Name = value ?? ""; }
+
+        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
+
+        public static implicit operator bool(Object o) => !IsNull(o);
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public override bool Equals(object other) => other is Object o ? this == o : (other == null && IsNull(this));
+        public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
+        /// <summary>Destroys at the end of the current frame (as the engine does).</summary>
+        public static void Destroy(Object obj) => Scene.ScheduleDestroy(obj, 0f);
+        public static void Destroy(Object obj, float t) => Scene.ScheduleDestroy(obj, t);
+        public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
+        public static void DontDestroyOnLoad(Object target) { }
+
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
+            Cloner.Clone(original, null, false, (position, rotation));
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) =>
+            Cloner.Clone(original, parent, true, (position, rotation));
+        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, null);
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
+            Cloner.Clone(original, parent, instantiateInWorldSpace, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            (T)Instantiate((Object)original, position, rotation);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
+            (T)Instantiate((Object)original, position, rotation, parent);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
+            (T)Instantiate((Object)original, parent, worldPositionStays);
+
+        internal virtual Object CloneAsset()
+        {
+            var copy = (Object)MemberwiseClone();
+            copy.m_Destroyed = false;
+            copy.m_DestroyPending = false;
+            return copy;
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> m_Components = new List<Component>();
+        internal Transform m_Transform;
+        internal bool m_ActiveSelf = true;
+        /// <summary>True for objects standing in for the (absent) scene: engine components are added on request.</summary>
+        internal bool m_SceneStandIn;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, false) { }
+
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (Type t in components) AddComponent(t);
+        }
+
+        internal GameObject(string name, bool rect)
+        {
+            this.name = name;
+            m_Transform = rect ? new RectTransform() : new Transform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+            Scene.Register(this);
+        }
+
+        public Transform transform => m_Transform;
+        public GameObject gameObject => this;
+        public bool activeSelf => m_ActiveSelf;
+
+        public bool activeInHierarchy
+        {
+            get
+            {
+                if (m_Destroyed) return false;
+                for (Transform t = m_Transform; t != null; t = t.m_Parent)
+                    if (!t.m_GameObject.m_ActiveSelf) return false;
+                return true;
+            }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_ActiveSelf == value) return;
+            m_ActiveSelf = value;
+            if (value && activeInHierarchy) Scene.AwakeHierarchy(this);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
+        {
+            if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || typeof(Transform).IsAssignableFrom(type))
+            {
+                Debug.LogError("AddComponent: cannot add " + type + " to " + name);
+                return null;
+            }
+            if (typeof(UI.Graphic).IsAssignableFrom(type) || typeof(Canvas).IsAssignableFrom(type))
+                EnsureRectTransform();
+            var c = (Component)Activator.CreateInstance(type, true);
+            Attach(c);
+            if (c is MonoBehaviour mb && activeInHierarchy) mb.DoAwake();
+            return c;
+        }
+
+        internal void Attach(Component c)
+        {
+            c.m_GameObject = this;
+            m_Components.Add(c);
+            if (c is MonoBehaviour mb) Scene.s_Behaviours.Add(mb);
+        }
+
+        /// <summary>UI components live on a RectTransform: swap the plain Transform for one, keeping the hierarchy.</summary>
+        internal RectTransform EnsureRectTransform()
+        {
+            if (m_Transform is RectTransform rt) return rt;
+            Transform old = m_Transform;
+            var n = new RectTransform();
+            n.m_GameObject = this;
+            n.m_LocalPosition = old.m_LocalPosition;
+            n.m_LocalRotation = old.m_LocalRotation;
+            n.m_LocalScale = old.m_LocalScale;
+            n.m_Parent = old.m_Parent;
+            if (old.m_Parent != null) old.m_Parent.m_Children[old.m_Parent.m_Children.IndexOf(old)] = n;
+            n.m_Children.AddRange(old.m_Children);
+            foreach (Transform child in n.m_Children) child.m_Parent = n;
+            old.m_Children.Clear();
+            old.m_Parent = null;
+            old.m_Destroyed = true;
+            m_Components[m_Components.IndexOf(old)] = n;
+            m_Transform = n;
+            return n;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
+            if (m_SceneStandIn && !m_Destroyed) return Scene.AddSceneComponent(this, type);
+            return null;
+        }
+
+        /// <summary>GetComponent without adding a scene stand-in's component.</summary>
+        internal T GetComponentNoStandIn<T>() where T : Component
+        {
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c is T t) return t;
+            return null;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            var list = new List<T>();
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c is T t) list.Add(t);
+            return list.ToArray();
+        }
+
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy) return default;
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c is T t) return t;
+            foreach (Transform child in m_Transform.m_Children)
+            {
+                T found = child.m_GameObject.GetComponentInChildren<T>(includeInactive);
+                if (found != null) return found;
+            }
+            return default;
+        }
+
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var list = new List<T>();
+            Collect(this, includeInactive, list);
+            return list.ToArray();
+        }
+
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+        {
+            if (!includeInactive && !go.activeInHierarchy) return;
+            foreach (Component c in go.m_Components)
+                if (!c.m_Destroyed && c is T t) list.Add(t);
+            foreach (Transform child in go.m_Transform.m_Children) Collect(child.m_GameObject, includeInactive, list);
+        }
+
+        /// <summary>
+        /// Finds an active object by name or path ("A/B"). The scene is not shipped: when no object of that
+        /// name or path exists at all, the stand-in creates it (and its path), as the scene would have held it.
+        /// An existing but inactive object is not returned, as in the engine.
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            GameObject found = Scene.FindPath(name, true);
+            if (found != null) return found;
+            if (Scene.FindPath(name, false) != null) return null;
+            return Scene.CreateSceneObject(name);
+        }
+    }
+
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+
+        public GameObject gameObject => m_GameObject;
+        public Transform transform => m_GameObject?.m_Transform;
+
+        public override string name
+        {
+            get => m_GameObject != null ? m_GameObject.name : base.name;
+            set { if (m_GameObject != null) m_GameObject.name = value; else base.name = value; }
+        }
+
+        public T GetComponent<T>() => m_GameObject.GetComponent<T>();
+        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
+        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
+        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
+    }
+
+    public class Behaviour : Component
+    {
+        bool m_Enabled = true;
+
+        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public bool isActiveAndEnabled => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        [NonSerialized] internal bool m_Awoken;
+        [NonSerialized] internal bool m_Started;
+        [NonSerialized] Action m_Update;
+        [NonSerialized] bool m_UpdateLooked;
+
+        static readonly Dictionary<(Type, string), MethodInfo> s_Messages = new Dictionary<(Type, string), MethodInfo>();
+
+        /// <summary>Finds a parameterless message method (private or public, declared on the script or its bases).</summary>
+        internal static MethodInfo FindMessage(Type type, string name)
+        {
+            lock (s_Messages)
+            {
+                if (s_Messages.TryGetValue((type, name), out MethodInfo cached)) return cached;
+                MethodInfo found = null;
+                for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    found = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
+                        null, Type.EmptyTypes, null);
+                    if (found != null) break;
+                }
+                s_Messages[(type, name)] = found;
+                return found;
+            }
+        }
+
+        internal void DoAwake()
+        {
+            if (m_Awoken) return;
+            m_Awoken = true;
+            MethodInfo m = FindMessage(GetType(), "Awake");
+            if (m != null) Scene.Call(this, "Awake", () => m.Invoke(this, null));
+        }
+
+        internal void DoStart()
+        {
+            m_Started = true;
+            MethodInfo m = FindMessage(GetType(), "Start");
+            if (m == null) return;
+            Scene.Call(this, "Start", () =>
+            {
+                object r = m.Invoke(this, null);
+                if (r is IEnumerator e) StartCoroutine(e);
+            });
+        }
+
+        internal void DoUpdate()
+        {
+            if (!m_UpdateLooked)
+            {
+                m_UpdateLooked = true;
+                MethodInfo m = FindMessage(GetType(), "Update");
+                if (m != null && m.ReturnType == typeof(void)) m_Update = (Action)Delegate.CreateDelegate(typeof(Action), this, m);
+            }
+            if (m_Update != null) Scene.Call(this, "Update", m_Update);
+        }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null) return null;
+            var c = new Coroutine(this, routine);
+            Scene.s_Coroutines.Add(c);
+            c.m_LastFrame = Time.frameCount;
+            c.Step();
+            return c;
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null) routine.m_Done = true;
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (Coroutine c in Scene.s_Coroutines)
+                if (c.m_Owner == this && c.m_Root == routine) c.m_Done = true;
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in Scene.s_Coroutines)
+                if (c.m_Owner == this) c.m_Done = true;
+        }
+
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float m_Seconds;
+        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
+    }
+
+    /// <summary>A running coroutine: a stack of iterators (a yielded IEnumerator runs nested) and what it waits for.</summary>
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour m_Owner;
+        internal readonly IEnumerator m_Root;
+        readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
+        object m_Wait;
+        float m_ResumeAt;
+        internal bool m_Done;
+        internal int m_LastFrame;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            m_Owner = owner;
+            m_Root = routine;
+            m_Stack.Push(routine);
+        }
+
+        bool Ready()
+        {
+            switch (m_Wait)
+            {
+                case null: return true;
+                case WaitForSeconds _: return Time.time + 1e-4f >= m_ResumeAt; // tolerance: n frames of 1/30 s add up to the wait
+                case WWW w: return w.isDone;
+                case Coroutine c: return c.m_Done;
+                default: return true;
+            }
+        }
+
+        internal void Step()
+        {
+            while (!m_Done)
+            {
+                if (!Ready()) return;
+                m_Wait = null;
+                IEnumerator top = m_Stack.Peek();
+                bool moved = false;
+                Scene.Call(m_Owner, "coroutine", () => moved = top.MoveNext());
+                if (!moved)
+                {
+                    m_Stack.Pop();
+                    if (m_Stack.Count == 0) { m_Done = true; return; }
+                    continue;
+                }
+                object cur = top.Current;
+                if (cur is IEnumerator nested) { m_Stack.Push(nested); continue; }
+                m_Wait = cur;
+                if (cur is WaitForSeconds ws) m_ResumeAt = Time.time + ws.m_Seconds;
+                return;
+            }
+        }
+    }
+
+    public enum Space { World, Self }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform m_Parent;
+        internal readonly List<Transform> m_Children = new List<Transform>();
+        internal Vector3 m_LocalPosition = Vector3.zero;
+        internal Quaternion m_LocalRotation = Quaternion.identity;
+        internal Vector3 m_LocalScale = Vector3.one;
+
+        internal Transform() { }
+
+        public Transform parent
+        {
+            get => m_Parent;
+            set => SetParent(value, true);
+        }
+
+        public Transform root
+        {
+            get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; }
+        }
+
+        public void SetParent(Transform p) => SetParent(p, true);
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == m_Parent) return;
+            for (Transform t = p; t != null; t = t.m_Parent)
+                if (t == this) { Debug.LogError("SetParent: a transform cannot be its own ancestor"); return; }
+            Vector3 wp = position, ws = lossyScale;
+            Quaternion wr = rotation;
+            bool wasActive = m_GameObject.activeInHierarchy;
+            m_Parent?.m_Children.Remove(this);
+            m_Parent = p;
+            p?.m_Children.Add(this);
+            if (worldPositionStays)
+            {
+                position = wp;
+                rotation = wr;
+                Vector3 ps = p != null ? p.lossyScale : Vector3.one;
+                m_LocalScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+            }
+            if (!wasActive && m_GameObject.activeInHierarchy) Scene.AwakeHierarchy(m_GameObject);
+        }
+
+        static float Div(float a, float b) => b == 0f ? 0f : a / b;
+
+        public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
+        public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
+        public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
+
+        public Vector3 localEulerAngles
+        {
+            get => m_LocalRotation.eulerAngles;
+            set => m_LocalRotation = Quaternion.Euler(value);
+        }
+
+        public Vector3 position
+        {
+            get => m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition);
+            set => m_LocalPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value);
+        }
+
+        public Quaternion rotation
+        {
+            get => m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation;
+            set => m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
+        }
+
+        public Vector3 eulerAngles
+        {
+            get => rotation.eulerAngles;
+            set => rotation = Quaternion.Euler(value);
+        }
+
+        public Vector3 lossyScale => m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);
+
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 local = m_LocalRotation * Vector3.Scale(m_LocalScale, p) + m_LocalPosition;
+            return m_Parent == null ? local : m_Parent.TransformPoint(local);
+        }
+
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            Vector3 inParent = m_Parent == null ? p : m_Parent.InverseTransformPoint(p);
+            Vector3 v = Quaternion.Inverse(m_LocalRotation) * (inParent - m_LocalPosition);
+            return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
+        }
+
+        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
+
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
+            else rotation = q * rotation;
+        }
+
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
+
+        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            if (relativeTo == Space.World) position = position + translation;
+            else position = position + rotation * translation;
+        }
+
+        public int childCount => m_Children.Count;
+
+        public Transform GetChild(int index) => m_Children[index];
+
+        /// <summary>Finds a child by name, or a descendant by path ("a/b"), active or not.</summary>
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (string part in n.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                Transform next = null;
+                foreach (Transform c in t.m_Children)
+                    if (!c.m_Destroyed && c.m_GameObject.name == part) { next = c; break; }
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+
+        public bool IsChildOf(Transform p)
+        {
+            for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true;
+            return false;
+        }
+
+        public void SetAsLastSibling()
+        {
+            if (m_Parent == null) return;
+            m_Parent.m_Children.Remove(this);
+            m_Parent.m_Children.Add(this);
+        }
+
+        public void SetAsFirstSibling()
+        {
+            if (m_Parent == null) return;
+            m_Parent.m_Children.Remove(this);
+            m_Parent.m_Children.Insert(0, this);
+        }
+
+        public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
+
+        public IEnumerator GetEnumerator() => new List<Transform>(m_Children).GetEnumerator();
+    }
+
+    public sealed class RectTransform : Transform
+    {
+        public enum Axis { Horizontal, Vertical }
+
+        internal Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+        internal Vector2 m_SizeDelta = new Vector2(100f, 100f);
+        internal Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
+        internal Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
+
+        internal RectTransform() { }
+
+        public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
+        public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
+        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
+        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
+
+        public Vector2 anchoredPosition
+        {
+            get => new Vector2(m_LocalPosition.x, m_LocalPosition.y);
+            set => m_LocalPosition = new Vector3(value.x, value.y, m_LocalPosition.z);
+        }
+
+        /// <summary>The rectangle in local space; its size is sizeDelta (anchors coincide, as no layout parent exists).</summary>
+        public Rect rect => new Rect(-m_Pivot.x * m_SizeDelta.x, -m_Pivot.y * m_SizeDelta.y, m_SizeDelta.x, m_SizeDelta.y);
+
+        public void SetSizeWithCurrentAnchors(Axis axis, float size)
+        {
+            if (axis == Axis.Horizontal) m_SizeDelta.x = size;
+            else m_SizeDelta.y = size;
+        }
+    }
+}
