@@ -155,6 +155,7 @@ public partial class GameMaster
 		m_iStartDayFrame = Time.frameCount;
 		m_bDayRunning = true;
 		m_GameContainer.SetActive(true);
+		ResetUpgrades();
 
 		m_Scanner.ReSet();
 		m_Scanner.SetSpeedMultiplier(m_bChallenge ? GetChallengeMission().m_SpeedModifier : GetCurrentGameDay().m_SpeedModifier);
@@ -187,6 +188,7 @@ public partial class GameMaster
 		bool bCompleted = pszStatus == "COMPLETED";
 
 		m_bDayRunning = false;
+		ResetUpgrades();
 		StopAllLoopingSfx();
 		m_MenuManager.SetStaticPage(null);
 

@@ -56,18 +56,21 @@ public partial class GameMaster
 
 	/// <summary>
 	/// The lab's part of a day's end, once the day has stopped and SimDayCompleteMenu's condition is
-	/// set: a won day keeps its best rating (a won day earns at least one star), gives the lab
-	/// achievements, and moves the lab's progress past it when it was the furthest day; reaching a
-	/// new tier starts its unlock age and SimMissionSelect's new-tier moment. Then
-	/// SimDayCompleteMenu opens.
+	/// set. A won day is rated as the ratings tip tells: no mistake 3 stars, fewer than 3 mistakes 2,
+	/// else 1; a mistake is a star lost to a missed item, an item let through or a false positive.
+	/// The day keeps its best rating, gives the lab achievements, and moves the lab's progress past
+	/// it when it was the furthest day; reaching a new tier starts its unlock age and
+	/// SimMissionSelect's new-tier moment. Then SimDayCompleteMenu opens.
 	/// </summary>
 	private void EndSimDay(bool bWon)
 	{
 		m_bSimDayWon = bWon;
 		if (bWon)
 		{
+			int nMistakes = 3 - m_iRating + m_nIllegalItemsMissed + m_nFalsePositives;
+			m_iRating = nMistakes == 0 ? 3 : (nMistakes < 3 ? 2 : 1);
 			int iIndex = m_iCurrentLevel * MAX_SIM_DAYS + m_iCurrentDay;
-			m_aSimRatings[iIndex] = Mathf.Max(m_aSimRatings[iIndex], Mathf.Max(1, GetRating()));
+			m_aSimRatings[iIndex] = Mathf.Max(m_aSimRatings[iIndex], m_iRating);
 
 			SimAchievements.s_Instance.CompleteAchievement(eAchievement.AID_FRESH_START);
 			eSimChallenge eChallenge = GetCurrentSimGameDay().m_eSimChallenge;

@@ -121,6 +121,8 @@ public partial class GameMaster
 		iFFWriter.WriteCU32(1129076300u, (uint)m_iCareerLevel);								// CLVL
 		iFFWriter.WriteCU32(1128546649u, (uint)m_iCareerDay);								// CDAY
 		iFFWriter.WriteCU32(1212764995u, (uint)m_iHighScore);								// HISC
+		WriteInts(iFFWriter, 1129464148u, m_aChallengeRatings);								// CRAT
+		WriteFlags(iFFWriter, 1128350536u, m_abAchievements);								// CACH
 		WriteFlags(iFFWriter, 1347900752u, m_abHavePowerup);								// PWUP
 		iFFWriter.BeginChunk(1397509972u);													// SLOT
 		iFFWriter.WriteU32((uint)m_aPowerupSlots.Length);
@@ -132,6 +134,8 @@ public partial class GameMaster
 		iFFWriter.WriteCU32(1129534553u, (uint)m_iCurrentStylePack);						// CSTY
 		iFFWriter.WriteCU32(1397511756u, (uint)m_iSimLevel);								// SLVL
 		iFFWriter.WriteCU32(1396982105u, (uint)m_iSimDay);									// SDAY
+		WriteInts(iFFWriter, 1397899604u, m_aSimRatings);									// SRAT
+		WriteInts(iFFWriter, 1397248835u, m_aSimHighScores);								// SHSC
 		iFFWriter.WriteCU32(1095975758u, (uint)m_nAssessmentChallengesCompleted);			// ASCN
 		iFFWriter.WriteCU32(1095977043u, (uint)m_iAssessmentChallengeHiScore);				// ASHS
 		iFFWriter.WriteCR64(1095976020u, m_LastAssessmentChallengeDate);					// ASDT
@@ -149,6 +153,28 @@ public partial class GameMaster
 		for (int i = 0; i < abFlags.Length; i++)
 			iFFWriter.WriteU8((byte)(abFlags[i] ? 1 : 0));
 		iFFWriter.EndChunk();
+	}
+
+	/// <summary>
+	/// Takes an int array of any rank, row by row.
+	/// </summary>
+	private static void WriteInts(IFFWriter iFFWriter, uint chunkID, System.Array aValues)
+	{
+		int[] aInts = new int[aValues.Length];
+		System.Buffer.BlockCopy(aValues, 0, aInts, 0, aInts.Length * 4);
+		iFFWriter.BeginChunk(chunkID);
+		iFFWriter.WriteU32((uint)aInts.Length);
+		for (int i = 0; i < aInts.Length; i++)
+			iFFWriter.WriteU32((uint)aInts[i]);
+		iFFWriter.EndChunk();
+	}
+
+	private static void ReadInts(MEMFile rFile, System.Array aValues)
+	{
+		int[] aInts = new int[rFile.ReadU32()];
+		for (int i = 0; i < aInts.Length; i++)
+			aInts[i] = (int)rFile.ReadU32();
+		System.Buffer.BlockCopy(aInts, 0, aValues, 0, Mathf.Min(aInts.Length, aValues.Length) * 4);
 	}
 
 	/// <summary>
@@ -197,6 +223,12 @@ public partial class GameMaster
 		case 1212764995u:
 			m_iHighScore = (int)rFile.ReadU32();
 			break;
+		case 1129464148u:
+			ReadInts(rFile, m_aChallengeRatings);
+			break;
+		case 1128350536u:
+			ReadFlags(rFile, m_abAchievements);
+			break;
 		case 1347900752u:
 			ReadFlags(rFile, m_abHavePowerup);
 			break;
@@ -225,6 +257,12 @@ public partial class GameMaster
 			break;
 		case 1396982105u:
 			m_iSimDay = (int)rFile.ReadU32();
+			break;
+		case 1397899604u:
+			ReadInts(rFile, m_aSimRatings);
+			break;
+		case 1397248835u:
+			ReadInts(rFile, m_aSimHighScores);
 			break;
 		case 1095975758u:
 			m_nAssessmentChallengesCompleted = (int)rFile.ReadU32();

@@ -15,8 +15,8 @@ public partial class GameMaster : MonoBehaviour
 	public static string				s_szAppVersion = "1.0";
 	public static int					s_AppBuildNumber = 1;
 
-	public const int					MENU_ORDER_MAX = 1000;
-	public const int					PLATE_SORTING_ORDER = 100;
+	public const int					MENU_ORDER_MAX = 2000;
+	public const int					PLATE_SORTING_ORDER = 1500;
 
 	public enum eAirportId
 	{

@@ -55,15 +55,16 @@ public class MMCAd : MenuPage
 		pBacking.GetComponent<SpriteRenderer>().sprite = Resources.Load("Sprites/menu/mmc_ad_backing", typeof(Sprite)) as Sprite;
 		pBacking.transform.SetParent(m_Plate.transform, false);
 		pBacking.transform.localPosition = new Vector3(iCx, iCy, 0);
+		// Stretched to frame the promotion with a 24 px border, whatever the sprite's own size.
+		pBacking.transform.localScale = new Vector3(560.0f / pBacking.GetComponent<SpriteRenderer>().sprite.rect.width,
+			816.0f / pBacking.GetComponent<SpriteRenderer>().sprite.rect.height, 1);
 
-		// The close button sits on the backing's top right corner, over the promotion, so it is
-		// added first: the first item under a touch takes it.
-		int iHalfW = (int)(pBacking.GetComponent<SpriteRenderer>().sprite.rect.width * 0.5f);
-		int iHalfH = (int)(pBacking.GetComponent<SpriteRenderer>().sprite.rect.height * 0.5f);
+		// The promotion is 512 x 768 in the middle of the view. The close button sits on its top
+		// right corner, over it, so it is added first: the first item under a touch takes it.
 		MenuItemBaseData pClose = new MenuItemBaseData((int)eItemID.IID_CLOSE, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.MMC_AD_CLOSE], s_White, false,
-			iCx + iHalfW - 32, iCy - iHalfH + 32, 0, 0, 0, 1960);
+			iCx + 216, iCy - 344, 0, 0, 0, 1960);
 		MenuItemBaseData pAd = new MenuItemBaseData((int)eItemID.IID_AD, "menu/mmc_ad_image", s_White, false,
-			iCx, iCy, 0, 0, 0, 1950);
+			iCx, iCy, 512, 768, 0, 1950);
 
 		AddMenuItem(new MenuButtonItem(), pClose);
 		AddMenuItem(new MenuButtonItem(), pAd);

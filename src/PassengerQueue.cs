@@ -148,6 +148,12 @@ public class PassengerQueue : MonoBehaviour {
 		GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_BARRIERS);
 	}
 
+	public void LightenLuggage()
+	{
+		foreach (Passenger p in m_lPassengers)
+			p.LightenLuggage();
+	}
+
 	/// <summary>
 	/// Called by GameMaster.InitNewAirCraft. Hold passengers still in the line when a later aircraft
 	/// comes were held for it and earn their bonus. The holding pen opens.

@@ -5,8 +5,9 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the game for a test as the player does, in a fresh save folder. The game's pages are
-/// singletons kept in static s_Instance fields, so a new start in the same process first lets go
-/// of the ones of the game before.
+/// singletons kept in static s_Instance fields, and Purchaser keeps the store in static fields, so
+/// a new start in the same process first lets go of the ones of the game before, as an app start
+/// does.
 /// </summary>
 public static class TestGame
 {
@@ -20,6 +21,8 @@ public static class TestGame
 			if (field != null && !field.IsLiteral && !field.IsInitOnly)
 				field.SetValue(null, null);
 		}
+		foreach (string name in new[] { "m_StoreController", "m_StoreExtensionProvider" })
+			typeof(Purchaser).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		UnityEngine.Purchasing.StoreTestHooks.Reset();
 		AdColony.AdsTestHooks.Reset();
 		Facebook.Unity.FacebookTestHooks.Reset();
