@@ -165,6 +165,7 @@ public partial class GameMaster
 		m_AirCraft.Init(m_bChallenge ? GetChallengeMission().m_SmallestAirCraftType : GetCurrentGameDay().m_SmallestAirCraftType,
 						m_bChallenge ? GetChallengeMission().m_BiggestAirCraftType : GetCurrentGameDay().m_BiggestAirCraftType);
 		Analytics.getInstance().startDay(GetActiveUpgrades());
+		PlayMusic(GetCurrentAirport().m_pszMusic);
 		PlaySoundFx(eSounds.GMS_CONVEYORBELT_LOOP);
 	}
 
@@ -255,7 +256,18 @@ public partial class GameMaster
 	public bool GetWasReplay()							{ return m_bReplay; }
 	public bool GetIsChallenge()						{ return m_bChallenge; }
 	public sChallengeMission GetChallengeMission()		{ return ChallengeMission.s_aChallengeMissions[m_iCurrentAirportId][m_iCurrentDay]; }
-	public sChallengeMissionPassenger GetNextChallengePassenger()	{ return GetChallengeMission().m_aPassengers[m_iChallengePassenger++]; }
+
+	/// <summary>
+	/// The script's next passenger once as many others as its m_QueueSlot have spawned; null for a
+	/// random passenger.
+	/// </summary>
+	public sChallengeMissionPassenger GetNextChallengePassenger()
+	{
+		sChallengeMissionPassenger[] aScript = GetChallengeMission().m_aPassengers;
+		if (m_iChallengePassenger < aScript.Length && aScript[m_iChallengePassenger].m_QueueSlot <= m_Queue.GetNumSpawnedPassengers())
+			return aScript[m_iChallengePassenger++];
+		return null;
+	}
 
 	public sGameDay GetCurrentGameDay()					{ return m_bSimulatorMode ? GetCurrentSimGameDay() : CareerLevels.GetDay(m_iCurrentLevel, m_iCurrentDay); }
 

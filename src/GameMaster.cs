@@ -104,6 +104,13 @@ public partial class GameMaster : MonoBehaviour
 		m_PowerUpPercent.AddComponent<UnityEngine.UI.Image>();
 		m_PowerUpPercent.transform.SetParent(prefabs.transform, false);
 
+		// The gameplay view's own objects that the set-ups look up hang under the game container,
+		// so they are hidden with it.
+		new GameObject("Background").transform.SetParent(m_GameContainer.transform, false);
+		GameObject scannerBackground = new GameObject("ScannerBackground");
+		scannerBackground.AddComponent<SpriteRenderer>();
+		scannerBackground.transform.SetParent(m_GameContainer.transform, false);
+
 		Airport.Initialize();
 		BaggageItem.InitializeItemBoxes();
 		Passenger.Initialize();

@@ -8,6 +8,7 @@ public class sAirport
 {
     public int m_Id;
     public string m_pszName;
+    public string m_pszMusic;
 
     /// <summary>
     /// Per difficulty, m_aaPassengers lists the passenger definition indices this airport allows and
@@ -47,12 +48,13 @@ public class sAirport
     public Sprite m_hNightBackdropBottom;
 
     /// <summary>
-    /// The music name and the flag are not kept, as nothing reads them back.
+    /// The flag is not kept, as nothing reads it back.
     /// </summary>
     public sAirport(int id, string name, string music, bool bFlag, int[] anPassengers, int[][] aaPassengers, string airPort, string bg1, string bg1Top, string gangway, string wall, string wallRight, string wallBottom, string dayBackdrop, string backdropBottom, string menuAgents, string nightBackdrop, string nightBackdropBottom)
     {
         m_Id = id;
         m_pszName = name;
+        m_pszMusic = music;
         m_anPassengers = anPassengers;
         m_aaPassengers = aaPassengers;
         m_AirPortName = airPort;

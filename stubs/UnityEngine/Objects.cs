@@ -539,6 +539,14 @@ namespace UnityEngine
                 Transform next = null;
                 foreach (Transform c in t.m_Children)
                     if (!c.m_Destroyed && c.m_GameObject.name == part) { next = c; break; }
+                if (next == null && t.m_GameObject.m_SceneStandIn)
+                {
+                    // A child of an object standing in for the scene: the scene would have held it.
+                    var g = new GameObject(part);
+                    g.m_SceneStandIn = true;
+                    g.m_Transform.SetParent(t, false);
+                    next = g.m_Transform;
+                }
                 if (next == null) return null;
                 t = next;
             }
