@@ -23,9 +23,14 @@ public static class PlayerHost
         Frames(SettleFrames);
     }
 
+    /// <summary>Runs frames; a request sent in a frame is answered before the next one, so piped runs repeat.</summary>
     public static void Frames(int count)
     {
-        for (int i = 0; i < count; i++) Host.Frame();
+        for (int i = 0; i < count; i++)
+        {
+            Host.Frame();
+            if (Host.PendingRequests > 0) Host.WaitForRequests(5000);
+        }
     }
 
     public static int FramesFor(float seconds) => Math.Max(0, (int)Math.Round(seconds * Fps));

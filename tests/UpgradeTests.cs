@@ -126,6 +126,7 @@ public class UpgradeTests
 		Tap("sprite Sprites/menu/menu_closebutton");
 	}
 
+	/// <summary>A tap in play, without the second that Tap waits after it.</summary>
 	static void Press(string what)
 	{
 		var pos = Find(what);
