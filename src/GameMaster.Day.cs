@@ -57,6 +57,14 @@ public partial class GameMaster
 	{
 		// The container that StartDay shows runs its objects' Start before the next frame; the
 		// guards' Init and the bonus button need it.
+		// A page set over the gameplay view hides it: a pause menu's quit or restart over a day
+		// still running, which is torn down, or the lab's pages after its day-complete overlay.
+		if (m_GameContainer.activeSelf && m_MenuManager.GetCurrentPage() != null && m_MenuManager.GetState() == eWipeState.WS_IDLE)
+		{
+			if (m_bDayRunning)
+				AbortDay();
+			m_GameContainer.SetActive(false);
+		}
 		if (!m_bDayRunning || m_bPaused || Time.frameCount == m_iStartDayFrame)
 			return;
 
@@ -167,6 +175,23 @@ public partial class GameMaster
 		Analytics.getInstance().startDay(GetActiveUpgrades());
 		PlayMusic(GetCurrentAirport().m_pszMusic);
 		PlaySoundFx(eSounds.GMS_CONVEYORBELT_LOOP);
+	}
+
+	/// <summary>
+	/// Tears down a day that was left from the pause menu: the passengers, bags, belt, scanner,
+	/// Hud, upgrades and the in-game page go.
+	/// </summary>
+	private void AbortDay()
+	{
+		m_bDayRunning = false;
+		m_bPaused = false;
+		ResetUpgrades();
+		StopAllLoopingSfx();
+		m_Queue.ReSet();
+		m_Convey.ReSet();
+		m_Scanner.ReSet();
+		m_Hud.ReSet();
+		m_MenuManager.SetStaticPage(null);
 	}
 
 	/// <summary>

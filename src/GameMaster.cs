@@ -104,13 +104,6 @@ public partial class GameMaster : MonoBehaviour
 		m_PowerUpPercent.AddComponent<UnityEngine.UI.Image>();
 		m_PowerUpPercent.transform.SetParent(prefabs.transform, false);
 
-		// The gameplay view's own objects that the set-ups look up hang under the game container,
-		// so they are hidden with it.
-		new GameObject("Background").transform.SetParent(m_GameContainer.transform, false);
-		GameObject scannerBackground = new GameObject("ScannerBackground");
-		scannerBackground.AddComponent<SpriteRenderer>();
-		scannerBackground.transform.SetParent(m_GameContainer.transform, false);
-
 		Airport.Initialize();
 		BaggageItem.InitializeItemBoxes();
 		Passenger.Initialize();
@@ -118,6 +111,7 @@ public partial class GameMaster : MonoBehaviour
 		AirCraft.Initialize();
 		Scanner.Initialize();
 
+		m_Hud = CreateGameObject<Hud>("HUD");
 		gameObject.AddComponent<Purchaser>();
 		gameObject.AddComponent<Analytics>();
 		Particles particles = gameObject.AddComponent<Particles>();
@@ -136,7 +130,6 @@ public partial class GameMaster : MonoBehaviour
 		particles.m_ScoreParticle = new GameObject("ScoreParticle");
 		particles.m_ScoreParticle.AddComponent<UnityEngine.UI.Text>();
 		particles.m_ScoreParticle.transform.SetParent(prefabs.transform, false);
-		m_Hud = CreateGameObject<Hud>("HUD");
 		m_Scanner = CreateGameObject<Scanner>("Scanner");
 		m_Convey = CreateGameObject<ConveyBelt>("Convey");
 		m_Queue = CreateGameObject<PassengerQueue>("PassengerQueue");
@@ -157,6 +150,14 @@ public partial class GameMaster : MonoBehaviour
 		m_Hud.Init();
 		m_Scanner.Init();
 		m_Convey.Init();
+
+		// The gameplay view's objects that the set-ups looked up in the scene belong to the game
+		// container, so they are hidden with it.
+		foreach (GameObject obj in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
+		{
+			if (obj != gameObject && obj != m_MenuContainer && obj != m_GameContainer && obj != prefabs)
+				obj.transform.SetParent(m_GameContainer.transform, false);
+		}
 
 		m_Wallet = new Wallet();
 		m_LogBook = new LogBook();

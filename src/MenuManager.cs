@@ -479,6 +479,11 @@ public class MenuManager
         return m_eWipeState; 
     }
 
+    public MenuPage GetCurrentPage()
+    {
+        return m_CurrentPage;
+    }
+
     public GameObject GetMenuParent()
     {
         return m_MenuParent;

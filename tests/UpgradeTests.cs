@@ -268,6 +268,8 @@ public class UpgradeTests
 
 		Assert.True(Shows("PLAY GAME"));
 		Assert.Equal(fTime, GM.GetLevelTime());
+		Assert.False(GM.GetGameContainer().activeSelf);
+		Assert.Equal(0, GM.GetQueue().GetNumPassengers());
 	}
 
 	[Fact]
