@@ -49,8 +49,8 @@ namespace UnityEngine
         /// <summary>
         /// Each visible sprite, image and text, one line each: "X Y ORDER sprite NAME" or "X Y ORDER text \"TEXT\"",
         /// X and Y the rounded world position, sorted by order, then y, then x. Visible: active in the
-        /// hierarchy, renderer/graphic enabled, a sprite (or non-empty text), colour alpha above 0, and
-        /// a non-zero scale.
+        /// hierarchy, renderer/graphic enabled, a sprite (or non-empty text), colour alpha above 0, a
+        /// non-zero scale, and a position on the screen.
         /// </summary>
         public static List<string> Screen()
         {
@@ -62,6 +62,7 @@ namespace UnityEngine
                 if (s.x == 0f || s.y == 0f) continue;
                 Vector3 p = go.m_Transform.position;
                 int x = Mathf.RoundToInt(p.x), y = Mathf.RoundToInt(p.y);
+                if (x < 0 || y < 0 || x > global::UnityEngine.Screen.width || y > global::UnityEngine.Screen.height) continue;
                 foreach (Component c in go.m_Components)
                 {
                     if (c.m_Destroyed) continue;
