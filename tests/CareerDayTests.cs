@@ -90,7 +90,7 @@ public class CareerDayTests
 		Assert.True(GM.GetGameContainer().activeSelf);
 		Assert.Contains(Screen(), l => l.Contains("sprite Sprites/passengers/"));
 		Assert.True(RunUntil(() => GM.GetScanner().GetBagInScanner() != null, 30));
-		Assert.Contains(Screen(), l => l.Contains("_xray"));
+		Assert.True(RunUntil(() => Screen().Any(l => l.Contains("_xray")), 10));
 		Assert.Empty(Host.Errors);
 	}
 

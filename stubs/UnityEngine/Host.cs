@@ -62,19 +62,18 @@ namespace UnityEngine
                 if (s.x == 0f || s.y == 0f) continue;
                 Vector3 p = go.m_Transform.position;
                 int x = Mathf.RoundToInt(p.x), y = Mathf.RoundToInt(p.y);
-                if (x < 0 || y < 0 || x > global::UnityEngine.Screen.width || y > global::UnityEngine.Screen.height) continue;
                 foreach (Component c in go.m_Components)
                 {
                     if (c.m_Destroyed) continue;
                     switch (c)
                     {
-                        case SpriteRenderer sr when sr.enabled && sr.sprite != null && sr.color.a > 0f:
+                        case SpriteRenderer sr when sr.enabled && sr.sprite != null && sr.color.a > 0f && OnScreen(p, sr.sprite, s):
                             items.Add((sr.sortingOrder, x, y, "sprite " + sr.sprite.name));
                             break;
-                        case UI.Image im when im.enabled && im.sprite != null && im.color.a > 0f && im.fillAmount > 0f:
+                        case UI.Image im when im.enabled && im.sprite != null && im.color.a > 0f && im.fillAmount > 0f && OnScreen(p, im.sprite, s):
                             items.Add((CanvasOrder(go), x, y, "sprite " + im.sprite.name));
                             break;
-                        case UI.Text tx when tx.enabled && !string.IsNullOrEmpty(tx.text) && tx.color.a > 0f:
+                        case UI.Text tx when tx.enabled && !string.IsNullOrEmpty(tx.text) && tx.color.a > 0f && OnScreen(p, null, s):
                             items.Add((CanvasOrder(go), x, y, "text \"" + Escape(tx.text) + "\""));
                             break;
                     }
@@ -92,6 +91,14 @@ namespace UnityEngine
             foreach (var i in items)
                 lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", i.x, i.y, i.order, i.what));
             return lines;
+        }
+
+        /// <summary>Whether any of a sprite (or, for a text, its position) lies on the screen.</summary>
+        static bool OnScreen(Vector3 p, Sprite sprite, Vector3 scale)
+        {
+            float hw = sprite != null ? sprite.rect.width * Mathf.Abs(scale.x) * 0.5f : 0f;
+            float hh = sprite != null ? sprite.rect.height * Mathf.Abs(scale.y) * 0.5f : 0f;
+            return p.x + hw >= 0 && p.y + hh >= 0 && p.x - hw <= global::UnityEngine.Screen.width && p.y - hh <= global::UnityEngine.Screen.height;
         }
 
         /// <summary>The sorting order a UI graphic draws at: the nearest canvas that overrides sorting, else the outermost canvas.</summary>
