@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// A career day from START DAY to the results screen, played through PlayerHost as a player does:
@@ -34,18 +35,6 @@ public class CareerDayTests
 		var (x, y) = At(Screen().First(l => l.Contains("text \"" + text + "\"") && At(l).x >= 0 && At(l).x <= 640));
 		PlayerHost.Tap(x, y);
 		PlayerHost.Wait(1);
-	}
-
-	/// <summary>Runs frames until the condition holds; false when the time ran out first.</summary>
-	static bool RunUntil(Func<bool> cond, float seconds)
-	{
-		for (int i = PlayerHost.FramesFor(seconds); i > 0; i--)
-		{
-			if (cond())
-				return true;
-			Host.Frame();
-		}
-		return cond();
 	}
 
 	/// <summary>An illegal item's x-ray inside the scanner window that no harmless item covers.</summary>

@@ -4,6 +4,7 @@ using AdColony;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The X-ray shop, the bucks page (store and free ad) and the log book, played from the main menu
@@ -28,28 +29,9 @@ public class ShopTests
 		PlayerHost.Wait(1);
 	}
 
-	/// <summary>Where the topmost visible item that `screen` lists as what is, or null.</summary>
-	static Vector2? Find(string what)
-	{
-		Vector2? found = null;
-		foreach (string line in Host.Screen())
-		{
-			string[] w = line.Split(' ', 4);
-			if (w[3] == what)
-				found = new Vector2(float.Parse(w[0]), float.Parse(w[1]));
-		}
-		return found;
-	}
-
 	static bool Shows(string what) => Find(what) != null;
 
-	static void Tap(string what)
-	{
-		Vector2? pos = Find(what);
-		Assert.True(pos != null, "not on screen: " + what);
-		PlayerHost.Tap(pos.Value.x, pos.Value.y);
-		PlayerHost.Wait(0.5f);
-	}
+	static void Tap(string what) => TestGame.Tap(what, 0.5f);
 
 	/// <summary>Closes the tips that pop up over a page.</summary>
 	static void CloseTips()
@@ -137,19 +119,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void AnItemAboveTheWalletOpensTheBucksPage()
-	{
-		StartNewPlayer();
-		OpenShop();
-
-		Tap(SUPER_XRAY_PRICE);
-
-		Assert.True(Shows(BUCKS_TITLE));
-		Assert.False(Game.HavePowerup(ePowerUps.IID_XRAY));
-	}
-
-	[Fact]
-	public void APriceJustAboveTheWalletBuysNothing()
+	public void APriceJustAboveTheWalletBuysNothingAndOpensTheBucksPage()
 	{
 		StartNewPlayer();
 		OpenShop();

@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// Options, review, more apps, sharing, analytics with the questionnaire reward, and saved
@@ -60,27 +61,9 @@ public class SystemTests : IDisposable
 		return s;
 	}
 
-	static Vector2? Find(string what)
-	{
-		Vector2? found = null;
-		foreach (string line in Host.Screen())
-		{
-			string[] w = line.Split(' ', 4);
-			if (w[3] == what)
-				found = new Vector2(float.Parse(w[0]), float.Parse(w[1]));
-		}
-		return found;
-	}
-
 	static bool Shows(string what) => Find(what) != null;
 
-	static void Tap(string what)
-	{
-		Vector2? pos = Find(what);
-		Assert.True(pos != null, "not on screen: " + what);
-		PlayerHost.Tap(pos.Value.x, pos.Value.y);
-		PlayerHost.Wait(1);
-	}
+	static void Tap(string what) => TestGame.Tap(what, 1);
 
 	/// <summary>Lets the analytics requests in flight come back and the game read the replies.</summary>
 	static void Settle()

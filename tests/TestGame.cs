@@ -37,4 +37,33 @@ public static class TestGame
 	}
 
 	public static bool Shows(string text) => Host.Screen().Any(l => l.EndsWith("text \"" + text + "\""));
+
+	/// <summary>Where the topmost item that `screen` lists as what ("sprite NAME" or "text \"TEXT\"") is, or null.</summary>
+	public static Vector2? Find(string what)
+	{
+		Vector2? found = null;
+		foreach (string line in Host.Screen())
+		{
+			string[] w = line.Split(' ', 4);
+			if (w[3] == what)
+				found = new Vector2(float.Parse(w[0]), float.Parse(w[1]));
+		}
+		return found;
+	}
+
+	public static void Tap(string what, float fWait)
+	{
+		Vector2? pos = Find(what);
+		Xunit.Assert.True(pos != null, "not on screen: " + what);
+		PlayerHost.Tap(pos.Value.x, pos.Value.y);
+		PlayerHost.Wait(fWait);
+	}
+
+	/// <summary>Runs frames until the condition holds; false when the time ran out first.</summary>
+	public static bool RunUntil(System.Func<bool> cond, float seconds)
+	{
+		for (int i = PlayerHost.FramesFor(seconds); i > 0 && !cond(); i--)
+			Host.Frame();
+		return cond();
+	}
 }

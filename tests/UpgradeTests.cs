@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The mission select, a challenge mission, an equipped upgrade in play, pause and the results'
@@ -49,13 +50,6 @@ public class UpgradeTests
 			Tap(CONTINUE);
 		if (Shows("Not Now"))
 			TapText("Not Now");
-	}
-
-	static bool RunUntil(Func<bool> cond, float seconds)
-	{
-		for (int i = PlayerHost.FramesFor(seconds); i > 0 && !cond(); i--)
-			Host.Frame();
-		return cond();
 	}
 
 	static bool OnResults() => Host.Screen().Any(l => l.Contains("text \"<size=40>SCORE:"));
