@@ -26,7 +26,7 @@ public class SystemTests : IDisposable
 	const string MORE_APPS_BUTTON = "sprite Sprites/menu/menu_mainmenu_metermaid";
 	const string MORE_APPS_CLOSE = "sprite Sprites/genbox/MMC_AD_CLOSE";
 	const string SHARE_BUTTON = "sprite Sprites/menu/menu_sharebutton";
-	const string STORE_URL = "open https://play.google.com/store/apps/details?id=com.example.android.airportscanner";
+	const string STORE_URL = "open https://play.google.com/store/apps/details?id=";
 
 	readonly StringWriter m_Out = new StringWriter();
 	readonly TextWriter m_OldOut = Console.Out;
