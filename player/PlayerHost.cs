@@ -11,7 +11,7 @@ public static class PlayerHost
     /// <summary>Frames run after a gesture so that the game reacts to it.</summary>
     public const int SettleFrames = 3;
 
-    /// <summary>Set by the quit command or when the game calls Application.Quit.</summary>
+    /// <summary>Set by the quit command.</summary>
     public static bool Finished { get; private set; }
 
     /// <summary>Clears the stand-in, creates the object holding the GameMaster component (the game's start) and runs a few frames.</summary>
@@ -109,7 +109,6 @@ public static class PlayerHost
         {
             Console.Out.WriteLine("? bad number");
         }
-        if (Host.QuitRequested) Finished = true;
     }
 
     static float F(string s) => float.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture);

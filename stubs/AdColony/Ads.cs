@@ -2,7 +2,7 @@
 // a request fills with an ad, and showing it prints `ad ZONE` and grants the zone's fixed reward.
 // Only what src/AdColony (six SDK enums kept in the game assembly) lacks is defined here.
 // As with the real network, callbacks arrive later, not inside the call that caused them: they are
-// queued and delivered on the next frame by a hidden behaviour (or by AdsTestHooks.DispatchPending).
+// queued and delivered on the next frame by a hidden behaviour.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,11 +10,7 @@ using UnityEngine;
 namespace AdColony
 {
     /// <summary>App-wide options for Configure; the stand-in needs none of them.</summary>
-    public class AppOptions
-    {
-        public string UserId;
-        public bool TestModeEnabled;
-    }
+    public class AppOptions { }
 
     public class Zone
     {
@@ -28,8 +24,6 @@ namespace AdColony
         }
 
         public string Identifier { get; }
-        public bool Enabled => true;
-        public bool IsRewarded => true;
         public string RewardName => StandInRewardName;
         public int RewardAmount => StandInRewardAmount;
     }
@@ -120,13 +114,6 @@ namespace AdColony
             Post(() => OnClosed?.Invoke(ad));
         }
 
-        internal static void Expire(InterstitialAd ad)
-        {
-            if (ad.Expired) return;
-            ad.Expired = true;
-            Post(() => OnExpiring?.Invoke(ad));
-        }
-
         private static void Post(Action a)
         {
             s_Pending.Enqueue(a);
@@ -176,12 +163,6 @@ namespace AdColony
     {
         /// <summary>Makes the next RequestInterstitialAd fail (OnRequestInterstitialFailedWithZone).</summary>
         public static void FailNextRequest() { Ads.s_FailNextRequest = true; }
-
-        /// <summary>Lets an ad that was filled but not shown expire (OnExpiring).</summary>
-        public static void ExpireAd(InterstitialAd ad) { Ads.Expire(ad); }
-
-        /// <summary>Delivers the queued callbacks now, without waiting for a frame; returns how many.</summary>
-        public static int DispatchPending() => Ads.Dispatch();
 
         /// <summary>Forgets configuration, queued callbacks and every handler (for tests that start over).</summary>
         public static void Reset() { Ads.Reset(); }

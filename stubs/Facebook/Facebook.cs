@@ -25,46 +25,35 @@ namespace Facebook.Unity
 
     public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
-    public enum HttpMethod { GET, POST, DELETE }
+    public enum HttpMethod { POST }
 
     public interface IResult
     {
         string Error { get; }
         bool Cancelled { get; }
-        string RawResult { get; }
     }
 
-    public interface ILoginResult : IResult
-    {
-        AccessToken AccessToken { get; }
-    }
+    public interface ILoginResult : IResult { }
 
     public interface IShareResult : IResult
     {
         string PostId { get; }
     }
 
-    public interface IGraphResult : IResult
-    {
-        string Id { get; }
-    }
+    public interface IGraphResult : IResult { }
 
     public class AccessToken
     {
-        internal AccessToken(string tokenString, string userId, DateTime expirationTime, IEnumerable<string> permissions)
+        internal AccessToken(string userId, IEnumerable<string> permissions)
         {
-            TokenString = tokenString;
             UserId = userId;
-            ExpirationTime = expirationTime;
             Permissions = new List<string>(permissions);
         }
 
         /// <summary>The token of the logged-in user, or null when nobody is logged in.</summary>
         public static AccessToken CurrentAccessToken { get; internal set; }
 
-        public string TokenString { get; }
         public string UserId { get; }
-        public DateTime ExpirationTime { get; }
         public IEnumerable<string> Permissions { get; }
     }
 
@@ -72,10 +61,7 @@ namespace Facebook.Unity
     {
         public string Error { get; set; }
         public bool Cancelled { get; set; }
-        public string RawResult { get; set; }
-        public AccessToken AccessToken { get; set; }
         public string PostId { get; set; }
-        public string Id { get; set; }
     }
 
     public static class FB
@@ -113,20 +99,8 @@ namespace Facebook.Unity
                 foreach (string p in permissions)
                     if (!string.IsNullOrEmpty(p) && !granted.Contains(p)) granted.Add(p);
 
-            string token = Guid.NewGuid().ToString("N");
-            AccessToken.CurrentAccessToken = new AccessToken(token, StandInUserId, DateTime.UtcNow.AddDays(60), granted);
-            var result = new Result
-            {
-                AccessToken = AccessToken.CurrentAccessToken,
-                RawResult = "{\"user_id\":\"" + StandInUserId + "\",\"access_token\":\"" + token + "\",\"permissions\":\"" + string.Join(",", granted) + "\"}",
-            };
-            callback?.Invoke(result);
-        }
-
-        /// <summary>Logs the stand-in user out.</summary>
-        public static void LogOut()
-        {
-            AccessToken.CurrentAccessToken = null;
+            AccessToken.CurrentAccessToken = new AccessToken(StandInUserId, granted);
+            callback?.Invoke(new Result());
         }
 
         /// <summary>Prints `share LINK TITLE - DESCRIPTION [PHOTO]` on one line and reports a new post id.</summary>
@@ -141,24 +115,24 @@ namespace Facebook.Unity
             Console.Out.WriteLine(line.ToString());
 
             string postId = NewPostId();
-            callback?.Invoke(new Result { PostId = postId, RawResult = "{\"postId\":\"" + postId + "\"}" });
+            callback?.Invoke(new Result { PostId = postId });
         }
 
         /// <summary>
         /// Prints `post QUERY name=value ...` (binary data as `name=<N bytes>`) on one line and reports
-        /// success with a new id. Posting needs a logged-in user; a GET or DELETE needs only init.
+        /// success with a new id. Posting needs a logged-in user.
         /// </summary>
         public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, WWWForm formData = null)
         {
             RequireInit("API");
             if (string.IsNullOrEmpty(query)) throw new ArgumentException("empty graph query", nameof(query));
-            if (method == HttpMethod.POST && !IsLoggedIn)
+            if (!IsLoggedIn)
             {
-                callback?.Invoke(new Result { Error = "no user is logged in", RawResult = "{\"error\":{\"message\":\"no user is logged in\"}}" });
+                callback?.Invoke(new Result { Error = "no user is logged in" });
                 return;
             }
 
-            var line = new StringBuilder(method == HttpMethod.POST ? "post " : method == HttpMethod.GET ? "get " : "delete ");
+            var line = new StringBuilder("post ");
             line.Append(query);
             if (formData != null)
             {
@@ -169,8 +143,8 @@ namespace Facebook.Unity
             }
             Console.Out.WriteLine(line.ToString());
 
-            string id = NewPostId();
-            callback?.Invoke(new Result { Id = id, RawResult = "{\"id\":\"" + id + "\"}" });
+            NewPostId(); // the new object takes an id, as share posts do
+            callback?.Invoke(new Result());
         }
 
         internal static void ResetForTests()

@@ -7,17 +7,13 @@ using UnityEngine;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { Consumable }
 
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum InitializationFailureReason { NoProductsAvailable }
 
-    public enum PurchaseFailureReason
-    {
-        PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid,
-        UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown
-    }
+    public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
     public interface IPurchasingModule { }
 
@@ -49,16 +45,14 @@ namespace UnityEngine.Purchasing
 
     public class ProductDefinition
     {
-        public ProductDefinition(string id, string storeSpecificId, ProductType type)
+        internal ProductDefinition(string id, string storeSpecificId)
         {
             this.id = id;
             this.storeSpecificId = storeSpecificId ?? id;
-            this.type = type;
         }
 
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
     }
 
     public class Product
@@ -81,8 +75,6 @@ namespace UnityEngine.Purchasing
         private readonly List<Product> m_Products;
 
         internal ProductCollection(List<Product> products) { m_Products = products; }
-
-        public Product[] all => m_Products.ToArray();
 
         /// <summary>The product with this id (or store-specific id), or null.</summary>
         public Product WithID(string id)
@@ -120,13 +112,11 @@ namespace UnityEngine.Purchasing
             return new ConfigurationBuilder();
         }
 
-        public HashSet<ProductDefinition> products => new HashSet<ProductDefinition>(m_Products);
-
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
             if (string.IsNullOrEmpty(id)) throw new ArgumentException("product id is empty", nameof(id));
             m_Products.RemoveAll(p => p.id == id);
-            m_Products.Add(new ProductDefinition(id, id, type));
+            m_Products.Add(new ProductDefinition(id, id));
             return this;
         }
 
@@ -205,9 +195,6 @@ namespace UnityEngine.Purchasing
     public static class StoreTestHooks
     {
         internal static StoreController s_Controller;
-
-        /// <summary>True once UnityPurchasing.Initialize has succeeded.</summary>
-        public static bool IsInitialized => s_Controller != null;
 
         /// <summary>
         /// Delivers a purchase of productId to the initialised listener's ProcessPurchase, with a

@@ -2,20 +2,13 @@
 // validator refuses every receipt, and the store-key classes that the store tooling normally
 // generates into the project hold no keys.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing.Security
 {
-    public interface IPurchaseReceipt
-    {
-        string productID { get; }
-        DateTime purchaseDate { get; }
-        string transactionID { get; }
-    }
+    public interface IPurchaseReceipt { }
 
     public class IAPSecurityException : Exception
     {
-        public IAPSecurityException() { }
         public IAPSecurityException(string message) : base(message) { }
     }
 
@@ -23,13 +16,11 @@ namespace UnityEngine.Purchasing.Security
     {
         private readonly byte[] m_GooglePublicKey;
         private readonly byte[] m_AppleRootCert;
-        private readonly string m_AppBundleId;
 
         public CrossPlatformValidator(byte[] googlePublicKey, byte[] appleRootCert, string appBundleId)
         {
             m_GooglePublicKey = googlePublicKey ?? Array.Empty<byte>();
             m_AppleRootCert = appleRootCert ?? Array.Empty<byte>();
-            m_AppBundleId = appBundleId;
         }
 
         /// <summary>No receipt can be verified here (no store keys): always throws IAPSecurityException.</summary>

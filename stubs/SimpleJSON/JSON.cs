@@ -35,9 +35,6 @@ namespace SimpleJSON
             m_bMissing = missing;
         }
 
-        public bool IsMissing => m_bMissing;
-        public bool IsNull => !m_bMissing && m_Node == null;
-
         /// <summary>The member named aKey of an object; anything else gives a missing node.</summary>
         public JSONNode this[string aKey]
         {

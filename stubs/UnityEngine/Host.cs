@@ -8,9 +8,6 @@ namespace UnityEngine
 {
     public static class Host
     {
-        /// <summary>Set by Application.Quit.</summary>
-        public static bool QuitRequested { get; internal set; }
-
         /// <summary>Exceptions thrown by script code (Awake, Start, Update, coroutines) since the last Reset; each was also printed to standard error.</summary>
         public static IReadOnlyList<Exception> Errors => Scene.s_Errors;
 
@@ -21,7 +18,6 @@ namespace UnityEngine
             Input.Reset();
             Time.Reset();
             Random.InitState(0);
-            QuitRequested = false;
         }
 
         /// <summary>

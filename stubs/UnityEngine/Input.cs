@@ -22,14 +22,8 @@ namespace UnityEngine
 
         /// <summary>This frame's step times the time scale.</summary>
         public static float deltaTime => s_DeltaTime;
-        public static float unscaledDeltaTime => FrameStep;
-        public static float smoothDeltaTime => s_DeltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float timeSinceLevelLoad => time;
-        /// <summary>Frame-based like everything else here (unscaled frame steps since start), so runs repeat.</summary>
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; private set; }
 
         internal static void Advance()
@@ -54,9 +48,6 @@ namespace UnityEngine
     {
         public static int width => 640;
         public static int height => 1136;
-        public static float dpi => 326f;
-        public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -65,10 +56,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -76,12 +63,8 @@ namespace UnityEngine
     {
         static Touch[] s_Touches = Array.Empty<Touch>();
         static readonly List<Touch> s_Queued = new List<Touch>();
-        static readonly Dictionary<int, Vector2> s_LastPos = new Dictionary<int, Vector2>();
 
         public static int touchCount => s_Touches.Length;
-        public static Touch[] touches => (Touch[])s_Touches.Clone();
-        public static bool touchSupported => true;
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static Touch GetTouch(int index)
         {
@@ -91,32 +74,20 @@ namespace UnityEngine
 
         internal static void Queue(int fingerId, TouchPhase phase, float x, float y)
         {
-            s_Queued.Add(new Touch { fingerId = fingerId, phase = phase, position = new Vector2(x, y), rawPosition = new Vector2(x, y), tapCount = 1 });
+            s_Queued.Add(new Touch { fingerId = fingerId, phase = phase, position = new Vector2(x, y) });
         }
 
-        /// <summary>The queued touches become this frame's touches (with their movement since the finger's last report).</summary>
+        /// <summary>The queued touches become this frame's touches.</summary>
         internal static void BeginFrame()
         {
-            var list = new List<Touch>();
-            foreach (Touch q in s_Queued)
-            {
-                Touch t = q;
-                if (t.phase != TouchPhase.Began && s_LastPos.TryGetValue(t.fingerId, out Vector2 last)) t.deltaPosition = t.position - last;
-                else t.deltaPosition = Vector2.zero;
-                t.deltaTime = Time.unscaledDeltaTime;
-                if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) s_LastPos.Remove(t.fingerId);
-                else s_LastPos[t.fingerId] = t.position;
-                list.Add(t);
-            }
+            s_Touches = s_Queued.ToArray();
             s_Queued.Clear();
-            s_Touches = list.ToArray();
         }
 
         internal static void Reset()
         {
             s_Touches = Array.Empty<Touch>();
             s_Queued.Clear();
-            s_LastPos.Clear();
         }
     }
 }

@@ -34,27 +34,15 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         /// <summary>Destroys at the end of the current frame (as the engine does).</summary>
-        public static void Destroy(Object obj) => Scene.ScheduleDestroy(obj, 0f);
-        public static void Destroy(Object obj, float t) => Scene.ScheduleDestroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
+        public static void Destroy(Object obj) => Scene.ScheduleDestroy(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null);
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-            Cloner.Clone(original, null, false, (position, rotation));
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) =>
-            Cloner.Clone(original, parent, true, (position, rotation));
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
-            Cloner.Clone(original, parent, instantiateInWorldSpace, null);
+            Cloner.Clone(original, (position, rotation));
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T)Instantiate((Object)original, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T)Instantiate((Object)original, position, rotation, parent);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Instantiate((Object)original, parent, worldPositionStays);
 
         internal virtual Object CloneAsset()
         {
@@ -73,14 +61,7 @@ namespace UnityEngine
         /// <summary>True for objects standing in for the (absent) scene: engine components are added on request.</summary>
         internal bool m_SceneStandIn;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool rect)
         {
@@ -92,7 +73,6 @@ namespace UnityEngine
         }
 
         public Transform transform => m_Transform;
-        public GameObject gameObject => this;
         public bool activeSelf => m_ActiveSelf;
 
         public bool activeInHierarchy
@@ -177,46 +157,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && c is T t) list.Add(t);
-            return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return default;
-            foreach (Component c in m_Components)
-                if (!c.m_Destroyed && c is T t) return t;
-            foreach (Transform child in m_Transform.m_Children)
-            {
-                T found = child.m_GameObject.GetComponentInChildren<T>(includeInactive);
-                if (found != null) return found;
-            }
-            return default;
-        }
-
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            Collect(this, includeInactive, list);
-            return list.ToArray();
-        }
-
-        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !go.activeInHierarchy) return;
-            foreach (Component c in go.m_Components)
-                if (!c.m_Destroyed && c is T t) list.Add(t);
-            foreach (Transform child in go.m_Transform.m_Children) Collect(child.m_GameObject, includeInactive, list);
-        }
-
         /// <summary>
         /// Finds an active object by name or path ("A/B"). The scene is not shipped: when no object of that
         /// name or path exists at all, the stand-in creates it (and its path), as the scene would have held it.
@@ -246,12 +186,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -329,50 +263,20 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.m_Done = true;
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Scene.s_Coroutines)
-                if (c.m_Owner == this && c.m_Root == routine) c.m_Done = true;
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in Scene.s_Coroutines)
-                if (c.m_Owner == this) c.m_Done = true;
-        }
-
-        public static void print(object message) => Debug.Log(message);
-    }
-
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float m_Seconds;
-        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
     /// <summary>A running coroutine: a stack of iterators (a yielded IEnumerator runs nested) and what it waits for.</summary>
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
         readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         object m_Wait;
-        float m_ResumeAt;
         internal bool m_Done;
         internal int m_LastFrame;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
-            m_Root = routine;
             m_Stack.Push(routine);
         }
 
@@ -381,7 +285,6 @@ namespace UnityEngine
             switch (m_Wait)
             {
                 case null: return true;
-                case WaitForSeconds _: return Time.time + 1e-4f >= m_ResumeAt; // tolerance: n frames of 1/30 s add up to the wait
                 case WWW w: return w.isDone;
                 case Coroutine c: return c.m_Done;
                 default: return true;
@@ -406,13 +309,10 @@ namespace UnityEngine
                 object cur = top.Current;
                 if (cur is IEnumerator nested) { m_Stack.Push(nested); continue; }
                 m_Wait = cur;
-                if (cur is WaitForSeconds ws) m_ResumeAt = Time.time + ws.m_Seconds;
                 return;
             }
         }
     }
-
-    public enum Space { World, Self }
 
     public class Transform : Component, IEnumerable
     {
@@ -428,11 +328,6 @@ namespace UnityEngine
         {
             get => m_Parent;
             set => SetParent(value, true);
-        }
-
-        public Transform root
-        {
-            get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; }
         }
 
         public void SetParent(Transform p) => SetParent(p, true);
@@ -461,7 +356,6 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0f ? 0f : a / b;
 
         public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
-        public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
         public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 
         public Vector3 localEulerAngles
@@ -482,16 +376,7 @@ namespace UnityEngine
             set => m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
         }
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
-
         public Vector3 lossyScale => m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);
-
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -506,28 +391,8 @@ namespace UnityEngine
             return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
         }
 
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            if (relativeTo == Space.World) position = position + translation;
-            else position = position + rotation * translation;
-        }
-
-        public int childCount => m_Children.Count;
-
-        public Transform GetChild(int index) => m_Children[index];
+        /// <summary>Rotates by Euler angles about the local axes.</summary>
+        public void Rotate(Vector3 eulers) => m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers);
 
         /// <summary>Finds a child by name, or a descendant by path ("a/b"), active or not.</summary>
         public Transform Find(string n)
@@ -553,60 +418,20 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true;
-            return false;
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (m_Parent == null) return;
-            m_Parent.m_Children.Remove(this);
-            m_Parent.m_Children.Add(this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (m_Parent == null) return;
-            m_Parent.m_Children.Remove(this);
-            m_Parent.m_Children.Insert(0, this);
-        }
-
-        public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
-
         public IEnumerator GetEnumerator() => new List<Transform>(m_Children).GetEnumerator();
     }
 
     public sealed class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
+        public enum Axis { Horizontal }
 
         internal Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
-        internal Vector2 m_SizeDelta = new Vector2(100f, 100f);
-        internal Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-        internal Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
 
         internal RectTransform() { }
 
         public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
-        public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
-        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
-        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
 
-        public Vector2 anchoredPosition
-        {
-            get => new Vector2(m_LocalPosition.x, m_LocalPosition.y);
-            set => m_LocalPosition = new Vector3(value.x, value.y, m_LocalPosition.z);
-        }
-
-        /// <summary>The rectangle in local space; its size is sizeDelta (anchors coincide, as no layout parent exists).</summary>
-        public Rect rect => new Rect(-m_Pivot.x * m_SizeDelta.x, -m_Pivot.y * m_SizeDelta.y, m_SizeDelta.x, m_SizeDelta.y);
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            if (axis == Axis.Horizontal) m_SizeDelta.x = size;
-            else m_SizeDelta.y = size;
-        }
+        /// <summary>Nothing is laid out or drawn, so the size is not kept.</summary>
+        public void SetSizeWithCurrentAnchors(Axis axis, float size) { }
     }
 }

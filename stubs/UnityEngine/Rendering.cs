@@ -1,5 +1,5 @@
 // Stand-in for the game engine's 2D rendering types (not the real engine): Renderer, SpriteRenderer,
-// Canvas, Sprite, Texture, Texture2D (with a real PNG encoder; pixels stay blank, as nothing renders)
+// Canvas, Sprite, Texture2D (with a real PNG encoder; pixels stay blank, as nothing renders)
 // and Font. Nothing is drawn; Host.Screen() lists what would be visible.
 using System;
 using System.IO;
@@ -12,12 +12,9 @@ namespace UnityEngine
     {
         bool m_Enabled = true;
         int m_SortingOrder;
-        string m_SortingLayerName = "Default";
 
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
         public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
-        public string sortingLayerName { get => m_SortingLayerName; set => m_SortingLayerName = value ?? "Default"; }
-        public bool isVisible => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
     }
 
     public sealed class SpriteRenderer : Renderer
@@ -32,18 +29,13 @@ namespace UnityEngine
         public bool flipY { get => m_FlipY; set => m_FlipY = value; }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     public sealed class Canvas : Behaviour
     {
         bool m_OverrideSorting;
         int m_SortingOrder;
-        RenderMode m_RenderMode = RenderMode.ScreenSpaceOverlay;
 
         public bool overrideSorting { get => m_OverrideSorting; set => m_OverrideSorting = value; }
         public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
-        public RenderMode renderMode { get => m_RenderMode; set => m_RenderMode = value; }
-        public string sortingLayerName { get; set; } = "Default";
     }
 
     public sealed class Sprite : Object
@@ -52,56 +44,21 @@ namespace UnityEngine
         public const int BlankSize = 64;
 
         Rect m_Rect;
-        Texture2D m_Texture;
-        Vector2 m_Pivot;
-        float m_PixelsPerUnit = 100f;
 
         Sprite() { }
 
         public Rect rect => m_Rect;
-        public Rect textureRect => m_Rect;
-        public Texture2D texture => m_Texture;
-        public Vector2 pivot => m_Pivot;
-        public float pixelsPerUnit => m_PixelsPerUnit;
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-        {
-            return new Sprite
-            {
-                name = texture != null ? texture.name : "",
-                m_Texture = texture,
-                m_Rect = rect,
-                m_Pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
-                m_PixelsPerUnit = pixelsPerUnit,
-            };
-        }
 
         /// <summary>A blank placeholder sprite of BlankSize x BlankSize pixels named <paramref name="name"/>.</summary>
-        internal static Sprite Blank(string name)
-        {
-            var tex = new Texture2D(BlankSize, BlankSize) { name = name };
-            Sprite s = Create(tex, new Rect(0f, 0f, BlankSize, BlankSize), new Vector2(0.5f, 0.5f));
-            s.name = name;
-            return s;
-        }
+        internal static Sprite Blank(string name) => new Sprite { name = name, m_Rect = new Rect(0f, 0f, BlankSize, BlankSize) };
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
+    public enum TextureFormat { RGB24 = 3 }
 
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
-    public sealed class Texture2D : Texture
+    public sealed class Texture2D : Object
     {
         readonly int m_Width, m_Height;
         readonly byte[] m_Pixels; // RGBA, row 0 at the bottom as the engine stores it
-
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
 
         public Texture2D(int width, int height, TextureFormat format, bool mipChain)
         {
@@ -110,24 +67,12 @@ namespace UnityEngine
             m_Pixels = new byte[m_Width * m_Height * 4];
         }
 
-        public override int width { get => m_Width; set { } }
-        public override int height { get => m_Height; set { } }
-
         public void SetPixel(int x, int y, Color color)
         {
             if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
             Color32 c = color;
             int i = (y * m_Width + x) * 4;
             m_Pixels[i] = c.r; m_Pixels[i + 1] = c.g; m_Pixels[i + 2] = c.b; m_Pixels[i + 3] = c.a;
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            x = Math.Clamp(x, 0, Math.Max(0, m_Width - 1));
-            y = Math.Clamp(y, 0, Math.Max(0, m_Height - 1));
-            if (m_Pixels.Length == 0) return Color.clear;
-            int i = (y * m_Width + x) * 4;
-            return new Color32(m_Pixels[i], m_Pixels[i + 1], m_Pixels[i + 2], m_Pixels[i + 3]);
         }
 
         /// <summary>Copies screen pixels into the texture. Nothing is rendered, so the screen reads as opaque black.</summary>
@@ -139,10 +84,7 @@ namespace UnityEngine
                     SetPixel(destX + x, destY + y, Color.black);
         }
 
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) => ReadPixels(source, destX, destY);
-
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
 
         /// <summary>Encodes the texture as an 8-bit RGBA PNG.</summary>
         public byte[] EncodeToPNG()
@@ -208,8 +150,6 @@ namespace UnityEngine
         }
     }
 
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
     public sealed class Font : Object
     {
         /// <summary>Size that a placeholder font reports (the font files are not shipped).</summary>
@@ -217,11 +157,9 @@ namespace UnityEngine
 
         int m_FontSize = PlaceholderSize;
 
-        public Font() { }
         public Font(string name) { this.name = name; }
 
         public int fontSize => m_FontSize;
-        public bool dynamic => false;
 
         static Font s_Builtin;
         /// <summary>The engine's built-in font that scene texts use.</summary>

@@ -1,7 +1,6 @@
 // Stand-in for the game engine's Resources and audio (not the real engine): Resources.Load hands out
 // named blank placeholders (the art, fonts and sounds are not shipped), AudioClip, AudioSource (a clip
-// that starts playing prints one line: "music NAME" on the object named "Music", otherwise "sound NAME"),
-// and AudioListener.
+// that starts playing prints one line: "music NAME" on the object named "Music", otherwise "sound NAME").
 using System;
 using System.Collections.Generic;
 
@@ -11,10 +10,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
 
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-
         /// <summary>
-        /// Loads an asset. Nothing is shipped, so a Sprite, Texture2D, Font or AudioClip is a blank placeholder
+        /// Loads an asset. Nothing is shipped, so a Sprite, Font or AudioClip is a blank placeholder
         /// named by its path (sprites are Sprite.BlankSize pixels square); the same path gives the same object.
         /// Other asset types are not found (null).
         /// </summary>
@@ -22,11 +19,9 @@ namespace UnityEngine
         {
             if (path == null || systemTypeInstance == null) return null;
             Type t = systemTypeInstance;
-            if (t == typeof(Texture)) t = typeof(Texture2D);
             if (s_Cache.TryGetValue((path, t), out Object cached) && cached) return cached;
             Object made;
             if (t == typeof(Sprite)) made = Sprite.Blank(path);
-            else if (t == typeof(Texture2D)) made = new Texture2D(Sprite.BlankSize, Sprite.BlankSize) { name = path };
             else if (t == typeof(Font)) made = new Font(path);
             else if (t == typeof(AudioClip)) made = new AudioClip(path);
             else return null;
@@ -45,20 +40,12 @@ namespace UnityEngine
         public float length => PlaceholderLength;
     }
 
-    public static class AudioListener
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-    }
-
     public sealed class AudioSource : Behaviour
     {
         AudioClip m_Clip;
         bool m_Loop;
         float m_Volume = 1f;
         float m_Pitch = 1f;
-        bool m_Mute;
-        bool m_PlayOnAwake = true;
         bool m_Playing;
         bool m_Paused;
         float m_Elapsed;      // seconds played before the current run
@@ -68,8 +55,6 @@ namespace UnityEngine
         public bool loop { get => m_Loop; set => m_Loop = value; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
         public float pitch { get => m_Pitch; set => m_Pitch = value; }
-        public bool mute { get => m_Mute; set => m_Mute = value; }
-        public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
 
         /// <summary>Playing until stopped, paused, or (not looping) until the clip's length has passed.</summary>
         public bool isPlaying
@@ -81,8 +66,6 @@ namespace UnityEngine
                 return m_Elapsed + (Time.unscaledTime - m_RunStart) * Math.Abs(m_Pitch) < m_Clip.length;
             }
         }
-
-        public float time => m_Playing ? m_Elapsed + (m_Paused ? 0f : Time.unscaledTime - m_RunStart) : 0f;
 
         public void Play()
         {
@@ -122,10 +105,10 @@ namespace UnityEngine
             Announce(clip);
         }
 
-        /// <summary>Prints the clip that starts, unless the source is silent (muted or at zero volume).</summary>
+        /// <summary>Prints the clip that starts, unless the source is silent (at zero volume).</summary>
         void Announce(AudioClip c)
         {
-            if (m_Mute || m_Volume <= 0f) return;
+            if (m_Volume <= 0f) return;
             Console.Out.WriteLine((m_GameObject.name == "Music" ? "music " : "sound ") + c.name);
         }
     }

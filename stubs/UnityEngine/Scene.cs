@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         internal static readonly List<Exception> s_Errors = new List<Exception>();
-        static readonly List<(Object obj, float at)> s_DestroyQueue = new List<(Object, float)>();
+        static readonly List<Object> s_DestroyQueue = new List<Object>();
 
         internal static void Register(GameObject go) => s_Objects.Add(go);
 
@@ -41,26 +41,19 @@ namespace UnityEngine
 
         // ---- destruction ----
 
-        internal static void ScheduleDestroy(Object obj, float delay)
+        internal static void ScheduleDestroy(Object obj)
         {
             if (ReferenceEquals(obj, null) || obj.m_Destroyed || obj.m_DestroyPending) return;
             obj.m_DestroyPending = true;
-            s_DestroyQueue.Add((obj, Time.time + Math.Max(0f, delay)));
+            s_DestroyQueue.Add(obj);
         }
 
+        /// <summary>Destroys what was queued before this call; what that queues waits for the next frame.</summary>
         internal static void ProcessDestroyQueue()
         {
             if (s_DestroyQueue.Count == 0) return;
-            var due = new List<Object>();
-            for (int i = s_DestroyQueue.Count - 1; i >= 0; i--)
-            {
-                if (s_DestroyQueue[i].at <= Time.time)
-                {
-                    due.Add(s_DestroyQueue[i].obj);
-                    s_DestroyQueue.RemoveAt(i);
-                }
-            }
-            due.Reverse();
+            Object[] due = s_DestroyQueue.ToArray();
+            s_DestroyQueue.Clear();
             foreach (Object o in due) DestroyNow(o);
         }
 
@@ -222,7 +215,7 @@ namespace UnityEngine
     /// <summary>Instantiate: clones a GameObject with its children and components, remapping references inside the clone.</summary>
     internal static class Cloner
     {
-        internal static Object Clone(Object original, Transform parent, bool worldStays, (Vector3 pos, Quaternion rot)? placement)
+        internal static Object Clone(Object original, (Vector3 pos, Quaternion rot)? placement)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.m_GameObject;
@@ -242,21 +235,8 @@ namespace UnityEngine
             Transform rt = root.m_Transform;
             if (placement.HasValue)
             {
-                if (parent != null) rt.SetParent(parent, false);
                 rt.position = placement.Value.pos;
                 rt.rotation = placement.Value.rot;
-            }
-            else if (parent != null)
-            {
-                if (worldStays)
-                {
-                    // start from the original's world values, then keep them under the new parent
-                    rt.m_LocalPosition = srcGo.m_Transform.position;
-                    rt.m_LocalRotation = srcGo.m_Transform.rotation;
-                    rt.m_LocalScale = srcGo.m_Transform.lossyScale;
-                    rt.SetParent(parent, true);
-                }
-                else rt.SetParent(parent, false);
             }
             Scene.AwakeHierarchy(root);
             return map[original];
@@ -275,9 +255,6 @@ namespace UnityEngine
             if (st is RectTransform sr && dt is RectTransform dr)
             {
                 dr.m_Pivot = sr.m_Pivot;
-                dr.m_SizeDelta = sr.m_SizeDelta;
-                dr.m_AnchorMin = sr.m_AnchorMin;
-                dr.m_AnchorMax = sr.m_AnchorMax;
             }
             map[st] = dt;
             foreach (Component c in src.m_Components)
