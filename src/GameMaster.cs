@@ -758,7 +758,7 @@ public class GameMaster : MonoBehaviour
 
 	public bool isDispencingJustice()					{ return m_fJusticeTimer > 0; }
 
-	// upgrades in play: what IngameMenu's buttons start and stop, and what
+	// The upgrades in play: what IngameMenu's buttons start and stop, and what
 	// the scanner, the belt, the bags and the queue read back.
 
 	/// <summary>
@@ -868,7 +868,7 @@ public class GameMaster : MonoBehaviour
 	public void StopUltraXRay()							{ StopUpgrade(ePowerUps.IID_ULTRA_XRAY, eSounds.GMS_ULTRA_LOOP); SetUpgradeSpeed(); }
 	public bool isUltraXRay()							{ return isUpgrade(ePowerUps.IID_ULTRA_XRAY); }
 
-	// X-ray shop: the owner's upgrades, the four equipped slots, the machines
+	// The X-ray shop: the owner's upgrades, the four equipped slots, the machines
 	// (style packs) and the airports. A new player owns style pack 0 and nothing else; each purchase
 	// takes its price from the Wallet (the shop checks the bucks first).
 
@@ -900,7 +900,7 @@ public class GameMaster : MonoBehaviour
 	public bool HaveAirport(int iAirport)				{ return m_abHaveAirport[iAirport] || (iAirport < 3 && GetCareerLevel() > iAirport); }
 	public void BoughtAirport(int iAirport, int iPrice)	{ m_abHaveAirport[iAirport] = true; m_Wallet.AddBucks(-iPrice); }
 
-	// R&D lab (simulator mode): the lab's progress, ratings, high scores and
+	// The R&D lab (simulator mode): the lab's progress, ratings, high scores and
 	// the weekly assessment challenge. Ratings and high scores are kept per level and day at [level *
 	// MAX_SIM_DAYS + day].
 
@@ -1035,7 +1035,7 @@ public class GameMaster : MonoBehaviour
 		LoseDay("FALSE_POSITIVE");
 	}
 
-	// device and outside services: sound and music, saved progress, the
+	// The device and outside services: sound and music, saved progress, the
 	// analytics session, ads and the screenshot that ShareMenu posts.
 
 	private byte[]						m_aScreenShot = null;
