@@ -320,8 +320,6 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	private void TickDay(float fTimeStep, List<TouchEvent> lTouches)
 	{
-		// The container that StartDay shows runs its objects' Start before the next frame; the
-		// guards' Init and the bonus button need it.
 		// A page set over the gameplay view hides it: a pause menu's quit or restart over a day
 		// still running, which is torn down, or the lab's pages after its day-complete overlay.
 		if (m_GameContainer.activeSelf && m_MenuManager.GetCurrentPage() != null && m_MenuManager.GetState() == eWipeState.WS_IDLE)
@@ -330,6 +328,9 @@ public class GameMaster : MonoBehaviour
 				AbortDay();
 			m_GameContainer.SetActive(false);
 		}
+
+		// The container that StartDay shows runs its objects' Start before the next frame; the
+		// guards' Init and the bonus button need it.
 		if (!m_bDayRunning || m_bPaused || Time.frameCount == m_iStartDayFrame)
 			return;
 
@@ -431,10 +432,10 @@ public class GameMaster : MonoBehaviour
 		ResetUpgrades();
 
 		m_Scanner.ReSet();
-		m_Scanner.SetSpeedMultiplier(m_bChallenge ? GetChallengeMission().m_SpeedModifier : GetCurrentGameDay().m_SpeedModifier);
+		m_Scanner.SetSpeedMultiplier(GetSpeedModifier());
 		m_Convey.ReSet();
 		m_Hud.ReSet();
-		m_Queue.StartDay(m_iCurrentLevel > 0, m_bChallenge ? GetChallengeMission().m_PassengerTimeModifier : GetCurrentGameDay().m_PassengerTimeModifier);
+		m_Queue.StartDay(m_iCurrentLevel > 0, GetPassengerTimeModifier());
 		m_AirCraft.Init(m_bChallenge ? GetChallengeMission().m_SmallestAirCraftType : GetCurrentGameDay().m_SmallestAirCraftType,
 						m_bChallenge ? GetChallengeMission().m_BiggestAirCraftType : GetCurrentGameDay().m_BiggestAirCraftType);
 		Analytics.getInstance().startDay(GetActiveUpgrades());
@@ -448,14 +449,23 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	private void AbortDay()
 	{
-		m_bDayRunning = false;
+		StopDay();
 		m_bPaused = false;
-		ResetUpgrades();
-		StopAllLoopingSfx();
 		m_Queue.ReSet();
 		m_Convey.ReSet();
 		m_Scanner.ReSet();
 		m_Hud.ReSet();
+	}
+
+	/// <summary>
+	/// What every end of a day does: the upgrades and looping sounds stop, and the in-game page
+	/// goes.
+	/// </summary>
+	private void StopDay()
+	{
+		m_bDayRunning = false;
+		ResetUpgrades();
+		StopAllLoopingSfx();
 		m_MenuManager.SetStaticPage(null);
 	}
 
@@ -478,10 +488,7 @@ public class GameMaster : MonoBehaviour
 	{
 		bool bCompleted = pszStatus == "COMPLETED";
 
-		m_bDayRunning = false;
-		ResetUpgrades();
-		StopAllLoopingSfx();
-		m_MenuManager.SetStaticPage(null);
+		StopDay();
 
 		if (m_bSimulatorMode)
 		{
@@ -529,6 +536,8 @@ public class GameMaster : MonoBehaviour
 
 	private bool isElite()								{ return m_iCurrentLevel == ELITE_LEVEL && !m_bChallenge && !m_bSimulatorMode; }
 	private int GetNumAirCrafts()						{ return m_bChallenge ? GetChallengeMission().m_nAircrafts : GetCurrentGameDay().m_nAirCrafts; }
+	private float GetSpeedModifier()					{ return m_bChallenge ? GetChallengeMission().m_SpeedModifier : GetCurrentGameDay().m_SpeedModifier; }
+	private float GetPassengerTimeModifier()			{ return m_bChallenge ? GetChallengeMission().m_PassengerTimeModifier : GetCurrentGameDay().m_PassengerTimeModifier; }
 
 	public int GetCurrentLevel()						{ return m_iCurrentLevel; }
 	public void SetCurrentLevel(int iLevel)				{ m_iCurrentLevel = iLevel; }
@@ -720,7 +729,7 @@ public class GameMaster : MonoBehaviour
 			m_iCurrentDay++;
 			m_nFlights = 1;
 		}
-		m_fFlightTime = m_AirCraft.GetMaxPassengers() * FLIGHT_TIME_PER_SEAT * (m_bChallenge ? GetChallengeMission().m_PassengerTimeModifier : GetCurrentGameDay().m_PassengerTimeModifier);
+		m_fFlightTime = m_AirCraft.GetMaxPassengers() * FLIGHT_TIME_PER_SEAT * GetPassengerTimeModifier();
 		m_fLevelTime = m_fFlightTime;
 	}
 
@@ -819,7 +828,7 @@ public class GameMaster : MonoBehaviour
 	{
 		float fSpeed = isUltimateXRay() ? 3.0f : (isUpgrade(ePowerUps.IID_SPEEDUP) || isUltraXRay() ? 2.0f : 1.0f);
 		m_Convey.SetSpeedMulti(fSpeed);
-		m_Scanner.SetSpeedMultiplier(fSpeed * (m_bChallenge ? GetChallengeMission().m_SpeedModifier : GetCurrentGameDay().m_SpeedModifier));
+		m_Scanner.SetSpeedMultiplier(fSpeed * GetSpeedModifier());
 	}
 
 	public void StartBooster()							{ StartUpgrade(ePowerUps.IID_RECHARGE, eSounds.GMS_RECHARGE_1_LOOP); }
@@ -901,8 +910,8 @@ public class GameMaster : MonoBehaviour
 	public void BoughtAirport(int iAirport, int iPrice)	{ m_abHaveAirport[iAirport] = true; m_Wallet.AddBucks(-iPrice); }
 
 	// The R&D lab (simulator mode): the lab's progress, ratings, high scores and
-	// the weekly assessment challenge. Ratings and high scores are kept per level and day at [level *
-	// MAX_SIM_DAYS + day].
+	// the weekly assessment challenge. Ratings and high scores are kept per level and day at
+	// SimIndex(level, day).
 
 	private const int					MAX_SIM_DAYS = 5;
 
@@ -927,8 +936,9 @@ public class GameMaster : MonoBehaviour
 	public sGameDay GetSimGameDay(int iLevel, int iDay)	{ return SimLevels.GetDay(iLevel, iDay); }
 	public sGameDay GetCurrentSimGameDay()				{ return GetSimGameDay(m_iCurrentLevel, m_iCurrentDay); }
 	public int GetNumDaysInSimLevel(int iLevel)			{ return SimLevels.GetNumDays(iLevel); }
-	public int GetSimRating(int iLevel, int iDay)		{ return m_aSimRatings[iLevel * MAX_SIM_DAYS + iDay]; }
-	public int GetSimLevelHighScore(int iLevel, int iDay)	{ return m_aSimHighScores[iLevel * MAX_SIM_DAYS + iDay]; }
+	public int GetSimRating(int iLevel, int iDay)		{ return m_aSimRatings[SimIndex(iLevel, iDay)]; }
+	public int GetSimLevelHighScore(int iLevel, int iDay)	{ return m_aSimHighScores[SimIndex(iLevel, iDay)]; }
+	private static int SimIndex(int iLevel, int iDay)	{ return iLevel * MAX_SIM_DAYS + iDay; }
 	public int GetSimHighLightItemId()					{ return m_iSimHighLightItemId; }
 	public void SetSimHighLightItemId(int iItemId)		{ m_iSimHighLightItemId = iItemId; }
 	public bool isAssessmentLevel()						{ return m_bSimulatorMode && GetCurrentSimGameDay().m_eSimChallenge == eSimChallenge.SCI_ASSESSMENT; }
@@ -966,7 +976,7 @@ public class GameMaster : MonoBehaviour
 		{
 			int nMistakes = 3 - m_iRating + m_nIllegalItemsMissed + m_nFalsePositives;
 			m_iRating = nMistakes == 0 ? 3 : (nMistakes < 3 ? 2 : 1);
-			int iIndex = m_iCurrentLevel * MAX_SIM_DAYS + m_iCurrentDay;
+			int iIndex = SimIndex(m_iCurrentLevel, m_iCurrentDay);
 			m_aSimRatings[iIndex] = Mathf.Max(m_aSimRatings[iIndex], m_iRating);
 
 			SimAchievements.s_Instance.CompleteAchievement(eAchievement.AID_FRESH_START);
@@ -980,7 +990,7 @@ public class GameMaster : MonoBehaviour
 
 			int iNextLevel = m_iCurrentDay + 1 < GetNumDaysInSimLevel(m_iCurrentLevel) ? m_iCurrentLevel : m_iCurrentLevel + 1;
 			int iNextDay = iNextLevel == m_iCurrentLevel ? m_iCurrentDay + 1 : 0;
-			if (iNextLevel < SimLevels.GetNumLevels() && iNextLevel * MAX_SIM_DAYS + iNextDay > m_iSimLevel * MAX_SIM_DAYS + m_iSimDay)
+			if (iNextLevel < SimLevels.GetNumLevels() && SimIndex(iNextLevel, iNextDay) > SimIndex(m_iSimLevel, m_iSimDay))
 			{
 				if (iNextLevel != m_iSimLevel)
 				{
@@ -999,7 +1009,7 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	public void UpdateHighScore()
 	{
-		int iIndex = m_iCurrentLevel * MAX_SIM_DAYS + m_iCurrentDay;
+		int iIndex = SimIndex(m_iCurrentLevel, m_iCurrentDay);
 		if (m_bSimDayWon && m_iScore > m_aSimHighScores[iIndex])
 			m_aSimHighScores[iIndex] = m_iScore;
 	}
