@@ -17,8 +17,8 @@ public class GameMaster : MonoBehaviour
 
 	public enum eAirportId
 	{
-		AID_TUTORIAL,
-		AID_HONOLULU,
+		AID_TUTORIAL = -1,
+		AID_HONOLULU = 1,
 		AID_LAS_VEGAS,
 		AID_CHICAGO,
 		AID_ASPEN,

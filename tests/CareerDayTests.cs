@@ -57,6 +57,7 @@ public class CareerDayTests
 	{
 		for (int i = PlayerHost.FramesFor(seconds); i > 0 && ResultsText() == null; i--)
 		{
+			CloseTips();
 			Baggage bag = GM.GetScanner().GetBagInScanner();
 			string item = bag != null && !bag.isSuspected() ? FreeIllegalItem() : null;
 			if (item != null)
@@ -100,6 +101,22 @@ public class CareerDayTests
 		// A perfect hit: 50 points times the streak, which the hit raised to 2.
 		Assert.Equal(100, GM.GetScore());
 		Assert.Equal(0, GM.GetNumSecurityBreach());
+	}
+
+	[Fact]
+	public void TraineeDay_ShowsItsLesson_WhichPausesTheDayUntilClosed()
+	{
+		StartTraineeDay();
+		Assert.True(RunUntil(() => FreeIllegalItem() != null, 120));
+		PlayerHost.Tap(At(FreeIllegalItem()).x, At(FreeIllegalItem()).y);
+
+		Assert.True(RunUntil(() => Shows("LESSON #1"), 20));
+		float fTime = GM.GetLevelTime();
+		PlayerHost.Wait(1);
+		Assert.Equal(fTime, GM.GetLevelTime());
+		TestGame.Tap("sprite Sprites/menu/menu_continue_button", 1);
+		Assert.False(Shows("LESSON #1"));
+		Assert.True(GM.GetLevelTime() < fTime);
 	}
 
 	[Fact]
@@ -162,6 +179,7 @@ public class CareerDayTests
 		int iScoreBefore = 0;
 		for (int i = PlayerHost.FramesFor(240); i > 0 && GM.GetAirCraft().isReady(); i--)
 		{
+			CloseTips();
 			iScoreBefore = GM.GetScore();
 			Baggage bag = GM.GetScanner().GetBagInScanner();
 			string item = bag != null && !bag.isSuspected() ? FreeIllegalItem() : null;

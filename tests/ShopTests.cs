@@ -33,13 +33,6 @@ public class ShopTests
 
 	static void Tap(string what) => TestGame.Tap(what, 0.5f);
 
-	/// <summary>Closes the tips that pop up over a page.</summary>
-	static void CloseTips()
-	{
-		for (int i = 0; i < 5 && Shows("sprite Sprites/menu/menu_continue_button"); i++)
-			Tap("sprite Sprites/menu/menu_continue_button");
-	}
-
 	static void OpenShop()
 	{
 		Tap(SHOP_BUTTON);
@@ -207,6 +200,7 @@ public class ShopTests
 		LogBook pLog = Game.GetLogBook();
 		pLog.AddEntry(0, eLogEntryType.LET_RARE, BaggageItem.GetRareItemDef(0).m_ahBoxes[0]);
 		pLog.RareItemFound(0);
+		PlayerHost.Wait(0.5f);
 		CloseTips();
 
 		Tap(LOG_BOOK_BUTTON);

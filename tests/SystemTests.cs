@@ -25,6 +25,7 @@ public class SystemTests : IDisposable
 	const string REVIEW_BUTTON = "sprite Sprites/menu/menu_mainmenu_reviewprompt";
 	const string MORE_APPS_BUTTON = "sprite Sprites/menu/menu_mainmenu_metermaid";
 	const string MORE_APPS_CLOSE = "sprite Sprites/genbox/MMC_AD_CLOSE";
+	const string SIM_CONTINUE = "sprite Sprites/genbox/SIM_MENU_CONTINUE_BUTTON";
 	const string SHARE_BUTTON = "sprite Sprites/menu/menu_sharebutton";
 	const string STORE_URL = "open https://play.google.com/store/apps/details?id=";
 
@@ -116,8 +117,8 @@ public class SystemTests : IDisposable
 	{
 		TestGame.Run("tap 320 698", "wait 1", "tap 320 308", "wait 2");
 		Tap("text \"START DAY\"");
-		PlayerHost.Wait(300);
-		Assert.True(TestGame.Shows("DAILY REPORT:"));
+		Assert.True(RunUntil(() => TestGame.Shows("DAILY REPORT:"), 300));
+		PlayerHost.Wait(2);
 		Printed();
 	}
 
@@ -126,6 +127,7 @@ public class SystemTests : IDisposable
 	{
 		string dir = TestGame.Start();
 		Tap(SHOP_BUTTON);
+		CloseTips();
 		Tap(OPTIONS_CLOSE);
 		Assert.Contains("music Menu_music", Printed());
 
@@ -148,6 +150,7 @@ public class SystemTests : IDisposable
 	{
 		string dir = TestGame.Start();
 		Tap(SHOP_BUTTON);
+		CloseTips();
 		for (int i = 0; i < 16; i++)
 		{
 			Tap("sprite Sprites/menu/xrayshop_getmore");
@@ -251,6 +254,7 @@ public class SystemTests : IDisposable
 		TestGame.Start();
 		Settle();
 		Tap(LAB_BUTTON);
+		Tap(SIM_CONTINUE);
 		Printed();
 
 		Tap("text \"TELL ME MORE!\"");
@@ -267,6 +271,7 @@ public class SystemTests : IDisposable
 		PlayerHost.Wait(5);
 		Assert.Equal(5000, Bucks);
 		Assert.True(Settings.s_Instance.isLabQuestionnaireRewarded());
+		Tap("text \"CANCEL\"");
 
 		Tap("text \"EXIT R&D LAB\"");
 		Tap(LAB_BUTTON);

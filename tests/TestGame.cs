@@ -59,11 +59,25 @@ public static class TestGame
 		PlayerHost.Wait(fWait);
 	}
 
-	/// <summary>Runs frames until the condition holds; false when the time ran out first.</summary>
+	/// <summary>Taps CONTINUE on each tip that shows, as a player closes them.</summary>
+	public static void CloseTips()
+	{
+		Vector2? pos;
+		for (int i = 0; i < 5 && (pos = Find("sprite Sprites/menu/menu_continue_button")) != null; i++)
+		{
+			PlayerHost.Tap(pos.Value.x, pos.Value.y);
+			PlayerHost.Wait(0.5f);
+		}
+	}
+
+	/// <summary>Runs frames, closing the tips that pause the day, until the condition holds; false when the time ran out first.</summary>
 	public static bool RunUntil(System.Func<bool> cond, float seconds)
 	{
 		for (int i = PlayerHost.FramesFor(seconds); i > 0 && !cond(); i--)
+		{
+			CloseTips();
 			Host.Frame();
+		}
 		return cond();
 	}
 }

@@ -54,15 +54,19 @@ public class UpgradeTests
 
 	static bool OnResults() => Host.Screen().Any(l => l.Contains("text \"<size=40>SCORE:"));
 
+	/// <summary>The day's own clock, which stands still while a tip pauses the day.</summary>
+	static float DayTime => (float)typeof(GameMaster).GetField("m_fGameTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GM);
+
 	/// <summary>
-	/// Plays as a careful player, for some seconds or until the results: each illegal item seen in
-	/// the scanner window is tapped once, a bag with none is flung on, and tips are closed.
+	/// Plays as a careful player, for some seconds of the day or until the results: each illegal
+	/// item seen in the scanner window is tapped once, a bag with none is flung on, and tips are closed.
 	/// </summary>
 	static void Play(float seconds)
 	{
 		HashSet<string> tapped = new HashSet<string>();
-		int iEnd = Time.frameCount + PlayerHost.FramesFor(seconds);
-		while (Time.frameCount < iEnd && !OnResults())
+		float fEnd = DayTime + seconds;
+		int iLastFrame = Time.frameCount + PlayerHost.FramesFor(seconds * 2);
+		while (DayTime < fEnd && Time.frameCount < iLastFrame && !OnResults())
 		{
 			List<string> screen = Host.Screen();
 			var tip = Find(CONTINUE);
@@ -157,6 +161,7 @@ public class UpgradeTests
 		StartTraineeDay();
 		PlayDay();
 		TapText("NEXT MISSION");
+		CloseTips();
 		TapText("START DAY");
 		PlayDay();
 		Assert.Equal(1, GM.GetCareerLevel());
@@ -276,6 +281,7 @@ public class UpgradeTests
 		Assert.True(Shows("TRAINEE"));
 		Tap("sprite Sprites/menu/menu_closebutton");
 		TapText("NEXT MISSION");
+		CloseTips();
 		Assert.Contains(Host.Screen(), l => l.Contains("Day 2 of 2"));
 		TapText("START DAY");
 		Assert.Equal(1, GM.GetCurrentDay());
