@@ -11,7 +11,7 @@ public static class PlayerHost
     /// <summary>Frames run after a gesture so that the game reacts to it.</summary>
     public const int SettleFrames = 3;
 
-    /// <summary>Set by the quit command.</summary>
+    /// <summary>Set when the player ends (Quit).</summary>
     public static bool Finished { get; private set; }
 
     /// <summary>Clears the stand-in, creates the object holding the GameMaster component (the game's start) and runs a few frames.</summary>
@@ -31,6 +31,13 @@ public static class PlayerHost
             Host.Frame();
             if (Host.PendingRequests > 0) Host.WaitForRequests(5000);
         }
+    }
+
+    /// <summary>Ends the player: the game gets OnApplicationQuit.</summary>
+    public static void Quit()
+    {
+        Finished = true;
+        Host.Quit();
     }
 
     public static int FramesFor(float seconds) => Math.Max(0, (int)Math.Round(seconds * Fps));
@@ -101,7 +108,7 @@ public static class PlayerHost
                 case "hold" when w.Length == 4: Hold(F(w[1]), F(w[2]), F(w[3])); break;
                 case "wait" when w.Length == 2: Wait(F(w[1])); break;
                 case "screen" when w.Length == 1: Screen(); break;
-                case "quit" when w.Length == 1: Finished = true; break;
+                case "quit" when w.Length == 1: Quit(); break;
                 default: Console.Out.WriteLine("? unknown command (tap X Y | drag X1 Y1 X2 Y2 [SECONDS] | hold X Y SECONDS | wait SECONDS | screen | quit)"); break;
             }
         }

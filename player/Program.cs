@@ -10,6 +10,7 @@ public static class Program
         PlayerHost.Start();
         string line;
         while (!PlayerHost.Finished && (line = Console.In.ReadLine()) != null) PlayerHost.Run(line);
+        if (!PlayerHost.Finished) PlayerHost.Quit();
         Host.WaitForRequests(5000); // let requests already sent (analytics) reach their server
         return 0;
     }

@@ -208,6 +208,18 @@ public class GameMaster : MonoBehaviour
 		TickDay(fTimeStep, m_lTouches);
 	}
 
+	/// <summary>The engine's messages when the app goes to the background or quits: the progress is saved.</summary>
+	void OnApplicationPause(bool bPause)
+	{
+		if (bPause)
+			Save(false);
+	}
+
+	void OnApplicationQuit()
+	{
+		Save(false);
+	}
+
 	/// <summary>
 	/// Turns the engine's touches into the frame's events in view coordinates (y down). A finger
 	/// that is held is sent again each frame as a move, since pages cancel a press when a frame
@@ -1159,7 +1171,7 @@ public class GameMaster : MonoBehaviour
 			return;
 		iFFWriter.WriteCU32(1196638550u, 0u);												// GSAV
 		iFFWriter.WriteCU32(1447383635u, 1u);												// VERS
-		iFFWriter.WriteCU32(1112884043u, (uint)m_Wallet.GetBucks());						// BUCK
+		iFFWriter.WriteCU32(1112884043u, (uint)(m_Wallet.GetBucks() + m_Wallet.GetQueuedAward()));	// BUCK
 		iFFWriter.WriteCU32(1129076300u, (uint)m_iCareerLevel);								// CLVL
 		iFFWriter.WriteCU32(1128546649u, (uint)m_iCareerDay);								// CDAY
 		iFFWriter.WriteCU32(1212764995u, (uint)m_iHighScore);								// HISC

@@ -443,4 +443,10 @@ public class Wallet
 	{
 		return this.m_fAwardTimer;
 	}
+
+	public int GetQueuedAward()
+	{
+		// An award waiting for the wallet to slide in is not yet in the total.
+		return (this.m_eAwardState == eAwardBucksState.ABS_WIPE_IN || this.m_eAwardState == eAwardBucksState.ABS_COUNT) ? this.m_AwardBucks : 0;
+	}
 }

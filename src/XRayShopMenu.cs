@@ -1124,7 +1124,7 @@ public class XRayShopMenu : MenuPage
 
 
 					// Saved once after a successful purchase. Equip changes in this handler do not
-					// call Save.
+					// call Save; GameMaster saves them when the app pauses or quits.
 					GameMaster.s_Instance.Save( false );
 				}
 				else

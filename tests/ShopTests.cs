@@ -200,9 +200,9 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void AFoundRareItemSellsOnce()
+	public void AFoundRareItemSellsOnceAndStaysSoldAfterQuitting()
 	{
-		StartNewPlayer();
+		string dir = TestGame.Start();
 		// What play does when a rare item is scanned and then marked.
 		LogBook pLog = Game.GetLogBook();
 		pLog.AddEntry(0, eLogEntryType.LET_RARE, BaggageItem.GetRareItemDef(0).m_ahBoxes[0]);
@@ -220,5 +220,10 @@ public class ShopTests
 		Assert.Equal(eRareItemStatus.RIS_SOLD, pLog.GetEntry(0).m_Status);
 		Assert.False(Shows("sprite Sprites/menu/menu_sellbutton"));
 		Assert.True(Shows("sprite Sprites/menu/menu_soldmarker"));
+
+		TestGame.Run("quit");
+		TestGame.Start(dir);
+		Assert.Equal(5000, Bucks);
+		Assert.Equal(eRareItemStatus.RIS_SOLD, Game.GetLogBook().GetEntry(0).m_Status);
 	}
 }

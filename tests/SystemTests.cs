@@ -245,10 +245,10 @@ public class SystemTests : IDisposable
 	}
 
 	[Fact]
-	public void QuestionnaireRewardIsPaidOnce()
+	public void QuestionnaireRewardIsPaidOnceAndKept()
 	{
 		string url = StartCollector();
-		TestGame.Start();
+		string dir = TestGame.Start();
 		Settle();
 		Tap(LAB_BUTTON);
 		Printed();
@@ -262,13 +262,14 @@ public class SystemTests : IDisposable
 
 		// Leaving the lab and coming back starts a session, whose reply carries the reward.
 		Tap("text \"EXIT R&D LAB\"");
-		Tap(LAB_BUTTON);
+		TestGame.Tap(LAB_BUTTON, 0);
 		Settle();
-		PlayerHost.Wait(5);
+		// The app ends while the wallet has not yet counted the award.
+		Assert.Equal(eAwardBucksState.ABS_WIPE_IN, Game.GetWallet().GetAwardState());
+		TestGame.Start(dir);
 		Assert.Equal(5000, Bucks);
 		Assert.True(Settings.s_Instance.isLabQuestionnaireRewarded());
 
-		Tap("text \"EXIT R&D LAB\"");
 		Tap(LAB_BUTTON);
 		Settle();
 		PlayerHost.Wait(5);

@@ -33,6 +33,16 @@ namespace UnityEngine
             Scene.ProcessDestroyQueue();
         }
 
+        /// <summary>Sends OnApplicationQuit to the behaviours, as the engine's player does when it ends.</summary>
+        public static void Quit()
+        {
+            foreach (MonoBehaviour b in Scene.s_Behaviours.ToArray())
+            {
+                System.Reflection.MethodInfo m = MonoBehaviour.FindMessage(b.GetType(), "OnApplicationQuit");
+                if (m != null && !b.m_Destroyed && b.m_Awoken) Scene.Call(b, "OnApplicationQuit", () => m.Invoke(b, null));
+            }
+        }
+
         /// <summary>Queues a touch for the next frame, in screen pixels with y up (as the engine reports).</summary>
         public static void Touch(int fingerId, TouchPhase phase, float x, float y) => Input.Queue(fingerId, phase, x, y);
 
