@@ -273,7 +273,6 @@ public class SystemTests : IDisposable
 		TestGame.Start(dir);
 		Assert.Equal(5000, Bucks);
 		Assert.True(Settings.s_Instance.isLabQuestionnaireRewarded());
-		Tap("text \"CANCEL\"");
 
 		Tap(LAB_BUTTON);
 		Settle();
