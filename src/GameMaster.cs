@@ -132,6 +132,8 @@ public class GameMaster : MonoBehaviour
 		m_Queue = CreateGameObject<PassengerQueue>("PassengerQueue");
 		m_AirCraft = CreateGameObject<AirCraft>("AirCraft");
 		m_BonusButton = CreateGameObject<BonusGameButton>("BonusGameButton");
+		// Right of the four upgrade slots, below the scanner window, so scanner taps are the scanner's alone.
+		m_BonusButton.m_vecPos = new Vector2(160, 432);
 		m_BonusButton.m_ahFrames = new Sprite[] { Resources.Load("Sprites/bonus_green", typeof(Sprite)) as Sprite, Resources.Load("Sprites/bonus_yellow", typeof(Sprite)) as Sprite, Resources.Load("Sprites/bonus_red", typeof(Sprite)) as Sprite };
 		foreach (string szChild in new string[] { "Glow", "Pressed" })
 		{
@@ -178,6 +180,7 @@ public class GameMaster : MonoBehaviour
 
 		m_GameContainer.SetActive(false);
 		m_MenuManager.SetPage(MainMenu.s_Instance, false);
+		PlayMusic("Menu_music");
 		Analytics.getInstance().startGameSession(true);
 	}
 
@@ -1250,6 +1253,9 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	private void LoadProgress()
 	{
+		// A challenge never finished has no rating (-1); a finished one keeps its best, 0 to 3.
+		for (int i = 0; i < m_aChallengeRatings.Length; i++)
+			m_aChallengeRatings[i / m_aChallengeRatings.GetLength(1), i % m_aChallengeRatings.GetLength(1)] = -1;
 		ProgressFile file = new ProgressFile();
 		if (file.OpenFile("Game.Sav"))
 			file.ParseFile();

@@ -565,14 +565,14 @@ public class MissionSelectMenu : MenuPage
 
 	/// <summary>
 	/// A rank's challenges open with the rank, an airport's with the elite rank and the airport;
-	/// after the first, each needs the one before rated.
+	/// after the first, each needs the one before finished, with or without stars.
 	/// </summary>
 	private bool IsChallengeOpen(sMissionSlot pSlot, int iMission)
 	{
 		GameMaster pGame = GameMaster.s_Instance;
 
 		return pGame.GetCareerLevel() >= pSlot.m_Level && IsAirportOwned(pSlot)
-			&& (iMission == 0 || pGame.GetRating(true, pSlot.m_Airport, iMission - 1) > 0);
+			&& (iMission == 0 || pGame.GetRating(true, pSlot.m_Airport, iMission - 1) >= 0);
 	}
 
 	/// <summary>

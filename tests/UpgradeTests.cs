@@ -191,6 +191,37 @@ public class UpgradeTests
 	}
 
 	[Fact]
+	public void ChallengeFinishedWithoutStars_OpensTheNextInMissionSelect()
+	{
+		// An operator, as a save of an earlier run leaves it.
+		string dir = System.IO.Directory.CreateTempSubdirectory("xray").FullName;
+		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
+		IFFWriter iFFWriter = new IFFWriter();
+		iFFWriter.Open("Game.Sav");
+		iFFWriter.WriteCU32(0x434C564Cu, 1u);	// CLVL
+		iFFWriter.Close();
+		TestGame.Start(dir);
+		CloseTips();
+		TapText("PLAY GAME");
+		TapText("MISSION 2");
+		Assert.False(Shows("START MISSION"));
+
+		TapText("MISSION 1");
+		CloseTips();
+		TapText("START MISSION");
+		CloseTips();
+		for (int i = 0; i < 3; i++)
+			GM.ReduceRating(Vector3.zero);
+		PlayDay();
+		Assert.True(Shows("NEXT MISSION"));
+		Assert.Equal(0, GM.GetRating(true, GM.GetCurrentAirportId(), 0));
+		TapText("MISSION SELECT");
+		TapText("MISSION 2");
+
+		Assert.True(Shows("START MISSION"));
+	}
+
+	[Fact]
 	public void EquippedSuperXRay_ShowsTheItems_AndRecharges()
 	{
 		TestGame.Start();
