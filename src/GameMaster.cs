@@ -639,7 +639,7 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	public void ClearSuperScannerStreakBonus(bool b)	{ m_iStreakBonus = 1; m_Hud.SetSuperScannerStreakBonus(0); }
 	public int GetSuperScannerStreakBonus()				{ return m_iStreakBonus; }
-	public void SuperScannerStreakPerfectHit()			{ m_iStreakBonus++; m_Hud.SetSuperScannerStreakBonus(m_iStreakBonus); }
+	public void SuperScannerStreakPerfectHit()			{ m_iStreakBonus++; m_Hud.SetSuperScannerStreakBonus(m_iStreakBonus); CompleteSimLevels(eAchievement.AID_2X_BONUS, m_iStreakBonus); }
 
 	public void FirstClassFailed()						{ }
 	public void FirstClassFastTracked()					{ }
@@ -702,6 +702,8 @@ public class GameMaster : MonoBehaviour
 
 		m_nPassengersProcessed++;
 		Analytics.getInstance().passengerProcessed();
+		if (m_bSimulatorMode)
+			CountSimBag(Bag);
 		if (m_AirCraft.isReady() && m_AirCraft.AddPassenger(eSeat))
 		{
 			int iBonus = (int)Mathf.Max(0, m_fLevelTime * 100);
@@ -710,6 +712,8 @@ public class GameMaster : MonoBehaviour
 			m_AirCraft.SetLastCraft(isLastAirCraft());
 			if (!m_bSimulatorMode)
 				AddScore(iBonus, false);
+			else if (m_fLevelTime > 0)
+				AddSimCount(eAchievement.AID_TIMELY_LEVEL_1, 1);
 			PlaySoundFx(eSounds.GMS_DEPARTURE);
 		}
 		m_Queue.RemovePassenger(p);
@@ -929,6 +933,25 @@ public class GameMaster : MonoBehaviour
 	private int[]						m_aSimRatings = new int[SimLevels.GetNumLevels() * MAX_SIM_DAYS];
 	private int[]						m_aSimHighScores = new int[SimLevels.GetNumLevels() * MAX_SIM_DAYS];
 
+	/// <summary>
+	/// The lab's counted achievements: each count sits at the id of the entry that it counts for (a
+	/// series' first level) and is saved. m_lSimPassengerTimes holds the game times of the day's
+	/// passengers of the last 30 seconds, m_aSimSessionDates the dates of the last lab visits with a
+	/// won day, as many as Consistent's last level asks for, and s_SimFinds the lab's names of the
+	/// items that the find achievements count.
+	/// </summary>
+	private int[]						m_aSimCounts = new int[(int)eAchievement.NUM_ACHIEVEMENT_IDS];
+	private List<float>					m_lSimPassengerTimes = new List<float>();
+	private double[]					m_aSimSessionDates = new double[SimAchievements.GetGoal(eAchievement.AID_CONSISTENT_LEVEL_5)];
+	private bool						m_bSimSessionCounted = false;
+	private static Dictionary<string, eAchievement>	s_SimFinds = new Dictionary<string, eAchievement>
+	{
+		{ "Hammer", eAchievement.AID_HAMMER_TIME }, { "Large Water", eAchievement.AID_BOTTLENECK }, { "Knife", eAchievement.AID_SUPER_SHARPE },
+		{ "Tommy gun", eAchievement.AID_TOMMY_THE_GUN }, { "Brass Knuckles", eAchievement.AID_DUKE_IT_OUT }, { "Big Bomb", eAchievement.AID_BIGGEST_BOMB },
+		{ "Antique Flintlock Pistol", eAchievement.AID_MAKE_GW_PROUD }, { "Crossbow", eAchievement.AID_MEDIEVAL_TIMES },
+		{ "Pistol", eAchievement.AID_GUNSLINGER }, { "Shotgun", eAchievement.AID_BONNY_AND_CLYDE },
+	};
+
 	public bool GetSimulatorMode()						{ return m_bSimulatorMode; }
 	public void SetSimulatorMode(bool bSimulator)		{ m_bSimulatorMode = bSimulator; }
 	public int GetSimLevel()							{ return m_iSimLevel; }
@@ -958,7 +981,69 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	private void StartSimDay()
 	{
+		m_lSimPassengerTimes.Clear();
 		SimLogBookMenu.s_Instance.ShowNewItems();
+	}
+
+	/// <summary>
+	/// Gives eId, and the levels that follow it, while nCount reaches the number of each.
+	/// </summary>
+	private void CompleteSimLevels(eAchievement eId, int nCount)
+	{
+		for (; eId != eAchievement.NUM_ACHIEVEMENT_IDS && nCount >= SimAchievements.GetGoal(eId); eId = SimAchievements.GetNextLevel(eId))
+			SimAchievements.s_Instance.CompleteAchievement(eId);
+	}
+
+	private void AddSimCount(eAchievement eId, int n)
+	{
+		m_aSimCounts[(int)eId] += n;
+		CompleteSimLevels(eId, m_aSimCounts[(int)eId]);
+	}
+
+	/// <summary>
+	/// A lab passenger has left with the bag: the bag counts as processed and seen, its marked
+	/// prohibited items as marked and, when it was searched, its prohibited items as found. A bag
+	/// with prohibited items and none marked, or marked without any, is a mistake.
+	/// </summary>
+	private void CountSimBag(Baggage Bag)
+	{
+		int nMarked = 0;
+		bool bPan = false;
+		for (int i = 0; i < Bag.GetNumItems(); i++)
+		{
+			BaggageItem Item = Bag.GetItem(i);
+			eAchievement eFind;
+			if (!Item.isLegal() && Item.isMarked())
+				nMarked++;
+			if (!Item.isLegal() && Bag.isSuspected() && s_SimFinds.TryGetValue(Item.GetItemDefinition().m_pszName, out eFind))
+				AddSimCount(eFind, 1);
+			bPan |= Item.GetItemDefinition().m_pszName == "Prospector's Pan";
+		}
+		AddSimCount(eAchievement.AID_EAGLE_EYE_LEVEL_1, nMarked);
+		AddSimCount(eAchievement.AID_HARD_WORKER_LEVEL_1, 1);
+		if (Bag.anyIllegaItems(true) ? !Bag.isMarked() : Bag.isSuspected())
+			m_aSimCounts[(int)eAchievement.AID_ACCURACY_LEVEL_1] = 0;
+		else
+			AddSimCount(eAchievement.AID_ACCURACY_LEVEL_1, 1);
+		if (bPan)
+			AddSimCount(eAchievement.AID_49ER_WAY_OF_LIFE, 1);
+		if (Bag.GetNumIllegalItems(true) >= 2)
+			AddSimCount(eAchievement.AID_OTHER_BROTHER_DARRYL, 1);
+
+		m_lSimPassengerTimes.Add(m_fGameTime);
+		m_lSimPassengerTimes.RemoveAll(fTime => fTime < m_fGameTime - 30.0f);
+		CompleteSimLevels(eAchievement.AID_SPEED_LEVEL_1, m_lSimPassengerTimes.Count);
+	}
+
+	/// <summary>
+	/// A lab visit counts for Consistent at its first won day, with the visits of the week before.
+	/// </summary>
+	private void CountSimSession()
+	{
+		m_bSimSessionCounted = true;
+		System.Array.Copy(m_aSimSessionDates, 0, m_aSimSessionDates, 1, m_aSimSessionDates.Length - 1);
+		m_aSimSessionDates[0] = time();
+		CompleteSimLevels(eAchievement.AID_CONSISTENT_LEVEL_1, System.Array.FindAll(m_aSimSessionDates, date => date > time() - 86400.0 * 7).Length);
 	}
 
 	/// <summary>
@@ -980,6 +1065,8 @@ public class GameMaster : MonoBehaviour
 			m_aSimRatings[iIndex] = Mathf.Max(m_aSimRatings[iIndex], m_iRating);
 
 			SimAchievements.s_Instance.CompleteAchievement(eAchievement.AID_FRESH_START);
+			if (!m_bSimSessionCounted)
+				CountSimSession();
 			eSimChallenge eChallenge = GetCurrentSimGameDay().m_eSimChallenge;
 			if (eChallenge == eSimChallenge.SCI_ASSESSMENT)
 				SimAchievements.s_Instance.CompleteAchievement(eAchievement.AID_GRADUATION);
@@ -1184,6 +1271,12 @@ public class GameMaster : MonoBehaviour
 		iFFWriter.WriteCR64(1414874196u, m_TierUnlockDate);									// TUDT
 		iFFWriter.WriteCU32(1397248580u, (uint)((ShareMenu.GetInstance().GetDailyReportShared() ? 1 : 0) | (ShareMenu.GetInstance().GetBagOfTheDayShared() ? 2 : 0)));	// SHRD
 		iFFWriter.WriteString(1396785992u, SimAchievements.GetInstance().GetSaveData());	// SACH
+		WriteInts(iFFWriter, 1396919892u, m_aSimCounts);									// SCNT
+		iFFWriter.BeginChunk(1397965908u);													// SSDT
+		iFFWriter.WriteU32((uint)m_aSimSessionDates.Length);
+		for (int i = 0; i < m_aSimSessionDates.Length; i++)
+			iFFWriter.WriteR64(m_aSimSessionDates[i]);
+		iFFWriter.EndChunk();
 		m_LogBook.Save(1280264002u, iFFWriter);												// LOGB
 		iFFWriter.Close();
 	}
@@ -1332,6 +1425,20 @@ public class GameMaster : MonoBehaviour
 			SimAchievements.GetInstance().Load(szAchievements);
 			break;
 		}
+		case 1396919892u:
+			ReadInts(rFile, m_aSimCounts);
+			break;
+		case 1397965908u:
+		{
+			int num = (int)rFile.ReadU32();
+			for (int i = 0; i < num; i++)
+			{
+				double date = rFile.ReadR64();
+				if (i < m_aSimSessionDates.Length)
+					m_aSimSessionDates[i] = date;
+			}
+			break;
+		}
 		case 1280264002u:
 			m_LogBook.Load(rFile, false);
 			break;
@@ -1342,9 +1449,9 @@ public class GameMaster : MonoBehaviour
 	public void RetryRequestAd(string zoneId)			{ AdColony.Ads.RequestInterstitialAd(zoneId); }
 
 	/// <summary>
-	/// Entering the lab counts as a new analytics session.
+	/// Entering the lab counts as a new analytics session, and as a new lab visit for Consistent.
 	/// </summary>
-	public void SessionStarted()						{ Analytics.getInstance().startGameSession(); }
+	public void SessionStarted()						{ m_bSimSessionCounted = false; Analytics.getInstance().startGameSession(); }
 
 	/// <summary>
 	/// Reads the screen into a PNG at once, so ScreenShotTaken is true straight after.

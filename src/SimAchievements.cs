@@ -595,6 +595,32 @@ public class SimAchievements : MenuPage
 		}
 	}
 
+	/// <summary>
+	/// The number that an entry's description gives: 10 for "Mark 10 prohibited items", 2 for
+	/// "Achieve a 2x bonus".
+	/// </summary>
+	public static int GetGoal( eAchievement eId )
+	{
+		return int.Parse( System.Text.RegularExpressions.Regex.Match( s_aAchievementDefs[ (int)eId ].m_pszDescription, "[0-9]+" ).Value );
+	}
+
+	/// <summary>
+	/// The entry whose prerequisite eId is, the next level of its series; NUM_ACHIEVEMENT_IDS when
+	/// there is none.
+	/// </summary>
+	public static eAchievement GetNextLevel( eAchievement eId )
+	{
+		for( int i = 1; i < s_aAchievementDefs.Length; ++i )
+		{
+			if( s_aAchievementDefs[ i ].m_eDependsOn == eId )
+			{
+				return (eAchievement)i;
+			}
+		}
+
+		return eAchievement.NUM_ACHIEVEMENT_IDS;
+	}
+
 	public void Load( string pszData )
 	{
 		// Flags and the count are cleared before parsing, so loading twice does not add to the

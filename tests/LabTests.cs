@@ -224,6 +224,31 @@ public class LabTests
 	}
 
 	[Fact]
+	public void ProhibitedItemsMarkedOverTheDaysEarnEagleEye()
+	{
+		string dir = Directory.CreateTempSubdirectory("xray").FullName;
+		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
+		IFFWriter save = new IFFWriter();
+		Assert.True(save.Open("Game.Sav"));
+		save.WriteCU32(1196638550u, 0u);				// GSAV
+		save.BeginChunk(1396919892u);					// SCNT: 9 items marked, at Eagle Eye Level 1 (id 1)
+		foreach (uint u in new uint[] { 2, 0, 9 })
+			save.WriteU32(u);
+		save.EndChunk();
+		save.Close();
+		TestGame.Start(dir);
+		PlayerHost.Wait(1);
+		EnterLabAndStartMission();
+		PlayDay();
+		CloseTips();
+		Tap(CONTINUE, 2000);
+		CloseTips();
+		PlayFlashChallenge(true);
+		Tap(ACHIEVEMENTS);
+		Assert.True(Shows("sprite Sprites/genbox/SIM_ACHIEVEMENT_19"), "Eagle Eye Level 1 not earned");
+	}
+
+	[Fact]
 	public void NextMissionUnlocksAfterARatedOne()
 	{
 		WinFirstLabDay();
