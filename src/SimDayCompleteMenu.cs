@@ -71,14 +71,6 @@ public class SimDayCompleteMenu : MenuPage
         m_Message.GetComponent<Text>().text = "<size=36>SCORE: " + gm.GetScore().ToString("N0") + "</size>" +
                                       "\nPERSONAL BEST: " +
                                       gm.GetSimLevelHighScore(gm.GetCurrentLevel(), gm.GetCurrentDay()).ToString("N0");
-        
-        // Assessment completion is recorded and saved before base.OnPageEnter, so the save does
-        // not hang on how the page is shown.
-        if (m_ExitReason == eReason.SUCCESS && gm.isAssessmentLevel())
-        {
-            gm.AssessmentChallengeCompleted();
-            gm.Save(false, false);
-        }
 
         base.OnPageEnter(pParent);
 
@@ -148,6 +140,14 @@ public class SimDayCompleteMenu : MenuPage
             case eReason.FALSE_POSITIVE:
                 m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[13];
                 break;
+        }
+
+        // Assessment completion, which raises the best score, is recorded and saved once the
+        // message above has shown the previous best.
+        if (m_ExitReason == eReason.SUCCESS && gm.isAssessmentLevel())
+        {
+            gm.AssessmentChallengeCompleted();
+            gm.Save(false, false);
         }
     }
 
