@@ -654,7 +654,13 @@ public class GameMaster : MonoBehaviour
 	/// </summary>
 	public void ClearSuperScannerStreakBonus(bool b)	{ m_iStreakBonus = 1; m_Hud.SetSuperScannerStreakBonus(0); }
 	public int GetSuperScannerStreakBonus()				{ return m_iStreakBonus; }
-	public void SuperScannerStreakPerfectHit()			{ m_iStreakBonus++; m_Hud.SetSuperScannerStreakBonus(m_iStreakBonus); CompleteSimLevels(eAchievement.AID_2X_BONUS, m_iStreakBonus); }
+	public void SuperScannerStreakPerfectHit()
+	{
+		m_iStreakBonus++;
+		m_Hud.SetSuperScannerStreakBonus(m_iStreakBonus);
+		if (m_bSimulatorMode)
+			CompleteSimLevels(eAchievement.AID_2X_BONUS, m_iStreakBonus);
+	}
 
 	public void FirstClassFailed()						{ }
 	public void FirstClassFastTracked()					{ }
