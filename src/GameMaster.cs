@@ -1022,27 +1022,25 @@ public class GameMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A lab passenger has left with the bag: the bag counts as processed and seen, its marked
-	/// prohibited items as marked and, when it was searched, its prohibited items as found. A bag
-	/// with prohibited items and none marked, or marked without any, is a mistake.
+	/// A lab passenger has left with the bag: the bag counts as processed and seen and, when the
+	/// player marked it for a search, its prohibited items as marked and found, as the guard counts
+	/// them. A bag with prohibited items left unmarked, or marked without any, is a mistake.
 	/// </summary>
 	private void CountSimBag(Baggage Bag)
 	{
-		int nMarked = 0;
 		bool bPan = false;
 		for (int i = 0; i < Bag.GetNumItems(); i++)
 		{
 			BaggageItem Item = Bag.GetItem(i);
 			eAchievement eFind;
-			if (!Item.isLegal() && Item.isMarked())
-				nMarked++;
 			if (!Item.isLegal() && Bag.isSuspected() && s_SimFinds.TryGetValue(Item.GetItemDefinition().m_pszName, out eFind))
 				AddSimCount(eFind, 1);
 			bPan |= Item.GetItemDefinition().m_pszName == "Prospector's Pan";
 		}
-		AddSimCount(eAchievement.AID_EAGLE_EYE_LEVEL_1, nMarked);
+		if (Bag.isSuspected())
+			AddSimCount(eAchievement.AID_EAGLE_EYE_LEVEL_1, Bag.GetNumIllegalItems(false));
 		AddSimCount(eAchievement.AID_HARD_WORKER_LEVEL_1, 1);
-		if (Bag.anyIllegaItems(true) ? !Bag.isMarked() : Bag.isSuspected())
+		if (Bag.anyIllegaItems(true) != Bag.isSuspected())
 			m_aSimCounts[(int)eAchievement.AID_ACCURACY_LEVEL_1] = 0;
 		else
 			AddSimCount(eAchievement.AID_ACCURACY_LEVEL_1, 1);
