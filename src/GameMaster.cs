@@ -1068,7 +1068,8 @@ public class GameMaster : MonoBehaviour
 	/// <summary>
 	/// The lab's part of a day's end, once the day has stopped and SimDayCompleteMenu's condition is
 	/// set. A won day is rated as the ratings tip tells: no mistake 3 stars, fewer than 3 mistakes 2,
-	/// else 1; a mistake is a star lost to a missed item, an item let through or a false positive.
+	/// else 1; a mistake is a star the day lost, to a wrong search, an item let through or a false
+	/// positive, each counted once.
 	/// The day keeps its best rating, gives the lab achievements, and moves the lab's progress past
 	/// it when it was the furthest day; reaching a new tier starts its unlock age and
 	/// SimMissionSelect's new-tier moment. Then SimDayCompleteMenu opens.
@@ -1078,7 +1079,7 @@ public class GameMaster : MonoBehaviour
 		m_bSimDayWon = bWon;
 		if (bWon)
 		{
-			int nMistakes = 3 - m_iRating + m_nIllegalItemsMissed + m_nFalsePositives;
+			int nMistakes = 3 - m_iRating;
 			m_iRating = nMistakes == 0 ? 3 : (nMistakes < 3 ? 2 : 1);
 			int iIndex = SimIndex(m_iCurrentLevel, m_iCurrentDay);
 			m_aSimRatings[iIndex] = Mathf.Max(m_aSimRatings[iIndex], m_iRating);

@@ -459,7 +459,7 @@ public class MissionSelectMenu : MenuPage
 			int iMission = buttonID - pSlot.m_ChallengeDayStartButtonId;
 			if (pSlot.m_Type != SLOT_ELITE && iMission >= 0 && iMission < GetNumChallengeMissions(pSlot.m_Airport))
 			{
-				StartDayMenu.s_Instance.SetStartDayArgs(true, pSlot.m_Level, iMission, pGame.GetRating(true, pSlot.m_Airport, iMission) > 0, pSlot.m_Airport);
+				StartDayMenu.s_Instance.SetStartDayArgs(true, pSlot.m_Level, iMission, pGame.GetRating(true, pSlot.m_Airport, iMission) >= 0, pSlot.m_Airport);
 				m_Manager.ClearOverlayPage((int)eItemID.IID_START_DAY);
 				return;
 			}

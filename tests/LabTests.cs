@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -89,29 +90,48 @@ public class LabTests
 	}
 
 	/// <summary>
-	/// Plays the running lab day as a player: closes the tips, taps one prohibited item of each bag
-	/// that the scanner shows, and waits; until the day's end page shows its score.
+	/// Plays the running lab day as a player: closes the tips, taps each bag that the scanner
+	/// window shows once, on a prohibited item where no other item lies over it, or on one of its
+	/// items for the first nFalseCalls clean bags, and waits; until the day's end page shows its score.
 	/// </summary>
-	static void PlayDay()
+	static void PlayDay(int nFalseCalls = 0)
 	{
-		bool bMarked = false;
 		for (int i = 0; i < 3000 && !ShowsText("<size=36>SCORE:"); i++)
 		{
 			if (CloseTip())
 				continue;
-			var items = Visible().FindAll(l => l.what.Contains("sim_item_prohibited") && l.order >= 600 && l.order < 700
-												&& l.x > 30 && l.x < 610 && l.y > 500 && l.y < 925);
-			if (items.Count > 0 && !bMarked)
+			Baggage bag = Game.GetScanner().GetBagInScanner();
+			Vector3 vBag = (Vector3)typeof(Scanner).GetField("m_vecBagPos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.GetScanner());
+			Vector3? vTap = bag == null || bag.isSuspected() || vBag.x < 200 || vBag.x > 440 ? null
+				: bag.anyIllegaItems(true) ? ProhibitedItemPoint(bag)
+				: nFalseCalls > 0 ? bag.GetItem(0).GetLocalPos() : null;
+			if (vTap != null)
 			{
-				PlayerHost.Tap(items[0].x, items[0].y);
-				bMarked = true;
+				PlayerHost.Tap(vBag.x + vTap.Value.x, vBag.y + vTap.Value.y);
+				nFalseCalls -= bag.anyIllegaItems(true) ? 0 : 1;
 				continue;
 			}
-			bMarked = items.Count > 0;
 			PlayerHost.Wait(0.3f);
 		}
 		Assert.True(ShowsText("<size=36>SCORE:"), "the day did not end");
 		PlayerHost.Wait(1);
+	}
+
+	/// <summary>A point of the bag's x-ray, from its centre, where a tap hits a prohibited item first.</summary>
+	static Vector3? ProhibitedItemPoint(Baggage bag)
+	{
+		var items = new List<BaggageItem>();
+		for (int i = 0; i < bag.GetNumItems(); i++)
+			items.Add(bag.GetItem(i));
+		foreach (BaggageItem item in items.FindAll(it => !it.isLegal()))
+			for (int dx = -60; dx <= 60; dx += 5)
+				for (int dy = -60; dy <= 60; dy += 5)
+				{
+					Vector3 v = item.GetLocalPos() + new Vector3(dx, dy);
+					if (items.FindLast(it => it.isPointInside(v)) == item)
+						return v;
+				}
+		return null;
 	}
 
 	/// <summary>Drags each flash card up (prohibited) or down (allowed) until the results show.</summary>
@@ -132,11 +152,11 @@ public class LabTests
 	}
 
 	/// <summary>A lab day won from a new player, up to its day-complete page.</summary>
-	static void WinFirstLabDay()
+	static void WinFirstLabDay(int nFalseCalls = 0)
 	{
 		StartNewPlayer();
 		EnterLabAndStartMission();
-		PlayDay();
+		PlayDay(nFalseCalls);
 		CloseTips();
 	}
 
@@ -177,10 +197,11 @@ public class LabTests
 	[Fact]
 	public void WonDayShowsItsStarsThenTheFlashChallengeThenTheResults()
 	{
-		WinFirstLabDay();
+		// Two false calls, each a mistake counted once: fewer than 3 mistakes, 2 stars.
+		WinFirstLabDay(2);
 		int nStars = Visible().FindAll(l => l.what == FULL_STAR).Count;
-		Assert.InRange(Game.GetRating(), 1, 3);
-		Assert.Equal(Game.GetRating(), nStars);
+		Assert.Equal(2, Game.GetNumFalsePositives());
+		Assert.Equal(2, nStars);
 		Assert.Equal(Game.GetRating(), Game.GetSimRating(0, 0));
 		Assert.Equal(Game.GetScore(), Game.GetSimLevelHighScore(0, 0));
 
