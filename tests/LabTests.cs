@@ -102,13 +102,14 @@ public class LabTests
 				continue;
 			Baggage bag = Game.GetScanner().GetBagInScanner();
 			Vector3 vBag = (Vector3)typeof(Scanner).GetField("m_vecBagPos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.GetScanner());
+			bool bProhibited = bag != null && bag.anyIllegaItems(true);
 			Vector3? vTap = bag == null || bag.isSuspected() || vBag.x < 200 || vBag.x > 440 ? null
-				: bag.anyIllegaItems(true) ? ProhibitedItemPoint(bag)
+				: bProhibited ? ProhibitedItemPoint(bag)
 				: nFalseCalls > 0 ? bag.GetItem(0).GetLocalPos() : null;
 			if (vTap != null)
 			{
 				PlayerHost.Tap(vBag.x + vTap.Value.x, vBag.y + vTap.Value.y);
-				nFalseCalls -= bag.anyIllegaItems(true) ? 0 : 1;
+				nFalseCalls -= bProhibited ? 0 : 1;
 				continue;
 			}
 			PlayerHost.Wait(0.3f);
