@@ -130,8 +130,8 @@ public class AirCraft : MonoBehaviour
 				if(!GameMaster.s_Instance.GetSimulatorMode())
 				{
 					// First day, first flight must be small airplane
-					if (GameMaster.s_Instance.GetCurrentLevel() == 0 &&  GameMaster.s_Instance.GetCurrentDay() == 1)
-						m_Type = (GameMaster.s_Instance.GetNumFlights() == 0) ? 1 : 0;
+					if (GameMaster.s_Instance.GetCurrentLevel() == 0 &&  GameMaster.s_Instance.GetCurrentDay() == 1 && GameMaster.s_Instance.GetNumFlights() == 0)
+						m_Type = 0;
 
 					// Challenge Mode
 					if( GameMaster.s_Instance.GetIsChallenge() && GameMaster.s_Instance.GetChallengeMission().m_aAircrafts[ GameMaster.s_Instance.GetNumFlights() ] != eAirCraftType.ACT_RANDOM )

@@ -19,7 +19,7 @@ public static class CareerLevels
 
 	public static sGameLevel[] s_aLevels =
 	{
-		// TRAINEE: day 2's first flight is an 18 seater (AirCraft), and its 17th and 21st passengers
+		// TRAINEE: day 2's first flight is a 12 seater (AirCraft), and its 17th and 21st passengers
 		// are the hold and first class lessons (Passenger), so it needs two flights.
 		new sGameLevel(2, eAirports.AP_TRAINEE, new sGameDay[]
 		{
