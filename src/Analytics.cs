@@ -98,10 +98,12 @@ public class Analytics : MonoBehaviour
         form.AddField( "lostData", Settings.s_Instance.GetLostData() );
         // Reports 1 only for a local network connection and 0 for a carrier network or none.
         form.AddField( "wifi", ((Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork) ? 1 : 0) );
+        List<AnalyticsPostData> posted = new List<AnalyticsPostData>();
         for( int a = 0; a < m_lPostData.Count; a++ )
         {
             form.AddField( "data[]", m_lPostData[a].m_Data );
             m_lPostData[a].m_bSent = true;
+            posted.Add( m_lPostData[a] );
         }
 
         WWW post = new WWW( System.Environment.GetEnvironmentVariable( "XRAY_COLLECTOR_URL" ) ?? "https://www.collector.example/analytics/dataCollector/", form );
@@ -148,10 +150,11 @@ public class Analytics : MonoBehaviour
                     GameMaster.s_Instance.Save();
                 }
                 // The lost-data flag is cleared and the queue trimmed only on an OK reply. The
-                // trim removes the leading run of sent records and stops at the first unsent one.
+                // trim removes the leading run of records that went into this form and stops at the
+                // first record that did not.
                 Settings.s_Instance.ClearLostData();
                 // clean queue of posted data
-                while( (m_lPostData.Count > 0) && (m_lPostData[0].m_bSent) )
+                while( (m_lPostData.Count > 0) && (posted.Contains(m_lPostData[0])) )
                 {
                     m_lPostData.RemoveAt(0);
                 }
