@@ -324,12 +324,12 @@ public class ConveyBelt : MonoBehaviour
     //-----------------------------------------------------------------------------
     public void Tick(float fTimeStep)
     {
-        // The local eState is computed but the switch tests m_eState. As a result, CS_ROLL_LEFT
-        // matches neither case, and only Render runs for it.
+        // The local eState maps CS_ROLL_LEFT to CS_ROLL_RIGHT, and the switch tests that local,
+        // so both rolling states run the same case.
         eConveyState eState = m_eState;
         if( eState == eConveyState.CS_ROLL_LEFT ) 	eState = eConveyState.CS_ROLL_RIGHT;
 
-        switch(m_eState)
+        switch(eState)
         {
             case eConveyState.CS_ROLL_RIGHT:
                 if( m_BagIn != null )
