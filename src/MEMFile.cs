@@ -71,7 +71,7 @@ public class MEMFile
   /// </summary>
   public bool Skip(uint bytes)
   {
-    if (m_position + bytes <= m_size)
+    if ((ulong)m_position + bytes <= m_size)
     {
       m_position += bytes;
     }
