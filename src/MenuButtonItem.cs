@@ -330,7 +330,7 @@ public class MenuButtonItem : MenuEffectItem
         {
             // Loads frames named base_00 to base_12; a missing sprite leaves a null entry in the
             // array.
-            m_ahShine[i] = Resources.Load("Sprites" + string.Format("{0}_{1:D2}", pszBaseName, i), typeof(Sprite)) as Sprite;
+            m_ahShine[i] = Resources.Load("Sprites/" + string.Format("{0}_{1:D2}", pszBaseName.TrimStart('/'), i), typeof(Sprite)) as Sprite;
         }
     }
 
