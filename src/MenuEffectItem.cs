@@ -94,9 +94,9 @@ public class MenuEffectItem : MenuItem
                     float phi = m_fTime / m_fWaveLTime;
                     // The angle swings with period m_fWaveLTime and fades linearly to 0 at
                     // m_fDuration. With the defaults, at t = 0.0625 s it is (-0.098 +
-                    // 1·0.196)·0.9375 ≈ 0.092. Because the sine term is added to the minimum, the
-                    // swing is not centred on zero.
-                    m_fAngle = (m_fMinAngle + Mathf.Sin(phi * 2f * Mathf.PI) * (m_fMaxAngle - m_fMinAngle)) * (1.0f - (m_fTime / m_fDuration));
+                    // 1·0.196)·0.9375 ≈ 0.092. The sine term is mapped to 0..1, so the swing stays
+                    // between the minimum and the maximum.
+                    m_fAngle = (m_fMinAngle + (Mathf.Sin(phi * 2f * Mathf.PI) * 0.5f + 0.5f) * (m_fMaxAngle - m_fMinAngle)) * (1.0f - (m_fTime / m_fDuration));
                 }
                 else
                 {
@@ -178,10 +178,9 @@ public class AngleRect
         aPoints[0].y = m_vecPos.y + exSin - eyCos;
         aPoints[1].x = m_vecPos.x + exCos - eySin;
         aPoints[1].y = m_vecPos.y - exSin - eyCos;
-        // The opposite corners are built by negating the first two, which matches the true corners
-        // only when the centre is at the origin.
-        aPoints[2] = -aPoints[0];
-        aPoints[3] = -aPoints[1];
+        // The opposite corners are built by mirroring the first two through the centre.
+        aPoints[2] = 2f * m_vecPos - aPoints[0];
+        aPoints[3] = 2f * m_vecPos - aPoints[1];
     }
 
     public bool isPointInside(int x, int y)
