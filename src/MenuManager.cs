@@ -102,8 +102,7 @@ public class MenuManager
 
     /// <summary>
     /// The exit data is stored until the wipe-out finishes, when Tick passes it to OnExit and drops
-    /// the page. With bWipe false the state goes to idle and Tick never gets there, so the page
-    /// stays set.
+    /// the page. With bWipe false the state goes to idle and the page exits and is dropped at once.
     /// </summary>
     public void ClearTutorialPage( int userData, bool bWipe)
     {
@@ -112,6 +111,13 @@ public class MenuManager
             GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_SWIPE_OUT);
             m_tutorialDataExitMenu = userData;
             m_eTutorialState = (bWipe ? eWipeState.WS_WIPEBACK : eWipeState.WS_IDLE);
+
+            if(!bWipe)
+            {
+                MenuPage Page = m_TutorialPage;
+                m_TutorialPage = null;
+                Page.OnExit(userData);
+            }
         }
     }
 
