@@ -80,6 +80,11 @@ public class MenuPage
         Item.GetPlate().transform.SetParent(m_Plate.transform, false);
         Item.GetPlate().SetActive(true);   
 
+        if ( CursorItem == null )
+        {
+            return true;
+        }
+
         if ( !m_items.Contains(CursorItem) )
         {
             return false;
