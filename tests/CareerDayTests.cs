@@ -120,6 +120,26 @@ public class CareerDayTests
 	}
 
 	[Fact]
+	public void TraineeDay2_StartsWithTheSmallAirCraft()
+	{
+		// A trainee who has played day 1, as a save of an earlier run leaves it.
+		string dir = System.IO.Directory.CreateTempSubdirectory("xray").FullName;
+		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
+		IFFWriter iFFWriter = new IFFWriter();
+		iFFWriter.Open("Game.Sav");
+		iFFWriter.WriteCU32(0x43444159u, 1u);	// CDAY
+		iFFWriter.Close();
+		TestGame.Start(dir);
+		CloseTips();
+		TapText("PLAY GAME");
+		TapText("DAY 2");
+		TapText("START DAY");
+
+		Assert.Equal(1, GM.GetNumFlights());
+		Assert.Equal(12, GM.GetAirCraft().GetMaxPassengers());
+	}
+
+	[Fact]
 	public void UnmarkedIllegalBag_CostsAStar()
 	{
 		StartTraineeDay();
