@@ -226,7 +226,7 @@ public class Analytics : MonoBehaviour
         GameMaster GameMstr = GameMaster.s_Instance;
 
         string flashChallengeItems = "{\"sessionId\":\"" + m_CurrentDaySessionId + "\",\"flashCards\":\"";
-        int fTotalTime = 0;
+        int iTotalTime = 0;
         for( int a = 0; a < SimFlashChallenge.s_Instance.GetNumProcessedItems(); ++a )
         {
             if (a != 0)
@@ -237,14 +237,14 @@ public class Analytics : MonoBehaviour
             // whole milliseconds, truncated: 1.2345 s gives 1234.
             flashChallengeItems += string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}", processedFlashItem.m_Type, (processedFlashItem.m_bIllegal ? 1 : 0), processedFlashItem.m_ItemId, (int)(processedFlashItem.m_fMoveInTime * 1000), (int)(processedFlashItem.m_fWaitTime * 1000), (int)(processedFlashItem.m_fStartDragTime * 1000), (int)(processedFlashItem.m_fReleaseTime * 1000), (int)(processedFlashItem.m_fMoveOutTime * 1000) );
             // Ends as the last item's move-out time, and stays 0 with no items.
-            fTotalTime = (int)(processedFlashItem.m_fMoveOutTime * 1000);
+            iTotalTime = (int)(processedFlashItem.m_fMoveOutTime * 1000);
         }
 
         flashChallengeItems +=
             "\",\"flashCardItems\":" + SimFlashChallenge.s_Instance.GetNumProcessedItems() +
             ",\"flashCardsCorrect\":" + SimFlashChallenge.s_Instance.GetNumCorrect() +
             ",\"flashCardsWrong\":" + SimFlashChallenge.s_Instance.GetNumWrong() +
-            ",\"flashCardsTotalTime\":" + fTotalTime +
+            ",\"flashCardsTotalTime\":" + iTotalTime +
             ",\"flashChallengeIllegalItemProbability\":" + SimFlashChallenge.s_Instance.GetIllegalItemProbability() +
             ",\"flashChallengeLevel\":" + GameMstr.GetLastLevelPlayed() +
             ",\"flashChallengeDay\":" + (GameMstr.GetLastDayPlayed() + 1) +
@@ -334,7 +334,7 @@ public class Analytics : MonoBehaviour
             ",\"challengeId\":" + (GameMstr.GetSimulatorMode() ? (int)GameMstr.GetCurrentSimGameDay().m_eSimChallenge : (int)eSimChallenge.SCI_NONE) +
             ",\"assessmentNumber\":" + ((GameMstr.GetSimulatorMode() && GameMstr.GetCurrentSimGameDay().m_eSimChallenge == eSimChallenge.SCI_ASSESSMENT) ? (GameMstr.GetAssessmentChallengesCompleted()+1) : 0) +
             ",\"isLabDay\":" + (GameMstr.GetSimulatorMode() ? 1 : 0) +
-            ",\"highLightItem\":" + (GameMstr.GetSimulatorMode() ? (int)GameMstr.GetSimHighLightItemId() : 0) +
+            ",\"highLightItem\":" + (GameMstr.GetSimulatorMode() ? GameMstr.GetSimHighLightItemId() : 0) +
             ",\"sound\":" + ( (Settings.s_Instance.GetSoundOn() ? 1 : 0) + (Settings.s_Instance.GetMusicOn() ? 2 : 0) ) +
             "}";
 

@@ -242,9 +242,7 @@ public class IFFReader
 			
 			fileType = (fileType0 << 24)+(fileType1 << 16)+(fileType2 << 8)+(fileType3 << 0);
 			
-			bool result = OnSetFileType( fileType );
-			
-			if(result == false)
+			if( OnSetFileType( fileType ) == false )
 				return false;
 			
 			// 'FORM'
@@ -259,11 +257,11 @@ public class IFFReader
 			if( OnVerifyFile(file)==false )
 				return (false);
 			
-			m_iCursor = (int)file.GetFilePointer();
+			m_iCursor = file.GetFilePointer();
 		}
 		
-		bool finished = true;
-		while( finished && m_iCursor < m_FileSize)
+		bool bContinue = true;
+		while( bContinue && m_iCursor < m_FileSize)
 		{
 			if( GetChunkHeader(out ch, out cs) )
 			{
@@ -273,7 +271,7 @@ public class IFFReader
 				// The limit given is the absolute end of this chunk, confining OnChunck to its
 				// body.
 				file = new MEMFile(m_Buffer, (uint)m_iCursor + cs, (uint)m_iCursor );
-				finished = OnChunck(ch, cs, file);
+				bContinue = OnChunck(ch, cs, file);
 				
 				m_iCursor += (int)cs;				
 				// Chunk bodies are padded to even offsets: a 5-byte body at offset 8 moves the

@@ -86,29 +86,24 @@ public class MEMFile
 
   public short ReadU16()
   {
-    short uResult;
     short b0 = ReadU8();
     short b1 = ReadU8();
     // b0 of 0x80 or more gives a negative result, since the value is stored in a short.
-    uResult = (short)((b0 << 8) | b1);
-    return uResult;
+    return (short)((b0 << 8) | b1);
   }
 
   public uint ReadU32()
   {
-    uint uResult;
     uint b0 = ReadU8();
     uint b1 = ReadU8();
     uint b2 = ReadU8();
     uint b3 = ReadU8();
 
-    uResult = (b0 << 24) | (b1 << 16) | (b2 << 8) | b3;
-    return uResult;
+    return (b0 << 24) | (b1 << 16) | (b2 << 8) | b3;
   }
 
   public long ReadS64()
   {
-    long uResult;
     long b0 = ReadU8();
     long b1 = ReadU8();
     long b2 = ReadU8();
@@ -118,8 +113,7 @@ public class MEMFile
     long b6 = ReadU8();
     long b7 = ReadU8();
 
-    uResult = (b0 << 56) | (b1 << 48) | (b2 << 40) | (b3 << 32) | (b4 << 24) | (b5 << 16) | (b6 << 8) | b7;
-    return uResult;
+    return (b0 << 56) | (b1 << 48) | (b2 << 40) | (b3 << 32) | (b4 << 24) | (b5 << 16) | (b6 << 8) | b7;
   }
 
   /// <summary>

@@ -38,7 +38,7 @@ public class Settings : IFFReader
 
 	public static Settings s_Instance;
 
-	private bool[] m_abTutorialShown = new bool[49];
+	private bool[] m_abTutorialShown = new bool[(int)eTutorialId.NUM_TUTORIALS];
 
 	/// <summary>
 	/// These defaults stand until Load reads a file, and remain for any chunk the file lacks.
@@ -55,7 +55,7 @@ public class Settings : IFFReader
 		m_bDataOnQueue = false;
 		m_bSampleBagData = false;
 		m_MissionSelectPage = -1;
-		for (int i = 0; i < 49; i++)
+		for (int i = 0; i < (int)eTutorialId.NUM_TUTORIALS; i++)
 		{
 			m_abTutorialShown[i] = false;
 		}
@@ -136,8 +136,8 @@ public class Settings : IFFReader
 		// Tutorial flags go in their own chunk as a count followed by one byte per flag, so the
 		// reader can cope with a different array length.
 		iFFWriter.BeginChunk(1414878240u);
-		iFFWriter.WriteU32(49u);
-		for (int i = 0; i < 49; i++)
+		iFFWriter.WriteU32((uint)eTutorialId.NUM_TUTORIALS);
+		for (int i = 0; i < (int)eTutorialId.NUM_TUTORIALS; i++)
 		{
 			iFFWriter.WriteU8((byte)(m_abTutorialShown[i] ? 1 : 0));
 		}
@@ -208,7 +208,7 @@ public class Settings : IFFReader
 			// array and never overruns it; a shorter one leaves the remaining entries at their
 			// current values.
 			int num = (int)rFile.ReadU32();
-			num = ((num > 49) ? 49 : num);
+			num = ((num > (int)eTutorialId.NUM_TUTORIALS) ? (int)eTutorialId.NUM_TUTORIALS : num);
 			for (int i = 0; i < num; i++)
 			{
 				m_abTutorialShown[i] = (rFile.ReadS8() == 1);
