@@ -131,7 +131,7 @@ public class AirCraft : MonoBehaviour
 				{
 					// First day, first flight must be small airplane
 					if (GameMaster.s_Instance.GetCurrentLevel() == 0 &&  GameMaster.s_Instance.GetCurrentDay() == 1 && GameMaster.s_Instance.GetNumFlights() == 0)
-						m_Type = 0;
+						m_Type = (int)eAirCraftType.ACT_12_SEATER;
 
 					// Challenge Mode
 					if( GameMaster.s_Instance.GetIsChallenge() && GameMaster.s_Instance.GetChallengeMission().m_aAircrafts[ GameMaster.s_Instance.GetNumFlights() ] != eAirCraftType.ACT_RANDOM )
@@ -144,7 +144,7 @@ public class AirCraft : MonoBehaviour
 
 				switch (m_Type)
 				{
-					case 0: // SMALL
+					case (int)eAirCraftType.ACT_12_SEATER: // SMALL
 					{
 						// IMPORTANT: PROPERLY SET m_vecHudPos.x+width & height due to our pivot in the center
 
@@ -168,7 +168,7 @@ public class AirCraft : MonoBehaviour
 						m_nLines = 3;
 						break;
 					} 
-					case 1: // NORMAL
+					case (int)eAirCraftType.ACT_18_SEATER: // NORMAL
 					{
 						// IMPORTANT: PROPERLY SET m_vecHudPos.x+width & height due to our pivot in the center
 
@@ -192,7 +192,7 @@ public class AirCraft : MonoBehaviour
 						m_nLines = 3;
 						break;
 					}
-					case 2: // BIG
+					case (int)eAirCraftType.ACT_24_SEATER: // BIG
 					{
 						// IMPORTANT: PROPERLY SET m_vecHudPos.x+width & height due to our pivot in the center
 
@@ -216,7 +216,7 @@ public class AirCraft : MonoBehaviour
 						m_nLines = 3;
 						break;
 					}
-					case 3: // A380
+					case (int)eAirCraftType.ACT_12_SIM: // A380
 					{
 						// IMPORTANT: PROPERLY SET m_vecHudPos.x+width & height due to our pivot in the center
 
@@ -240,7 +240,7 @@ public class AirCraft : MonoBehaviour
 						m_MaxPassengers = m_nLines * m_nSeatsPerLine;
 						break;
 					}
-					case 4: // AIRBUS 225
+					case (int)eAirCraftType.ACT_24_SIM: // AIRBUS 225
 					{
 						// IMPORTANT: PROPERLY SET m_vecHudPos.x+width & height due to our pivot in the center
 
@@ -270,10 +270,10 @@ public class AirCraft : MonoBehaviour
 				// m_DockAmp, off to the right. This can be a few pixels from the off-screen x set
 				// above. As the angle falls to 0, both terms reach 0 and the plane stops exactly
 				// on target.
-				m_DockAngle = (float)( 1.5f * Mathf.PI );
+				m_DockAngle = 1.5f * Mathf.PI;
 
 				m_vecSpeed.y = 0.0f;
-				m_vecSpeed.x = -75.0f;
+				m_vecSpeed.x = -AIRCRAFT_SPEED;
 
 				// Change to passengers
 				m_nPassengers = 0;
@@ -333,7 +333,7 @@ public class AirCraft : MonoBehaviour
 			m_DockAngle = 0.0f;
 		}
 
-		float t = m_DockAngle / (float) (Mathf.PI*3/2.0f);
+		float t = m_DockAngle / (Mathf.PI*3/2.0f);
 
 		m_vecCurPos.x = m_vecTargetPos.x - m_DockAmp * Mathf.Sin(m_DockAngle) * (t * t);
 
@@ -423,7 +423,7 @@ public class AirCraft : MonoBehaviour
 					m_DockAngle = 0.0f;
 				}
 
-				t = m_DockAngle / (float) ( 1.5f * Mathf.PI );
+				t = m_DockAngle / ( 1.5f * Mathf.PI );
 
 				// With t^4 easing the plane overshoots left only slightly. At angle π/2, t is 1/3
 				// and t^4 is 1/81, so a 340 dock amplitude gives about 4 px.
@@ -434,8 +434,8 @@ public class AirCraft : MonoBehaviour
 			// DockAngle 1.5π, a is 0 and the panel sits at m_OnTimeTargetY. At DockAngle 0, sin(a)
 			// is -1 and t is 1, so it sits at target + amp. With a view height of 1024 that is 132
 			// + 892 = 1024, the bottom edge of the view.
-			float a = (float) (1.5f * Mathf.PI) - m_DockAngle;
-			t = a / (float) (1.5f * Mathf.PI);
+			float a = (1.5f * Mathf.PI) - m_DockAngle;
+			t = a / (1.5f * Mathf.PI);
 			m_OnTimePosY = m_OnTimeTargetY - m_OnTimeAmp * Mathf.Sin( a ) * (t * t * t * t);
 
 			break;
@@ -455,11 +455,11 @@ public class AirCraft : MonoBehaviour
 					GameMaster.s_Instance.ReduceRating( new Vector3( ( GameMaster.s_Instance.GetViewWidth() >> 1 ) + 100, m_OnTimePosY + 560 ) );
 			}
 
-			float u = m_DockAngle / (float) (1.5f * Mathf.PI);
+			float u = m_DockAngle / (1.5f * Mathf.PI);
 			m_vecCurPos.x = m_vecTargetPos.x - m_DockAmp * Mathf.Sin(m_DockAngle) * (u * u * u * u);
 
-			float a = (float) (1.5f * Mathf.PI) - m_DockAngle;
-			u = a / (float) (1.5f * Mathf.PI);
+			float a = (1.5f * Mathf.PI) - m_DockAngle;
+			u = a / (1.5f * Mathf.PI);
 			m_OnTimePosY = m_OnTimeTargetY - m_OnTimeAmp * Mathf.Sin( a ) * (u * u * u * u);
 
 			break;
@@ -522,28 +522,28 @@ public class AirCraft : MonoBehaviour
 
 			int nIconSize = 18;
 
-			for (int aa = 0; aa < m_nLines; aa++)
+			for (int iLine = 0; iLine < m_nLines; iLine++)
 			{
-				for (int bb = 0; bb < m_nSeatsPerLine; bb++)
+				for (int iSeat = 0; iSeat < m_nSeatsPerLine; iSeat++)
 				{
 					// Set Color
-					eAirCraftSeat eType = m_aSeats[aa * m_nSeatsPerLine + bb];
+					eAirCraftSeat eType = m_aSeats[iLine * m_nSeatsPerLine + iSeat];
 					// Empty seats are drawn too, using the sprite at their enum value. Seat values
 					// must stay in 0..5 to index these six-entry tables.
-					s_aPassengerIcons[aa * m_nSeatsPerLine + bb].GetComponent<SpriteRenderer>().sprite = ( GameMaster.s_Instance.GetSimulatorMode() ) ? s_ahSimIcons[ (int)eType ] : s_ahIcons[ (int)eType ];
-					s_aPassengerIcons[aa * m_nSeatsPerLine + bb].GetComponent<SpriteRenderer>().enabled = true;
+					s_aPassengerIcons[iLine * m_nSeatsPerLine + iSeat].GetComponent<SpriteRenderer>().sprite = ( GameMaster.s_Instance.GetSimulatorMode() ) ? s_ahSimIcons[ (int)eType ] : s_ahIcons[ (int)eType ];
+					s_aPassengerIcons[iLine * m_nSeatsPerLine + iSeat].GetComponent<SpriteRenderer>().enabled = true;
 
 					// Create and set Position
-					vec = s_aPassengerIcons[aa * m_nSeatsPerLine + bb].transform.localPosition;
+					vec = s_aPassengerIcons[iLine * m_nSeatsPerLine + iSeat].transform.localPosition;
 					// Each seat is 18 px apart: the column sets x and the row sets y. Outside lab
 					// mode icons shift 4 px left.
-					vec .x = m_vecCurPos.x + m_vecHudPos.x + nIconSize * bb;
+					vec .x = m_vecCurPos.x + m_vecHudPos.x + nIconSize * iSeat;
 					if( !GameMaster.s_Instance.GetSimulatorMode() )
 						vec.x -= 4;
-					vec.y = m_vecCurPos.y + m_vecHudPos.y +  nIconSize * aa;
+					vec.y = m_vecCurPos.y + m_vecHudPos.y +  nIconSize * iLine;
 
 					// Position Gameobjects
-					s_aPassengerIcons[aa * m_nSeatsPerLine + bb].transform.localPosition = vec;
+					s_aPassengerIcons[iLine * m_nSeatsPerLine + iSeat].transform.localPosition = vec;
 				}
 			}
 		}
@@ -574,12 +574,12 @@ public class AirCraft : MonoBehaviour
 				// Bottom
 				vecPos.y = m_OnTimePosY + 400 + 16 + 150;
 				s_OnTimeBottom.transform.localPosition = vecPos;
-				s_OnTimeBottom.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[ 12 ];
+				s_OnTimeBottom.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_MENU_BORDER_B ];
 
 				// Middle
 				vecPos.y = m_OnTimePosY + 400 + 16 + 59;
 				s_OnTimeMiddle.transform.localPosition = vecPos;
-				s_OnTimeMiddle.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[ 11 ];
+				s_OnTimeMiddle.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_MENU_BORDER_M ];
 
 				// Text
 				vecPos.y = m_OnTimePosY + 400 + 16 + 32;
@@ -633,7 +633,7 @@ public class AirCraft : MonoBehaviour
 		s_AirCraftBody = GameObject.Find( "AirCraftBody" );
 
 		// One sprite set per airport id. Slots 1..8 start as copies of the three default bodies.
-		s_aahAirCraftBodies = new Sprite[ 9 ][];
+		s_aahAirCraftBodies = new Sprite[ (int)eAirports.NUM_AIRPORTS ][];
 
 		// Default Textures
 		s_aahAirCraftBodies[ 0 ] = new Sprite[ 6 ];
@@ -642,7 +642,7 @@ public class AirCraft : MonoBehaviour
 		s_aahAirCraftBodies[ 0 ][ 1 ] = Resources.Load( "Sprites/airplanes/default/airplane2", typeof(Sprite) ) as Sprite;
 		s_aahAirCraftBodies[ 0 ][ 2 ] = Resources.Load( "Sprites/airplanes/default/airplane3", typeof(Sprite) ) as Sprite;
 
-		for( int i = 1; i < 9; i++ )
+		for( int i = 1; i < (int)eAirports.NUM_AIRPORTS; i++ )
 		{
 			s_aahAirCraftBodies[ i ] = new Sprite[ 19 ];
 
@@ -651,36 +651,36 @@ public class AirCraft : MonoBehaviour
 		}
 
 		// North Pole
-		s_aahAirCraftBodies[ 6 ][ 0 ] = Resources.Load( "Sprites/airplanes/northpole/airplane1", typeof(Sprite) ) as Sprite;
-		s_aahAirCraftBodies[ 6 ][ 1 ] = Resources.Load( "Sprites/airplanes/northpole/airplane2", typeof(Sprite) ) as Sprite;
-		s_aahAirCraftBodies[ 6 ][ 2 ] = Resources.Load( "Sprites/airplanes/northpole/airplane3", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_NORTH_POLE ][ 0 ] = Resources.Load( "Sprites/airplanes/northpole/airplane1", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_NORTH_POLE ][ 1 ] = Resources.Load( "Sprites/airplanes/northpole/airplane2", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_NORTH_POLE ][ 2 ] = Resources.Load( "Sprites/airplanes/northpole/airplane3", typeof(Sprite) ) as Sprite;
 
 		// Moonbase
-		s_aahAirCraftBodies[ 7 ][ 0 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane1", typeof(Sprite) ) as Sprite;
-		s_aahAirCraftBodies[ 7 ][ 1 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane2", typeof(Sprite) ) as Sprite;
-		s_aahAirCraftBodies[ 7 ][ 2 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane3", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_MOON ][ 0 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane1", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_MOON ][ 1 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane2", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_MOON ][ 2 ] = Resources.Load( "Sprites/airplanes/moonbase/airplane3", typeof(Sprite) ) as Sprite;
 
 		// Laboratory
-		s_aahAirCraftBodies[ 8 ][ 3 ] = Resources.Load( "Sprites/lab/sim_plane_small", typeof(Sprite) ) as Sprite;
-		s_aahAirCraftBodies[ 8 ][ 4 ] = Resources.Load( "Sprites/lab/sim_plane", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_SIM ][ (int)eAirCraftType.ACT_12_SIM ] = Resources.Load( "Sprites/lab/sim_plane_small", typeof(Sprite) ) as Sprite;
+		s_aahAirCraftBodies[ (int)eAirports.AP_SIM ][ (int)eAirCraftType.ACT_24_SIM ] = Resources.Load( "Sprites/lab/sim_plane", typeof(Sprite) ) as Sprite;
 
 
 		// For Passenger Icons
-		s_ahIcons = new Sprite[ 6 ];
-		s_ahIcons[ 0 ] = GameMaster.s_Instance.m_aGenBoxes[ 114 ];
-		s_ahIcons[ 1 ] = GameMaster.s_Instance.m_aGenBoxes[ 115 ];
-		s_ahIcons[ 4 ] = GameMaster.s_Instance.m_aGenBoxes[ 113 ];
-		s_ahIcons[ 3 ] = GameMaster.s_Instance.m_aGenBoxes[ 117 ];
-		s_ahIcons[ 2 ] = GameMaster.s_Instance.m_aGenBoxes[ 116 ];
-		s_ahIcons[ 5 ] = GameMaster.s_Instance.m_aGenBoxes[ 117 ];
+		s_ahIcons = new Sprite[ (int)eAirCraftSeat.AS_NUM_ICONS ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_EMPTY ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_EMPTY ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_FULL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_FULL ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_CREW ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_CREW ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_MARSHAL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_MARSHAL ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_ILLEGAL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_ILLEGAL ];
+		s_ahIcons[ (int)eAirCraftSeat.AS_SECURITY_BREACH ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.PASSENGERICON_MARSHAL ];
 
-		s_ahSimIcons = new Sprite[ 6 ];
-		s_ahSimIcons[ 0 ] = GameMaster.s_Instance.m_aGenBoxes[ 120 ];
-		s_ahSimIcons[ 1 ] = GameMaster.s_Instance.m_aGenBoxes[ 121 ];
-		s_ahSimIcons[ 4 ] = GameMaster.s_Instance.m_aGenBoxes[ 122 ];
-		s_ahSimIcons[ 3 ] = GameMaster.s_Instance.m_aGenBoxes[ 122 ];
-		s_ahSimIcons[ 2 ] = GameMaster.s_Instance.m_aGenBoxes[ 122 ];
-		s_ahSimIcons[ 5 ] = GameMaster.s_Instance.m_aGenBoxes[ 123 ];
+		s_ahSimIcons = new Sprite[ (int)eAirCraftSeat.AS_NUM_ICONS ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_EMPTY ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_EMPTY ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_FULL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_FULL ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_CREW ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_ILLEGAL ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_MARSHAL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_ILLEGAL ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_ILLEGAL ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_ILLEGAL ];
+		s_ahSimIcons[ (int)eAirCraftSeat.AS_SECURITY_BREACH ] = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_PASSENGERICON_MISS ];
 
 		// Create passenger game objects
 		s_aPassengerIcons = new GameObject[ 24 ];

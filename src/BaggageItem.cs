@@ -74,7 +74,7 @@ public class BaggageItem
         {
             // Random.Range with ints excludes the upper bound, so this gives 0..15 steps of π/8
             // (22.5°). That covers the full circle with no duplicate of 0 at 2π.
-            m_fAngle = Random.Range(0, 16) * (3.1415926535f/8.0f);
+            m_fAngle = Random.Range(0, 16) * (Mathf.PI/8.0f);
         } else
         {
             m_fAngle = 0.0f;

@@ -116,7 +116,7 @@ public class BonusGameButton : MonoBehaviour
 			// entry here; only three colours exist.
 			m_Glow.GetComponent<SpriteRenderer>().color = s_aGlowColors[m_iRenderFrame];
 			Vector3 vecScale = m_Glow.transform.localScale;
-			vecScale.x = vecScale.y = fGlowScale + ( fGlowScale * 0.1f ) * Mathf.Sin( (float)m_GlowScaleAngle );
+			vecScale.x = vecScale.y = fGlowScale + ( fGlowScale * 0.1f ) * Mathf.Sin( m_GlowScaleAngle );
 			m_Glow.transform.localScale = vecScale;
 			m_Glow.GetComponent<SpriteRenderer>().enabled = true;
 		}

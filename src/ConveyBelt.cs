@@ -361,7 +361,7 @@ public class ConveyBelt : MonoBehaviour
                     // Multiplying by 57.29578 converts radians to degrees for Transform.Rotate.
                     // The light spins in step with m_RedLightAngle, which drives the breach sprite
                     // flicker.
-                    m_RedLight.transform.Rotate( new Vector3( 0f, 0f, -fTimeStep * 8f * 57.29578f ));
+                    m_RedLight.transform.Rotate( new Vector3( 0f, 0f, -fTimeStep * 8f * Mathf.Rad2Deg ));
                 }
                 else
                 {
@@ -593,7 +593,7 @@ public class ConveyBelt : MonoBehaviour
             m_TimeWarpGlow2.transform.localPosition = vecTemp;
             vecTemp.x                               = 0f;
             vecTemp.y                               = 0f;
-            vecTemp.z                               = m_SpiralAngle * 57.29578f;
+            vecTemp.z                               = m_SpiralAngle * Mathf.Rad2Deg;
             m_TimeWarpGlow1.transform.localEulerAngles  = vecTemp;
             vecTemp.z                               = -vecTemp.z;
             m_TimeWarpGlow2.transform.localEulerAngles  = vecTemp;

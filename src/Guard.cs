@@ -21,42 +21,42 @@ public class Guard : MonoBehaviour
     /// </summary>
     public static void     Initialize()
     {
-        s_aaAnims            = new Sprite[9][];
+        s_aaAnims            = new Sprite[(int)eAirports.NUM_AIRPORTS][];
 
-        s_aaAnims[0]         = new Sprite[19];
-        s_aaAnims[0][12]     = Resources.Load("Sprites/agents/default/Agent_go"      , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][10]     = Resources.Load("Sprites/agents/default/Agent_grab"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][6]      = Resources.Load("Sprites/agents/default/Agent_kick"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][7]      = Resources.Load("Sprites/agents/default/Agent_panic"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][13]     = Resources.Load("Sprites/agents/default/Agent_point"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][4]      = Resources.Load("Sprites/agents/default/Agent_punch"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][15]     = Resources.Load("Sprites/agents/default/Agent_react"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][16]     = Resources.Load("Sprites/agents/default/Agent_react2"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][0]      = Resources.Load("Sprites/agents/default/Agent_rummage_1", typeof(Sprite)) as Sprite;
-        s_aaAnims[0][1]      = Resources.Load("Sprites/agents/default/Agent_rummage_2", typeof(Sprite)) as Sprite;
-        s_aaAnims[0][2]      = Resources.Load("Sprites/agents/default/Agent_shrug1"  , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][3]      = Resources.Load("Sprites/agents/default/Agent_Shrug2"  , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][8]      = Resources.Load("Sprites/agents/default/Agent_stand"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][9]      = Resources.Load("Sprites/agents/default/Agent_stop"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][11]     = Resources.Load("Sprites/agents/default/Agent_throw"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][17]     = Resources.Load("Sprites/agents/default/Agent_tossbagleft", typeof(Sprite)) as Sprite;
-        s_aaAnims[0][18]     = Resources.Load("Sprites/agents/default/Agent_tossbagright", typeof(Sprite)) as Sprite;
-        s_aaAnims[0][5]      = Resources.Load("Sprites/agents/default/Agent_uppercut" , typeof(Sprite)) as Sprite;
-        s_aaAnims[0][14]     = Resources.Load("Sprites/agents/default/Agent_waitbag"  , typeof(Sprite)) as Sprite;
+        s_aaAnims[0]         = new Sprite[(int)eGuardAnims.NUM_GUARD_ANIMS];
+        s_aaAnims[0][(int)eGuardAnims.GA_GO] = Resources.Load("Sprites/agents/default/Agent_go"      , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_GRAB] = Resources.Load("Sprites/agents/default/Agent_grab"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_KICK] = Resources.Load("Sprites/agents/default/Agent_kick"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_PANIC] = Resources.Load("Sprites/agents/default/Agent_panic"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_POINT] = Resources.Load("Sprites/agents/default/Agent_point"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_PUNCH] = Resources.Load("Sprites/agents/default/Agent_punch"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_READY] = Resources.Load("Sprites/agents/default/Agent_react"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_READY_2] = Resources.Load("Sprites/agents/default/Agent_react2"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_RUMMAGE] = Resources.Load("Sprites/agents/default/Agent_rummage_1", typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_RUMMAGE_2] = Resources.Load("Sprites/agents/default/Agent_rummage_2", typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_SHRUG] = Resources.Load("Sprites/agents/default/Agent_shrug1"  , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_SHRUG_2] = Resources.Load("Sprites/agents/default/Agent_Shrug2"  , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_STAND] = Resources.Load("Sprites/agents/default/Agent_stand"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_STOP] = Resources.Load("Sprites/agents/default/Agent_stop"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_THROW] = Resources.Load("Sprites/agents/default/Agent_throw"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_TOSS_BAG_LEFT] = Resources.Load("Sprites/agents/default/Agent_tossbagleft", typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_TOSS_BAG_RIGHT] = Resources.Load("Sprites/agents/default/Agent_tossbagright", typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_UPPERCUT] = Resources.Load("Sprites/agents/default/Agent_uppercut" , typeof(Sprite)) as Sprite;
+        s_aaAnims[0][(int)eGuardAnims.GA_WAIT_BAG] = Resources.Load("Sprites/agents/default/Agent_waitbag"  , typeof(Sprite)) as Sprite;
 
         // The copy is filled in before the themed sets load, so any sprite missing from a themed
         // folder falls back to the default through null.
-        for (int i=1;i<9;i++)
+        for (int i=1;i<(int)eAirports.NUM_AIRPORTS;i++)
         {
-            s_aaAnims[i]     = new Sprite[19];
+            s_aaAnims[i]     = new Sprite[(int)eGuardAnims.NUM_GUARD_ANIMS];
 
-            for (int j=0;j<19;j++)
+            for (int j=0;j<(int)eGuardAnims.NUM_GUARD_ANIMS;j++)
                 s_aaAnims[i][j] = s_aaAnims[0][j];
         }
 
-        LoadAnimSet(7, "moonbase");
-        LoadAnimSet(6, "northpole");
-        LoadAnimSet(8, "lab");
+        LoadAnimSet((int)eAirports.AP_MOON, "moonbase");
+        LoadAnimSet((int)eAirports.AP_NORTH_POLE, "northpole");
+        LoadAnimSet((int)eAirports.AP_SIM, "lab");
     }
 
     /// <summary>
@@ -67,25 +67,25 @@ public class Guard : MonoBehaviour
     {
         string sPath = "Sprites/agents/" + sFolder + "/";
 
-        s_aaAnims[nAirportId][12]     = Resources.Load(sPath + "Agent_go"           , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][10]     = Resources.Load(sPath + "Agent_grab"         , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][6]      = Resources.Load(sPath + "Agent_kick"         , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][7]      = Resources.Load(sPath + "Agent_panic"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][13]     = Resources.Load(sPath + "Agent_point"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][4]      = Resources.Load(sPath + "Agent_punch"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][15]     = Resources.Load(sPath + "Agent_react"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][16]     = Resources.Load(sPath + "Agent_react2"       , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][0]      = Resources.Load(sPath + "Agent_rummage_1"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][1]      = Resources.Load(sPath + "Agent_rummage_2"    , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][2]      = Resources.Load(sPath + "Agent_shrug1"       , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][3]      = Resources.Load(sPath + "Agent_Shrug2"       , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][8]      = Resources.Load(sPath + "Agent_stand"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][9]      = Resources.Load(sPath + "Agent_stop"         , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][11]     = Resources.Load(sPath + "Agent_throw"        , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][17]     = Resources.Load(sPath + "Agent_tossbagleft"  , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][18]     = Resources.Load(sPath + "Agent_tossbagright" , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][5]      = Resources.Load(sPath + "Agent_uppercut"     , typeof(Sprite)) as Sprite;
-        s_aaAnims[nAirportId][14]     = Resources.Load(sPath + "Agent_waitbag"      , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_GO] = Resources.Load(sPath + "Agent_go"           , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_GRAB] = Resources.Load(sPath + "Agent_grab"         , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_KICK] = Resources.Load(sPath + "Agent_kick"         , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_PANIC] = Resources.Load(sPath + "Agent_panic"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_POINT] = Resources.Load(sPath + "Agent_point"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_PUNCH] = Resources.Load(sPath + "Agent_punch"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_READY] = Resources.Load(sPath + "Agent_react"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_READY_2] = Resources.Load(sPath + "Agent_react2"       , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_RUMMAGE] = Resources.Load(sPath + "Agent_rummage_1"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_RUMMAGE_2] = Resources.Load(sPath + "Agent_rummage_2"    , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_SHRUG] = Resources.Load(sPath + "Agent_shrug1"       , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_SHRUG_2] = Resources.Load(sPath + "Agent_Shrug2"       , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_STAND] = Resources.Load(sPath + "Agent_stand"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_STOP] = Resources.Load(sPath + "Agent_stop"         , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_THROW] = Resources.Load(sPath + "Agent_throw"        , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_TOSS_BAG_LEFT] = Resources.Load(sPath + "Agent_tossbagleft"  , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_TOSS_BAG_RIGHT] = Resources.Load(sPath + "Agent_tossbagright" , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_UPPERCUT] = Resources.Load(sPath + "Agent_uppercut"     , typeof(Sprite)) as Sprite;
+        s_aaAnims[nAirportId][(int)eGuardAnims.GA_WAIT_BAG] = Resources.Load(sPath + "Agent_waitbag"      , typeof(Sprite)) as Sprite;
     }
 
 

@@ -189,8 +189,8 @@ public class Hud : MonoBehaviour
 
 		// Half the view width and half the view height; the HUD positions are built from the
 		// screen centre.
-		int k = GameMaster.s_Instance.GetViewWidth() >> 1;
-		int m = GameMaster.s_Instance.GetViewHeight() >> 1;
+		int halfwidth = GameMaster.s_Instance.GetViewWidth() >> 1;
+		int halfheight = GameMaster.s_Instance.GetViewHeight() >> 1;
 		
 		m_vecAnchorPos = new Vector3(116f, 42f);
 		m_vecIllegalItemPopUpTarget = new Vector3(0f, 128f);
@@ -198,7 +198,7 @@ public class Hud : MonoBehaviour
 		// The crew-delayed sign rests 130 px right of centre. Its amplitude puts the start
 		// position 200 px past the right edge. With a 1024 px view, the target is 642, the
 		// amplitude is 582, and it starts at x 1224.
-		m_FlightCrewDelayedTargetX = k + 130;
+		m_FlightCrewDelayedTargetX = halfwidth + 130;
 		m_FlightCrewDelayedAmpX = GameMaster.s_Instance.GetViewWidth() - m_FlightCrewDelayedTargetX + 200;
 		m_FlightCrewDelayedState = eHudState.HS_WAIT_NEXT;
 		m_FlightCrewDelayed = GameObject.Find("FlightCrewDelayed");
@@ -222,8 +222,8 @@ public class Hud : MonoBehaviour
 		// The value read on the previous line is replaced at once; only the balloon target plus
 		// the screen centre is used here.
 		apos = m_vecIllegalItemPopUpTarget;
-		apos.x += k;
-		apos.y += m;
+		apos.x += halfwidth;
+		apos.y += halfheight;
 		m_TalkBalloonWaitText.transform.localPosition = apos;
 		m_PauseHelper = GameObject.Find("PauseHelper");
 
@@ -243,7 +243,7 @@ public class Hud : MonoBehaviour
 		m_hSSSGlow2 = GameObject.Find("SuperScannerStreakGlow2");
 		m_hSSSBonus = GameObject.Find("SuperScannerStreakBonus");
 
-		apos.x = k;
+		apos.x = halfwidth;
 		apos.y = 168;
 		m_hSSSBadge.transform.localPosition = apos;
 		apos.y = 233;
@@ -259,8 +259,8 @@ public class Hud : MonoBehaviour
 
 		m_AMBadge = GameObject.Find("AirMarshalBadge");
 		m_AMOk = GameObject.Find("AirMarshalOk");
-		m_hAMOk = GameMaster.s_Instance.m_aGenBoxes[119];
-		m_hAMFail = GameMaster.s_Instance.m_aGenBoxes[118];
+		m_hAMOk = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.MENU_GIANTCHECK];
+		m_hAMFail = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.MENU_GIANT_X];
 
 		// Frame i holds timer_(31 - i) for i in 0..31, so a higher index shows a fuller clock. The
 		// last three slots are filled separately below.
@@ -301,10 +301,10 @@ public class Hud : MonoBehaviour
 		m_SimFlightNum = GameObject.Find("SimFlightNum");
 		m_SimNumFlights = GameObject.Find("SimNumFlights");
 
-		GameObject simscoreplate = GameObject.Find("ScorePlate");
-		apos = simscoreplate.transform.localPosition;
-		apos.x = k;
-		simscoreplate.transform.localPosition = apos;
+		GameObject scoreplate = GameObject.Find("ScorePlate");
+		apos = scoreplate.transform.localPosition;
+		apos.x = halfwidth;
+		scoreplate.transform.localPosition = apos;
 
 		ReSet();
 	}
@@ -324,7 +324,7 @@ public class Hud : MonoBehaviour
         m_AchievementIcon.GetComponent<SpriteRenderer>().enabled = false;
 		if(GameMaster.s_Instance.GetSimulatorMode())
 		{
-			m_AchievementPopup.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[110];
+			m_AchievementPopup.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_ACHIEVEMENT_BACKDROP];
 			m_AchievementDescription.GetComponent<Text>().font = GameMaster.s_Instance.m_SmallSimFont;
 			Vector3 pos = m_AchievementDescription.transform.localPosition;
 			pos.y = 2;
@@ -334,7 +334,7 @@ public class Hud : MonoBehaviour
 		}
 		else
 		{
-			m_AchievementPopup.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[111];
+			m_AchievementPopup.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SCANNER_ACHIEVEMENTPOPUP];
 			m_AchievementDescription.GetComponent<Text>().font = GameMaster.s_Instance.m_SmallFont;
 			Vector3 pos = m_AchievementDescription.transform.localPosition;
 			pos.y = 6;
@@ -373,7 +373,7 @@ public class Hud : MonoBehaviour
 		m_hSSSGlow2.GetComponent<SpriteRenderer>().enabled = false;
 		m_hSSSBonus.GetComponent<Text>().enabled = false;
 
-		m_PauseHelperAngle = (float)Mathf.PI * 1.5f;
+		m_PauseHelperAngle = Mathf.PI * 1.5f;
 		m_PauseHelperPulseAngle = 0;
 		// Pause helper counter: 0 pops in, 1..7 pulse, 8 pops out and 9 is finished and hidden.
 		// Starting at 9 disables the helper in simulator mode and on level 4. Tick only drives it
@@ -449,7 +449,7 @@ public class Hud : MonoBehaviour
 		m_AchievementIcon.GetComponent<SpriteRenderer>().sprite = hIcon;
 		m_AchievementDescription.GetComponent<Text>().text = pszAchievementText;
         m_AchievementPopupState = eIllegalItemPopUpState.IIPS_IN;
-        m_AchievementPopupAngle = (float)Mathf.PI * 1.5f;
+        m_AchievementPopupAngle = Mathf.PI * 1.5f;
         m_AchievementPopup.GetComponent<SpriteRenderer>().enabled = true;
         m_AchievementDescription.GetComponent<Text>().enabled = true;
         m_AchievementIcon.GetComponent<SpriteRenderer>().enabled = hIcon != null;
@@ -558,7 +558,7 @@ public class Hud : MonoBehaviour
 		}
 		// Each item starts at angle PI/4, so its layers open at 1.2 * sin(PI/4), which is about
 		// 0.85, and then grow in Tick.
-		m_aIllegalItemPopUpScale[m_nIllegalPopUpItems] = (float)Mathf.PI * 0.25f;
+		m_aIllegalItemPopUpScale[m_nIllegalPopUpItems] = Mathf.PI * 0.25f;
 		m_aIllegalItemPopUpScoreLerp[m_nIllegalPopUpItems] = 1;
 		m_aIllegalItemPopUpScores[m_nIllegalPopUpItems] = score;
 		m_apIllegalPopUpItems[m_nIllegalPopUpItems] = Item;
@@ -631,7 +631,7 @@ public class Hud : MonoBehaviour
 		// for m_FlightTimer.
 		Particles.s_Instance.EmitScannerSmoke(new Vector3(m_vCurPos.x + width + 74, m_vCurPos.y),  null);
 		m_FlightCrewDelayedState = eHudState.HS_MOVE_IN;
-		m_FlightCrewDelayedAngle = (float)Mathf.PI * 1.5f;
+		m_FlightCrewDelayedAngle = Mathf.PI * 1.5f;
 		// Starts off screen to the right; Tick eases the sign towards m_FlightCrewDelayedTargetX.
 		m_FlightCrewDelayedPosX = m_FlightCrewDelayedTargetX + m_FlightCrewDelayedAmpX;
 	}
@@ -643,10 +643,10 @@ public class Hud : MonoBehaviour
 	{
 		m_bAMOk = bOk;
 		m_AMState = eHudState.HS_MOVE_IN;
-		m_AMAngle = (float)Mathf.PI * 1.5f;
+		m_AMAngle = Mathf.PI * 1.5f;
 		// The badge and the ok/fail mark both start at 1.5 PI, which is scale 0. Tick shrinks the
 		// badge angle first and the mark only once the badge has landed.
-		m_AMBadgeAngle = (float)Mathf.PI * 1.5f;
+		m_AMBadgeAngle = Mathf.PI * 1.5f;
 		m_AMBadge.GetComponent<SpriteRenderer>().enabled = true;
 		m_AMOk.GetComponent<SpriteRenderer>().enabled = true;
 	}
@@ -669,7 +669,7 @@ public class Hud : MonoBehaviour
 			if(bonus != 0 && !GameMaster.s_Instance.GetSimulatorMode())
 			{
 				m_SSSState = eHudState.HS_MOVE_IN;
-				m_SSSAngle = (float)Mathf.PI * 1.5f;
+				m_SSSAngle = Mathf.PI * 1.5f;
 				m_SSSGlowAngle = 0;
 				m_SSSGlowScale = 0;
 				m_hSSSBadge.GetComponent<SpriteRenderer>().enabled = true;
@@ -701,7 +701,7 @@ public class Hud : MonoBehaviour
         if(bActive && m_HurryUpState == eIllegalItemPopUpState.IIPS_IDLE)
         {
             m_HurryUpState = eIllegalItemPopUpState.IIPS_IN;
-            m_HurryUpPopUpAngle = (float)Mathf.PI * 1.5f;
+            m_HurryUpPopUpAngle = Mathf.PI * 1.5f;
             m_HurryUpPulseAngle = 0;
             // A 0.25 s pause between pulses. Each pulse lasts PI/8, about 0.39 s, and replays the
             // warning sound while the warning stays active.
@@ -885,9 +885,9 @@ public class Hud : MonoBehaviour
 					// PI/2, where the scale peaks at 1.2, and stops at 2 PI/3, where the scale
 					// settles at about 1.04.
 					m_aIllegalItemPopUpScale[i] += fTimeStep * 5f;
-					if(m_aIllegalItemPopUpScale[i] > (float)Mathf.PI* (2.0f / 3.0f))
+					if(m_aIllegalItemPopUpScale[i] > Mathf.PI* (2.0f / 3.0f))
 					{
-						m_aIllegalItemPopUpScale[i] = (float)Mathf.PI * (2.0f / 3.0f);
+						m_aIllegalItemPopUpScale[i] = Mathf.PI * (2.0f / 3.0f);
 					}
 					
 					m_aIllegalItemPopUpScoreLerp[i] -= fTimeStep;
@@ -901,11 +901,11 @@ public class Hud : MonoBehaviour
 					apos.y = m_vecIllegalItemPopUpTarget.y + vh + s_SlotY[m_nMaxIllegalPopUpItems - 1][i] - 75 + (75 * m_aIllegalItemPopUpScoreLerp[i]) - 40;
 					m_aTalkBalloonTexts[i].transform.localPosition = apos;
 					
-					Color ccc = m_aTalkBalloonTexts[i].GetComponent<Text>().color;
+					Color col = m_aTalkBalloonTexts[i].GetComponent<Text>().color;
 					
-					ccc.a = m_aIllegalItemPopUpScoreLerp[i];
+					col.a = m_aIllegalItemPopUpScoreLerp[i];
 					
-					m_aTalkBalloonTexts[i].GetComponent<Text>().color = ccc;
+					m_aTalkBalloonTexts[i].GetComponent<Text>().color = col;
 
 					// lidx counts through m_lIllegalPopUpItemLayers across all items. This only
 					// works if each item's layer count still matches the number of layers it
@@ -943,19 +943,19 @@ public class Hud : MonoBehaviour
 				// lin^4 damps the sine swing: the sign overshoots past its target and settles as
 				// the angle reaches 0. At the start, lin = 1 and sin = -1, which puts it at target
 				// + amplitude.
-				float lin = m_FlightCrewDelayedAngle / ((float)Mathf.PI * 1.5f);
+				float lin = m_FlightCrewDelayedAngle / (Mathf.PI * 1.5f);
 				m_FlightCrewDelayedPosX = m_FlightCrewDelayedTargetX - m_FlightCrewDelayedAmpX * Mathf.Sin(m_FlightCrewDelayedAngle) * (lin * lin * lin * lin);
 				break;
 			case eHudState.HS_MOVE_OUT:
 			{
 				m_FlightCrewDelayedAngle += fTimeStep * 8;
-				if(m_FlightCrewDelayedAngle > (float)Mathf.PI * 1.5)
+				if(m_FlightCrewDelayedAngle > Mathf.PI * 1.5)
 				{
 					m_FlightCrewDelayedState = eHudState.HS_WAIT_NEXT;
-					m_FlightCrewDelayedAngle = (float)Mathf.PI * 1.5f;
+					m_FlightCrewDelayedAngle = Mathf.PI * 1.5f;
 					m_FlightCrewDelayed.GetComponent<SpriteRenderer>().enabled = false;
 				}
-				float loo = m_FlightCrewDelayedAngle / ((float)Mathf.PI * 1.5f);
+				float loo = m_FlightCrewDelayedAngle / (Mathf.PI * 1.5f);
 				m_FlightCrewDelayedPosX = m_FlightCrewDelayedTargetX - m_FlightCrewDelayedAmpX * Mathf.Sin(m_FlightCrewDelayedAngle) * (loo * loo * loo * loo);
 				break;
 			}
@@ -999,11 +999,11 @@ public class Hud : MonoBehaviour
 			case eHudState.HS_MOVE_OUT:
 				m_AMAngle += fTimeStep * 16f;
 				m_AMBadgeAngle += fTimeStep * 16f;
-				if(m_AMAngle > (float)Mathf.PI * 1.5)
+				if(m_AMAngle > Mathf.PI * 1.5)
 				{
 					m_AMState = eHudState.HS_WAIT_NEXT;
-					m_AMAngle = (float)Mathf.PI * 1.5f;
-					m_AMBadgeAngle = (float)Mathf.PI * 1.5f;
+					m_AMAngle = Mathf.PI * 1.5f;
+					m_AMBadgeAngle = Mathf.PI * 1.5f;
 					m_AMBadge.GetComponent<SpriteRenderer>().enabled = false;
 					m_AMOk.GetComponent<SpriteRenderer>().enabled = false;
 				}
@@ -1036,10 +1036,10 @@ public class Hud : MonoBehaviour
 				
 			case eHudState.HS_MOVE_OUT:
 				m_SSSAngle += fTimeStep * 8;
-				if(m_SSSAngle > (float)Mathf.PI * 1.5)
+				if(m_SSSAngle > Mathf.PI * 1.5)
 				{
 					m_SSSState = eHudState.HS_WAIT_NEXT;
-					m_SSSAngle = (float)Mathf.PI * 1.5f;
+					m_SSSAngle = Mathf.PI * 1.5f;
 					m_hSSSBadge.GetComponent<SpriteRenderer>().enabled = false;
 				}
 				break;
@@ -1051,12 +1051,12 @@ public class Hud : MonoBehaviour
 				m_SSSGlowAngle += fTimeStep;
 				if(m_SSSGlowAngle > Mathf.PI * 2)
 				{
-					m_SSSGlowAngle -= (float)Mathf.PI * 2;
+					m_SSSGlowAngle -= Mathf.PI * 2;
 				}
 				m_SSSGlowScale += fTimeStep * 8;
-				if(m_SSSGlowScale > (float)Mathf.PI)
+				if(m_SSSGlowScale > Mathf.PI)
 				{
-					m_SSSGlowScale = (float)Mathf.PI;
+					m_SSSGlowScale = Mathf.PI;
 				}
 				break;
 		}
@@ -1076,9 +1076,9 @@ public class Hud : MonoBehaviour
 			
 			case eIllegalItemPopUpState.IIPS_OUT:
 				m_AchievementPopupAngle += fTimeStep * 8;
-				if(m_AchievementPopupAngle >= (float)Mathf.PI * 1.5)
+				if(m_AchievementPopupAngle >= Mathf.PI * 1.5)
 				{
-					m_AchievementPopupAngle = (float)Mathf.PI * 1.5f;
+					m_AchievementPopupAngle = Mathf.PI * 1.5f;
                     m_AchievementPopupState = eIllegalItemPopUpState.IIPS_IDLE;
                     
                     m_AchievementPopup.GetComponent<SpriteRenderer>().enabled = false;
@@ -1113,9 +1113,9 @@ public class Hud : MonoBehaviour
 			else if(m_PauseHelperCounter == 8)
 			{
 				m_PauseHelperAngle += fTimeStep * 8;
-				if(m_PauseHelperAngle > (float)Mathf.PI * 1.5)
+				if(m_PauseHelperAngle > Mathf.PI * 1.5)
 				{
-					m_PauseHelperAngle = (float)Mathf.PI * 1.5f;
+					m_PauseHelperAngle = Mathf.PI * 1.5f;
 					m_PauseHelperCounter = 9;
 					m_PauseHelper.GetComponent<SpriteRenderer>().enabled = false;
 				}
@@ -1123,9 +1123,9 @@ public class Hud : MonoBehaviour
 			else
 			{
 				m_PauseHelperPulseAngle += fTimeStep * 12;
-				if(m_PauseHelperPulseAngle > (float)Mathf.PI * 2)
+				if(m_PauseHelperPulseAngle > Mathf.PI * 2)
 				{
-					m_PauseHelperPulseAngle -= (float)Mathf.PI * 2;
+					m_PauseHelperPulseAngle -= Mathf.PI * 2;
 					// One pulse takes 2 PI/12, about 0.52 s, so the seven pulses from counter 1 to
 					// 8 last about 3.7 s.
 					m_PauseHelperCounter++;
@@ -1147,7 +1147,7 @@ public class Hud : MonoBehaviour
 	public void Render()
 	{
 		int width = GameMaster.s_Instance.GetViewWidth();
-		int height = GameMaster.s_Instance.GetViewHeight() >> 1;
+		int halfheight = GameMaster.s_Instance.GetViewHeight() >> 1;
 		int halfwidth = width >> 1;
 
 		Vector3 apos = m_FlightTimerPlate.transform.localPosition;
@@ -1183,7 +1183,7 @@ public class Hud : MonoBehaviour
 
 			// Simulator layout is stacked downward from near the top: streak plate, score, stars,
 			// timer, each moving y down by fixed steps.
-			int y = height - 258 - 24;
+			int y = halfheight - 258 - 24;
 			int x = halfwidth - 50;
 			if(m_SSSBonus != 0)
 			{
@@ -1292,11 +1292,11 @@ public class Hud : MonoBehaviour
 
 			// Assessment levels show elapsed game time; other levels show the time left. For
 			// example, 125 s is shown as "2:05".
-			int llfull = GameMaster.s_Instance.isAssessmentLevel() ? GameMaster.s_Instance.GetGameTime() : (int)GameMaster.s_Instance.GetLevelTime();
-			int time1 = llfull / 60;
-			int time2 = llfull % 60;
+			int totalseconds = GameMaster.s_Instance.isAssessmentLevel() ? GameMaster.s_Instance.GetGameTime() : (int)GameMaster.s_Instance.GetLevelTime();
+			int minutes = totalseconds / 60;
+			int seconds = totalseconds % 60;
 			apos.y = y;
-			m_SimTimer.GetComponent<Text>().text = string.Format("{0}:{1:D2}", time1, time2);
+			m_SimTimer.GetComponent<Text>().text = string.Format("{0}:{1:D2}", minutes, seconds);
 			m_SimTimer.transform.localPosition = apos;
 			
 			apos.x = x + 300;
@@ -1417,15 +1417,15 @@ public class Hud : MonoBehaviour
 			// Pop-in scale is 1 + sin(a) * (a / 1.5 PI)^2. At a = 1.5 PI this gives 0, at a = PI/2
 			// it gives 1 + 1/9, about 1.11, as an overshoot, and at 0 it gives 1. The same formula
 			// drives the other pop-ups below.
-			float ws = m_SSSAngle / ((float)Mathf.PI * 1.5f);
-			float rr = 1 + 1 * Mathf.Sin(m_SSSAngle) * (ws * ws);
-			apos.y = apos.x = rr;
+			float lin = m_SSSAngle / (Mathf.PI * 1.5f);
+			float scale = 1 + 1 * Mathf.Sin(m_SSSAngle) * (lin * lin);
+			apos.y = apos.x = scale;
 			m_hSSSBadge.transform.localScale = apos;
 
 			if(m_SSSState == eHudState.HS_RUNNING)
 			{
-				rr = 1.2f + 0.6f*Mathf.Sin(m_SSSGlowScale);
-				apos.y = apos.x = rr;
+				scale = 1.2f + 0.6f*Mathf.Sin(m_SSSGlowScale);
+				apos.y = apos.x = scale;
 				m_hSSSGlow1.transform.localScale = apos;
 				m_hSSSGlow2.transform.localScale = apos;
 
@@ -1445,58 +1445,58 @@ public class Hud : MonoBehaviour
 		{
 			apos = m_FlightCrewDelayed.transform.localPosition;
 			apos.x = m_FlightCrewDelayedPosX;
-			apos.y = height - 280;
+			apos.y = halfheight - 280;
 			m_FlightCrewDelayed.transform.localPosition = apos;
 			m_FlightCrewDelayed.GetComponent<SpriteRenderer>().enabled = true;
 		}
 
 		if(m_AMState != eHudState.HS_WAIT_NEXT)
 		{
-			float vv = m_AMBadgeAngle / ((float)Mathf.PI * 1.5f);
-			float vb = 1 + 1 * Mathf.Sin(m_AMBadgeAngle) * (vv * vv);
+			float lin = m_AMBadgeAngle / (Mathf.PI * 1.5f);
+			float scale = 1 + 1 * Mathf.Sin(m_AMBadgeAngle) * (lin * lin);
 
 			apos = m_AMBadge.transform.localPosition;
 			apos.x = halfwidth;
-			apos.y = height + 144;
+			apos.y = halfheight + 144;
 			m_AMBadge.transform.localPosition = apos;
-			apos.y = apos.x = vb;
+			apos.y = apos.x = scale;
 			m_AMBadge.transform.localScale = apos;
 
-			vv = m_AMAngle / ((float)Mathf.PI * 1.5f);
-			vb = 1 + 1 * Mathf.Sin(m_AMAngle) * (vv * vv);
-			apos.y = apos.x = vb;
+			lin = m_AMAngle / (Mathf.PI * 1.5f);
+			scale = 1 + 1 * Mathf.Sin(m_AMAngle) * (lin * lin);
+			apos.y = apos.x = scale;
 			m_AMOk.transform.localScale = apos;
 			m_AMOk.GetComponent<SpriteRenderer>().sprite = m_bAMOk ? m_hAMOk : m_hAMFail;
 		}
 
 		if(m_PauseHelperCounter != 9)
 		{
-			float aa = m_PauseHelperAngle / ((float)Mathf.PI * 1.5f);
-			float bb = 1 + 1 * Mathf.Sin(m_PauseHelperAngle) * (aa * aa);
+			float lin = m_PauseHelperAngle / (Mathf.PI * 1.5f);
+			float scale = 1 + 1 * Mathf.Sin(m_PauseHelperAngle) * (lin * lin);
 			// Once the pop-in has landed exactly at 0, the helper switches to a gentle pulse of
 			// plus or minus 4.5 percent.
 			if(m_PauseHelperAngle == 0)
 			{
-				bb = 1 + Mathf.Sin(m_PauseHelperPulseAngle) * 0.045f;
+				scale = 1 + Mathf.Sin(m_PauseHelperPulseAngle) * 0.045f;
 			}
 			
 			apos = m_PauseHelper.transform.localScale;
 			
-			apos.y = apos.x = bb;
+			apos.y = apos.x = scale;
 			m_PauseHelper.transform.localScale = apos;
 		}
         
         // hurry up animation
         if(m_HurryUpState != eIllegalItemPopUpState.IIPS_IDLE)
         {
-            float cc = m_HurryUpPopUpAngle / ((float)Mathf.PI * 1.5f);
-            float dd = 1 + 1 * Mathf.Sin(m_HurryUpPopUpAngle) * (cc * cc);
+            float lin = m_HurryUpPopUpAngle / (Mathf.PI * 1.5f);
+            float scale = 1 + 1 * Mathf.Sin(m_HurryUpPopUpAngle) * (lin * lin);
             // A pulse of up to a quarter of full size is added on top of the pop-in scale.
-            dd += 0.25f * Mathf.Sin(m_HurryUpPulseAngle);
+            scale += 0.25f * Mathf.Sin(m_HurryUpPulseAngle);
 		
             apos = m_HurryUp.transform.localScale;
 		
-            apos.y = apos.x = dd;
+            apos.y = apos.x = scale;
             m_HurryUp.transform.localScale = apos;
         }
 		
@@ -1505,7 +1505,7 @@ public class Hud : MonoBehaviour
 			// The top piece is lifted by 193 px times the balloon scale and the bottom piece is
 			// lowered by 216 px times the balloon scale, so the three pieces stay joined while the
 			// balloon scales.
-			int y = (int)(m_vecIllegalItemPopUpCurPos.y + height - 193 * m_IllegalItemPopUpScale);
+			int y = (int)(m_vecIllegalItemPopUpCurPos.y + halfheight - 193 * m_IllegalItemPopUpScale);
 			m_TalkBalloonTop.GetComponent<SpriteRenderer>().enabled = true;
 			m_TalkBalloonTop.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.GetSimulatorMode() ? 
 				m_hSimIllegalItemPopUpTop : m_hIllegalItemPopUpTop;
@@ -1521,7 +1521,7 @@ public class Hud : MonoBehaviour
 			m_TalkBalloonMiddle.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.GetSimulatorMode() ?
 				m_hSimIllegalItemPopUpMiddle : m_hIllegalItemPopUpMiddle;
 			apos.x = (m_vecIllegalItemPopUpCurPos.x + halfwidth);
-			apos.y = (int)(m_vecIllegalItemPopUpCurPos.y + height);
+			apos.y = (int)(m_vecIllegalItemPopUpCurPos.y + halfheight);
 			m_TalkBalloonMiddle.transform.localPosition = apos;
 			apos.x = m_IllegalItemPopUpScale;
 			// The middle piece is stretched to 400 px times the scale. The stretch is always
@@ -1534,7 +1534,7 @@ public class Hud : MonoBehaviour
 			m_TalkBalloonBottom.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.GetSimulatorMode() ? 
 				m_hSimIllegalItemPopUpBottom : m_hIllegalItemPopUpBottom;
 			apos.x = (m_vecIllegalItemPopUpCurPos.x + halfwidth);
-			apos.y = (m_vecIllegalItemPopUpCurPos.y + height) + 216 * m_IllegalItemPopUpScale;
+			apos.y = (m_vecIllegalItemPopUpCurPos.y + halfheight) + 216 * m_IllegalItemPopUpScale;
 			m_TalkBalloonBottom.transform.localPosition = apos;
 			apos.x = m_IllegalItemPopUpScale;
 			apos.y = m_IllegalItemPopUpScale;
@@ -1561,13 +1561,13 @@ public class Hud : MonoBehaviour
     {
         if(m_AchievementPopupState != eIllegalItemPopUpState.IIPS_IDLE)
         {
-            float c = m_AchievementPopupAngle / ((float)Mathf.PI * 1.5f);
+            float lin = m_AchievementPopupAngle / (Mathf.PI * 1.5f);
             int halfwidth = GameMaster.s_Instance.GetViewWidth() >> 1;
             // The popup rests with its centre half its height plus 2 px above y 0. At angle 1.5 PI
-            // (c = 1, sin = -1) the offset is minus twice that value, so it starts the same
+            // (lin = 1, sin = -1) the offset is minus twice that value, so it starts the same
             // distance below 0.
             int height = (int)(m_AchievementPopup.GetComponent<SpriteRenderer>().sprite.rect.height * 0.5f + 2);
-            float animAmp = height * 2 * c * c * c;
+            float animAmp = height * 2 * lin * lin * lin;
             height += (int)(animAmp * Mathf.Sin(m_AchievementPopupAngle));
             if(GameMaster.s_Instance.GetSimulatorMode())
             {

@@ -136,7 +136,7 @@ public class Passenger : MonoBehaviour {
 	/// Each entry holds a fast-track flag, an x/y offset from the view centre and a sorting order.
 	/// nextSlot holds three moves, one per queue orientation from GetGridOrientation().
 	/// </summary>
-	public static sPassengerGridSlot[] s_aPassengerGridSlot = new sPassengerGridSlot[13] {
+	public static sPassengerGridSlot[] s_aPassengerGridSlot = new sPassengerGridSlot[(int)ePassengerGridSlots.PGS_NUM] {
 		new sPassengerGridSlot(false, 	-112, 	-644, 	150, 	new sPassengerGridState[3] { new sPassengerGridState(ePassengerGridSlots.PGS_R0_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R0_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R0_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1) }),
 		new sPassengerGridSlot(false, 	-112, 	-480, 	175, 	new sPassengerGridState[3] { new sPassengerGridState(ePassengerGridSlots.PGS_R1_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R1_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R1_RIGHT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1) }),
 		new sPassengerGridSlot(true, 	-272, 	-416, 	190, 	new sPassengerGridState[3] { new sPassengerGridState(ePassengerGridSlots.PGS_R2_LEFT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R2_LEFT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	1),	new sPassengerGridState(ePassengerGridSlots.PGS_R1_LEFT, 	ePassengerAnims.PA_WALKDOWN_BAG, 	0, 	0) }),
@@ -314,7 +314,7 @@ public class Passenger : MonoBehaviour {
         m_SpriteRenderer				= gameObject.GetComponent<SpriteRenderer>();
 
 		Vector3 vCenterPos				= new Vector3((float)(GameMaster.s_Instance.GetViewWidth()>>1),(float)(GameMaster.s_Instance.GetViewHeight()>>1));
-		m_iCurrentGridSlot 				= 0;
+		m_iCurrentGridSlot 				= (int)ePassengerGridSlots.PGS_OUTSIDE;
 		// Slot offsets are relative to the view centre. The >>1 halves the integer view size.
 		m_vCurPos 						= vCenterPos + new Vector3((float)(s_aPassengerGridSlot[m_iCurrentGridSlot].x),(float)(s_aPassengerGridSlot[m_iCurrentGridSlot].y));
 		m_fIrradiatorAngle				= 0;
@@ -485,7 +485,7 @@ public class Passenger : MonoBehaviour {
                         {
                             if (bAllowSpecials || GameMaster.s_Instance.GetIsChallenge())
                             {
-                                passDef = s_aPassengerDefinitions[0];
+                                passDef = s_aPassengerDefinitions[(int)ePassengerDifficulty.PD_EASY];
 
                                 // Indices 8 and 9 of the easy table are the two flight-crew
                                 // definitions. Reordering that table changes what this picks.
@@ -670,8 +670,8 @@ public class Passenger : MonoBehaviour {
 		// Walk-bob phase step in degrees, which is converted to radians further down. At 55 px/s
 		// and dt = 1/30 it is 55 * (10/55) * 2 * 30 / 30 = 20 degrees per tick. It is capped at
 		// 100 so a long frame cannot jump the phase.
-		float fAngleDeltaInRad = Mathf.Sqrt(m_vSpeed.sqrMagnitude) * (10.0f * (1.0f / 55.0f)) * 2.0f * 30.0f * fTimeStep;
-        fAngleDeltaInRad = fAngleDeltaInRad > 100.0f ? 100.0f : fAngleDeltaInRad;
+		float fAngleDeltaInDeg = Mathf.Sqrt(m_vSpeed.sqrMagnitude) * (10.0f * (1.0f / PASSENGER_SPEED)) * 2.0f * 30.0f * fTimeStep;
+        fAngleDeltaInDeg = fAngleDeltaInDeg > 100.0f ? 100.0f : fAngleDeltaInDeg;
 
 
 		// Update irradiator to show if any of the luggage is suspected of carrying any
@@ -930,7 +930,7 @@ public class Passenger : MonoBehaviour {
 				break;
 		}
 
-		m_fSinAngle += Mathf.Deg2Rad * fAngleDeltaInRad;
+		m_fSinAngle += Mathf.Deg2Rad * fAngleDeltaInDeg;
         if (m_fSinAngle > 2*Mathf.PI)
         {
             m_fSinAngle -= 2 * Mathf.PI;
@@ -989,7 +989,7 @@ public class Passenger : MonoBehaviour {
 	
 	public void MoveToNextGridSlot()
 	{
-		sPassengerGridState dst		= s_aPassengerGridSlot[m_iCurrentGridSlot].nextSlot[(int)GameMaster.s_Instance.GetQueue().GetGridOrientation()];
+		sPassengerGridState dst		= s_aPassengerGridSlot[m_iCurrentGridSlot].nextSlot[GameMaster.s_Instance.GetQueue().GetGridOrientation()];
 		m_iCurrentGridSlot			= (int)dst.slotId;
 
 		Vector3 vCenterPos			= new Vector3(GameMaster.s_Instance.GetViewWidth()/2f,GameMaster.s_Instance.GetViewHeight()/2f);
@@ -1019,7 +1019,7 @@ public class Passenger : MonoBehaviour {
 	public void MoveToNextGridSlotDone()
 	{
 		// Slot 4 is PGS_R1_RIGHT, where alerts for new passenger types and specials are raised.
-		if (m_iCurrentGridSlot==4 && !GameMaster.s_Instance.GetSimulatorMode())
+		if (m_iCurrentGridSlot==(int)ePassengerGridSlots.PGS_R1_RIGHT && !GameMaster.s_Instance.GetSimulatorMode())
 		{	// Alert for the special behaviour.
 	        if (m_PassengerDefinition.m_Difficulty == ePassengerDifficulty.PD_IMPOSSIBLE)
 			{
@@ -1103,7 +1103,7 @@ public class Passenger : MonoBehaviour {
 			{
 				GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_FLIGHT_CREW_APPEAR);
 				Tutorial.s_Instance.InitTutorial(
-					23, 
+					(int)eTutorialId.TID_FLIGHT_CREW, 
 					"ALERT!",
 					"<size=40><color=#bc0000ff>FLIGHT CREW</color></size>\n\nA member of the Flight Crew\nhas arrived.\n \nAlways fast-track flight crew.\nIf you do not fast track\nflight crew you will recieve a\n<color=#ff0000ff>Time Penalty!</color>",
 					15,
@@ -1159,7 +1159,7 @@ public class Passenger : MonoBehaviour {
 
 		// Slot 11 is PGS_GRID_EXIT. Reaching it as first class or crew earns the fast-track bonus,
 		// while a hold passenger reaching it loses the hold bonus.
-		if (m_iCurrentGridSlot==11)
+		if (m_iCurrentGridSlot==(int)ePassengerGridSlots.PGS_GRID_EXIT)
 		{	// Apply the bonus if any!
 			if (m_eSpecialPassengerBehaviour == eSpecialPassengerBehaviour.SPB_FIRST_CLASS || m_eSpecialPassengerBehaviour == eSpecialPassengerBehaviour.SPB_MUST_FASTTRACK)
 			{
@@ -1194,7 +1194,7 @@ public class Passenger : MonoBehaviour {
 			}
 			
 			InitState(ePassengerState.PS_WAIT_QUEUE);
-		} else if (m_iCurrentGridSlot==12)
+		} else if (m_iCurrentGridSlot==(int)ePassengerGridSlots.PGS_SCANNER)
 		{
             GameMaster.s_Instance.GetQueue().SetConveyWaitPassenger(this);
             InitState(ePassengerState.PS_WAIT_CONVEY);

@@ -108,7 +108,7 @@ public class PassengerQueue : MonoBehaviour {
 
 		if (m_bRunning && !m_bMoving)
 		{
-			if (m_aSlots[0] == null)
+			if (m_aSlots[(int)ePassengerGridSlots.PGS_OUTSIDE] == null)
 				SpawnPassenger();
 			StartStep();
 		}
@@ -232,13 +232,13 @@ public class PassengerQueue : MonoBehaviour {
 		GameObject obj				= new GameObject("Passenger");
 		SpriteRenderer sr			= obj.AddComponent<SpriteRenderer>();
 		sr.flipY					= true;
-		sr.sortingOrder				= Passenger.s_aPassengerGridSlot[0].iOrder;
+		sr.sortingOrder				= Passenger.s_aPassengerGridSlot[(int)ePassengerGridSlots.PGS_OUTSIDE].iOrder;
 		Passenger p					= obj.AddComponent<Passenger>();
 		p.m_BagTemplate				= m_BagTemplate;
 		// Init reads the spawn count before this passenger is counted.
 		p.Init(this, m_bAllowSpecials);
 		p.OnSpawn();
-		m_aSlots[0]					= p;
+		m_aSlots[(int)ePassengerGridSlots.PGS_OUTSIDE]					= p;
 		m_lPassengers.Add(p);
 		m_nSpawnedPassengers++;
 	}

@@ -53,7 +53,7 @@ public class Scanner : MonoBehaviour
 	private static GameObject s_ScannerBG2;	//we need two backgrounds for the clever scrolling
 	private static GameObject s_ScannerBG3;
 
-	private static GameObject m_SecurityBreachMessage;
+	private static GameObject s_SecurityBreachMessage;
 
 	private int m_nIllegalPopUpItems;
 	private int m_nMaxIllegalPopUpItems;
@@ -150,10 +150,10 @@ public class Scanner : MonoBehaviour
 
 		m_UpgradeBar.transform.localPosition = new Vector3(vw, vh + 432);
 
-		m_SecurityBreachMessage = GameObject.Find("SecurityBreachMessage");
-		m_SecurityBreachMessage.transform.localPosition = new Vector3(m_vecScreenPos.x, m_vecScreenPos.y - 200.0f);
+		s_SecurityBreachMessage = GameObject.Find("SecurityBreachMessage");
+		s_SecurityBreachMessage.transform.localPosition = new Vector3(m_vecScreenPos.x, m_vecScreenPos.y - 200.0f);
 
-		m_SecurityBreachMessage.GetComponent<Text>().enabled = false;
+		s_SecurityBreachMessage.GetComponent<Text>().enabled = false;
 
 		m_lIllegalPopUpItemLayers = new List<GameObject>();
 
@@ -256,7 +256,7 @@ public class Scanner : MonoBehaviour
 		m_Bag.PutInScanner();
 
 		// The bag starts centred on x = 0, so its right half is already in view.
-		m_vecBagPos.x = -(int)((float)(Bag.GetXRayWidth() >> 1));
+		m_vecBagPos.x = -(Bag.GetXRayWidth() >> 1);
 		m_LastTickPosX = m_vecBagPos.x;
 
 		m_SpentTimeInScanner = 0;
@@ -265,7 +265,7 @@ public class Scanner : MonoBehaviour
 		// The base time is the distance to travel at 150 px/s. Example: view 1024, bag 400 wide
 		// gives start x = -200, and (1024 + 200 + 200) / 150 = 9.49 s. Speed bonuses are measured
 		// against this time.
-		m_ScannerBaseTime = ((float)(GameMaster.s_Instance.GetViewWidth() + (Bag.GetXRayWidth() >> 1) - m_vecBagPos.x)) / 150;
+		m_ScannerBaseTime = (GameMaster.s_Instance.GetViewWidth() + (Bag.GetXRayWidth() >> 1) - m_vecBagPos.x) / 150;
 
 		m_Bag.SetActiveUpgrades(GameMaster.s_Instance.GetActiveUpgrades());
 
@@ -289,7 +289,7 @@ public class Scanner : MonoBehaviour
 			}
 			if (GameMaster.s_Instance.GetCurrentDay() == 1 && GameMaster.s_Instance.GetPassengersProcessed() >= 1 && !GameMaster.s_Instance.GetSimulatorMode())
 			{
-				Tutorial.s_Instance.InitTutorial(26, "LESSON #3",
+				Tutorial.s_Instance.InitTutorial((int)eTutorialId.TID_BARRIERS, "LESSON #3",
 					"<size=40><color=#4d4da1ff>BARRIERS</color></size>\n\nTap the passenger line\nto move the barriers.\n(only works when passengers\nare standing still)",
 				   8, false, true, false);
 			}
@@ -512,7 +512,7 @@ public class Scanner : MonoBehaviour
 		m_eScannerDisplay = disp;
 		m_fBlink = 0.0f;
 
-		m_SecurityBreachMessage.GetComponent<Text>().enabled = false;
+		s_SecurityBreachMessage.GetComponent<Text>().enabled = false;
 
 		switch (disp)
 		{
@@ -683,7 +683,7 @@ public class Scanner : MonoBehaviour
 						}
 						if (!m_Bag.anyIllegaItems(true) && m_vecBagPos.x >= GameMaster.s_Instance.GetViewWidth() >> 1)
 						{
-							Tutorial.s_Instance.InitTutorial(24, "LESSON #2",
+							Tutorial.s_Instance.InitTutorial((int)eTutorialId.TID_SWIPE_OUT, "LESSON #2",
 								GameMaster.s_Instance.GetSimulatorMode() ? "<size=36><color=#bc0000ff>HURRY UP!</color></size>\n\nIF A YOU ARE DONE WITH A BAG\nSWIPE IT OUT OF THE SCANNER\nTO MAKE ROOM FOR THE NEXT!" : "<size=40><color=#bc0000ff>HURRY UP!</color></size>\n\nIf a you are done with a bag\nswipe it out of the scanner\nto make room for the next!",
 							   20, false,true,false);
 						}
@@ -725,12 +725,11 @@ public class Scanner : MonoBehaviour
 									nScoreBonus *= GameMaster.s_Instance.GetSuperScannerStreakBonus();
 
 									GameMaster.s_Instance.AddScore(nScoreBonus, false);
-									string szTemp = string.Format("+{0}", nScoreBonus);
-									Particles.s_Instance.EmitScore(new Vector3((GameMaster.s_Instance.GetViewWidth() >> 1) - 70, (GameMaster.s_Instance.GetViewHeight() >> 1) - 150), szTemp);
+									Particles.s_Instance.EmitScore(new Vector3((GameMaster.s_Instance.GetViewWidth() >> 1) - 70, (GameMaster.s_Instance.GetViewHeight() >> 1) - 150), string.Format("+{0}", nScoreBonus));
 									if (!m_Bag.anyIllegaItems(true))
 									{
 										//display message box to explain stuff
-										Tutorial.s_Instance.InitTutorial(25, "LESSON #2",
+										Tutorial.s_Instance.InitTutorial((int)eTutorialId.TID_SWIPE_OUT_DONE, "LESSON #2",
 											GameMaster.s_Instance.GetSimulatorMode() ? "<size=36><color=#bc0000ff>GOOD JOB!</color></size>\n\nYOU SWIPED A BAG OUT OF THE\nSCANNER AND EARNED SOME\nBONUS POINTS!\n \nKEEP THIS UP OR YOU MIGHT\nRUN OUT OF TIME!" : "<size=40><color=#bc0000ff>GOOD JOB!</color></size>\n\nYou Swiped a bag out of the\nscanner and earned some\nbonus points!\nKeep this up or you might\nrun out of time!",
 										   2, false,true,false);
 
@@ -1000,11 +999,11 @@ public class Scanner : MonoBehaviour
 			rVec.x = cx - 352;
 			rVec.y = cy + 282;
 			m_DeskLeft.transform.localPosition = rVec;
-			m_DeskLeft.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[44];
+			m_DeskLeft.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_DESK_SIDE];
 
 			rVec.x = cx + 352.0f;
 			m_DeskRight.transform.localPosition = rVec;
-			m_DeskRight.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[44];
+			m_DeskRight.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_DESK_SIDE];
 		}
 		else
 		{
@@ -1051,11 +1050,11 @@ public class Scanner : MonoBehaviour
 			rVec.x = cx - 360;
 			rVec.y = cy + 200;
 			m_DeskLeft.transform.localPosition = rVec;
-			m_DeskLeft.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[45];
+			m_DeskLeft.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SCANNER_DESK_LEFT];
 
 			rVec.x = cx + 360.0f;
 			m_DeskRight.transform.localPosition = rVec;
-			m_DeskRight.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[45];
+			m_DeskRight.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SCANNER_DESK_LEFT];
 
 			color = m_BorderGlow.GetComponent<SpriteRenderer>().color;
 			color.a = 0.5f+Mathf.Sin(m_BorderGlowAnim);
@@ -1077,12 +1076,11 @@ public class Scanner : MonoBehaviour
 
 			if (m_eScannerDisplay == eScannerDisplay.SD_SECURITYBREACH )
 			{
-				m_SecurityBreachMessage.GetComponent<Text>().enabled = m_fBlink < 0.5f;
+				s_SecurityBreachMessage.GetComponent<Text>().enabled = m_fBlink < 0.5f;
 
 				for (int i = 0; i < m_lIllegalPopUpItemLayers.Count; i++)
 				{
-					SpriteRenderer LayerRender = m_lIllegalPopUpItemLayers[i].GetComponent<SpriteRenderer>();
-					LayerRender.enabled = m_fBlink < 0.5f;
+					m_lIllegalPopUpItemLayers[i].GetComponent<SpriteRenderer>().enabled = m_fBlink < 0.5f;
 				}
 			}
 

@@ -244,8 +244,7 @@ public class Wallet
 		// Walks backwards so RemoveAt(i) does not skip the next bill.
 		for (int i = this.m_lFlyingBills.Count - 1; i >= 0; i--)
 		{
-			int animType = this.m_lFlyingBills[i].m_AnimType;
-			switch (animType)
+			switch (this.m_lFlyingBills[i].m_AnimType)
 			{
 			case 0:
 				this.m_lFlyingBills[i].m_Angle += timeStep * 4f;
@@ -298,7 +297,7 @@ public class Wallet
 			}
 			this.m_lFlyingBills[i].m_GameObject.transform.localPosition = this.m_lFlyingBills[i].m_vecPos;
 			Vector3 localEulerAngles = this.m_lFlyingBills[i].m_GameObject.transform.localEulerAngles;
-			localEulerAngles.z = -this.m_lFlyingBills[i].m_Angle * 57.29578f;
+			localEulerAngles.z = -this.m_lFlyingBills[i].m_Angle * Mathf.Rad2Deg;
 			this.m_lFlyingBills[i].m_GameObject.transform.localEulerAngles = localEulerAngles;
 			if (this.m_lFlyingBills[i].m_Time < 0f)
 			{
@@ -378,7 +377,7 @@ public class Wallet
 			sFlyingBill.m_GameObject.AddComponent<SpriteRenderer>();
 			sFlyingBill.m_GameObject.GetComponent<SpriteRenderer>().flipY = true;
 			sFlyingBill.m_GameObject.GetComponent<SpriteRenderer>().sortingOrder = 4005;
-			sFlyingBill.m_GameObject.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[17];
+			sFlyingBill.m_GameObject.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.MENU_XRAYBUCK];
 			sFlyingBill.m_GameObject.transform.SetParent(this.m_MenuContainer.transform, false);
 			sFlyingBill.m_GameObject.transform.localPosition = sFlyingBill.m_vecPos;
 			Vector3 localScale2 = sFlyingBill.m_GameObject.transform.localScale;
