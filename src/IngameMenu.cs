@@ -660,9 +660,9 @@ public class IngameMenu : MenuPage
 
                 // The first visit to the logbook while the badge is showing marks tutorial 32 as
                 // shown and saves it. This stops the repeating tip in OnTick.
-                if (m_bNewItems && Settings.s_Instance.GetIsTutorialShown(32) == false)
+                if (m_bNewItems && Settings.s_Instance.GetIsTutorialShown((int)eTutorialId.TID_LOG_BOOK) == false)
                 {
-                    Settings.s_Instance.SetTutorialShown(32);
+                    Settings.s_Instance.SetTutorialShown((int)eTutorialId.TID_LOG_BOOK);
                     Settings.s_Instance.Save();
                 }
                 break;
@@ -706,7 +706,7 @@ public class IngameMenu : MenuPage
                         // After more than four pulses without the logbook having been opened, the
                         // logbook tip is shown. The counter is then reset, so the tip can come
                         // back every five pulses until tutorial 32 is marked as shown.
-                        if (m_NewBadgeCounter > 4.0F && Settings.s_Instance.GetIsTutorialShown(32) == false)
+                        if (m_NewBadgeCounter > 4.0F && Settings.s_Instance.GetIsTutorialShown((int)eTutorialId.TID_LOG_BOOK) == false)
                         {
                             Tutorial.s_Instance.InitTutorial(11, "TIP", "<size=40><color=#4d4da1ff>LOG BOOK</color></size>\n\nA new Item has been added\nto your Logbook!\n \nWhenever a new item is added,\ntap your logbook to open it up\nand see what to watch for!", 18, false, true, true);
                             m_NewBadgeCounter = 0;

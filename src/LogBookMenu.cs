@@ -120,7 +120,7 @@ public class LogBookMenu : MenuPage
 		m_FadePlate.transform.localScale = vPos;
 		
 		m_FadePlate.AddComponent<SpriteRenderer>();
-		m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[4];
+		m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.WHITE_1X1];
 		m_FadePlate.GetComponent<SpriteRenderer>().flipY = true;
 		// Sort orders set the layering: fade 1899, backdrop 1900, entries around 1900-1908, header
 		// 1920, tab bar and fade bar 1940, buttons 1950, badges 1960, canvas 1990.
@@ -282,7 +282,7 @@ public class LogBookMenu : MenuPage
 
             // Sell button IDs are 4 + i, which equals IID_SELL + i. OnTouchEnd maps a button ID
             // back to its slot i using this rule.
-            MenuItemBaseData pTouchData = new MenuItemBaseData(4 + i, "menu/menu_sellbutton", m_White, false, halfWidth + 175, 0, 0, 0, 167, 1908);
+            MenuItemBaseData pTouchData = new MenuItemBaseData((int)eItemID.IID_SELL + i, "menu/menu_sellbutton", m_White, false, halfWidth + 175, 0, 0, 0, 167, 1908);
             m_aItems[i].m_SellButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), pTouchData);
 
             // Sell buttons are created, then removed immediately. Render inserts one again only

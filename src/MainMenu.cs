@@ -42,7 +42,7 @@ public class MainMenu : MenuPage
   /// Cleared after the review prompt is shown once, so it appears at most once per instance even if
   /// the page is entered again.
   /// </summary>
-  public bool s_bFirstTime = true;
+  public bool m_bFirstTime = true;
 
   private float m_fBlinkTimer;
   private MenuButtonItem m_pStart;
@@ -81,9 +81,9 @@ public class MainMenu : MenuPage
 
       // The prompt stops appearing once the review counter reaches 3; showing it bumps that
       // counter too.
-      if (s_bFirstTime && Settings.s_Instance.GetReviewButtonPushedCounter() < 3)
+      if (m_bFirstTime && Settings.s_Instance.GetReviewButtonPushedCounter() < 3)
       {
-        s_bFirstTime = false;
+        m_bFirstTime = false;
         
         Settings.s_Instance.SetReviewButtonPushed();
         

@@ -226,8 +226,7 @@ public class MenuButtonItem : MenuEffectItem
         AngleRect rect = GetRect();
         // The rect moves 10% of the remaining distance toward its target on each render, giving a
         // frame-rate-dependent ease-in.
-        var temp = rect.GetPos() + (GetTargetPos() - rect.GetPos()) * 0.1f;
-        rect.SetPos(temp);
+        rect.SetPos(rect.GetPos() + (GetTargetPos() - rect.GetPos()) * 0.1f);
         rect.SetAngle(0);
     }
 

@@ -29,7 +29,7 @@ public class MenuPage
     private List<MenuEffectItem>            m_aEffects = new List<MenuEffectItem>();
 
     //Index into next effect item
-    private int                             m_curItem;
+    private int                             m_iNextEffect;
 
     //timestep to next effect item
     private float                           m_fTimeToNextEffect;
@@ -115,7 +115,7 @@ public class MenuPage
     public void Init()
     {
         m_fTimeToNextEffect = 0;
-        m_curItem = 0;
+        m_iNextEffect = 0;
         if(!m_bInit)
         {
             OnInit();
@@ -243,13 +243,13 @@ public class MenuPage
 
         // Starts one effect per second in a loop. A null entry stops the cycle there, because the
         // index is only advanced past non-null entries.
-        if(m_fTimeToNextEffect <= 0.0f && m_curItem < m_aEffects.Count)
+        if(m_fTimeToNextEffect <= 0.0f && m_iNextEffect < m_aEffects.Count)
         {
-            if(m_aEffects[m_curItem] != null)
+            if(m_aEffects[m_iNextEffect] != null)
             {
                 m_fTimeToNextEffect = 1.0f;
-                m_aEffects[m_curItem].StartEffect();
-                m_curItem = ( m_curItem + 1 ) % m_aEffects.Count;
+                m_aEffects[m_iNextEffect].StartEffect();
+                m_iNextEffect = ( m_iNextEffect + 1 ) % m_aEffects.Count;
             }
         }
 

@@ -64,7 +64,7 @@ public class MessageBox : MenuPage
     m_FadePlate.transform.localScale = vPosition;
 
     m_FadePlate.AddComponent<SpriteRenderer>();
-    m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[4];
+    m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.WHITE_1X1];
     m_FadePlate.GetComponent<SpriteRenderer>().flipY = true;
     // The backdrop is at 6000, the plate canvas at 6100, the frame at 6010 and the buttons at
     // 6050. This keeps the backdrop below the panel.

@@ -255,7 +255,7 @@ public class MissionSelectMenu : MenuPage
 
 		if (m_iCurrentSlot < 0 || m_iCurrentSlot >= s_aMissionSlots.Length)
 		{
-			m_iCurrentSlot = Mathf.Min(pGame.GetCareerLevel(), 4);
+			m_iCurrentSlot = Mathf.Min(pGame.GetCareerLevel(), ELITE_SLOT);
 		}
 
 		if (m_iEliteAirport < 0 || !IsEliteAirportOpen(m_iEliteAirport))

@@ -99,10 +99,10 @@ public class OptionsMenu : MenuPage {
 			Analytics.getInstance().getUserId());
 
         // Update button text
-        m_pMusicButton.SetText((int)0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("MUSIC: {0}", Settings.s_Instance.GetMusicOn() ? "ON" : "OFF"));
+        m_pMusicButton.SetText(0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("MUSIC: {0}", Settings.s_Instance.GetMusicOn() ? "ON" : "OFF"));
         // Labels are rebuilt from the saved settings on each entry so they match values changed
         // elsewhere.
-        m_pSoundButton.SetText((int)0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("SOUND FX: {0}", Settings.s_Instance.GetSoundOn() ? "ON" : "OFF"));
+        m_pSoundButton.SetText(0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("SOUND FX: {0}", Settings.s_Instance.GetSoundOn() ? "ON" : "OFF"));
 
         // Parent method
         base.OnPageEnter(pParent);
@@ -141,7 +141,7 @@ public class OptionsMenu : MenuPage {
         vLoc.y = GameMaster.s_Instance.GetViewHeight();
         m_FadePlate.transform.localScale = vLoc;
         m_FadePlate.AddComponent<SpriteRenderer>();
-        m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[4];
+        m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.WHITE_1X1];
         m_FadePlate.GetComponent<SpriteRenderer>().flipY = true;
         // The fade plate sits below every other element on this page (1899 against 1900 and up),
         // so it only dims what lies behind the menu.
@@ -411,7 +411,7 @@ public class OptionsMenu : MenuPage {
                     }
 
                     // Update button text
-                    m_pMusicButton.SetText((int)0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("MUSIC: {0}", Settings.s_Instance.GetMusicOn() ? "ON" : "OFF"));
+                    m_pMusicButton.SetText(0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("MUSIC: {0}", Settings.s_Instance.GetMusicOn() ? "ON" : "OFF"));
                     // Each toggle is saved at once, so the choice survives a restart.
                     Settings.s_Instance.Save();
                 }
@@ -422,7 +422,7 @@ public class OptionsMenu : MenuPage {
                     Settings.s_Instance.SetSoundOn(!Settings.s_Instance.GetSoundOn());
 
                     // Update button text
-                    m_pSoundButton.SetText((int)0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("SOUND FX: {0}", Settings.s_Instance.GetSoundOn() ? "ON" : "OFF"));
+                    m_pSoundButton.SetText(0, 14, GameMaster.s_Instance.m_BigFont, m_BlackHalfOpaque, string.Format("SOUND FX: {0}", Settings.s_Instance.GetSoundOn() ? "ON" : "OFF"));
                     Settings.s_Instance.Save();
                 }
                 break;

@@ -439,7 +439,7 @@ public class ResultsScreen : MenuPage
 		                                                 0, 0, (int)eGlobalButtonIds.RESULTS_XRAY_SHOP, 1950);
 
 		// Lower Right
-		MenuItemBaseData	MBI3 = new MenuItemBaseData((int)eItemID.IID_SHAREBUTTON, "menu/menu_share_button", m_White, false, iOffsetX + 174, iOffsetY - 14 - 28,
+		MenuItemBaseData	MBIShare = new MenuItemBaseData((int)eItemID.IID_SHAREBUTTON, "menu/menu_share_button", m_White, false, iOffsetX + 174, iOffsetY - 14 - 28,
 		                                                0, 0, (int)eGlobalButtonIds.RESULTS_SHARE, 1950);
 
 		// The creation order of the buttons fixes which row each element of m_apSmallButtons
@@ -461,7 +461,7 @@ public class ResultsScreen : MenuPage
 
 		m_apSmallButtons[3] = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), MBIr4);
 
-		AddMenuItem(new MenuButtonItem(), MBI3);
+		AddMenuItem(new MenuButtonItem(), MBIShare);
 		
 		m_Plate.SetActive(false);
 

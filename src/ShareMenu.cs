@@ -98,7 +98,7 @@ public class ShareMenu : MenuPage
     v.y  = GameMaster.s_Instance.GetViewHeight();
     m_FadePlate.transform.localScale  =  v;
     m_FadePlate.AddComponent< SpriteRenderer >();
-    m_FadePlate.GetComponent<SpriteRenderer>().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ 4 ];
+    m_FadePlate.GetComponent<SpriteRenderer>().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.WHITE_1X1 ];
     m_FadePlate.GetComponent<SpriteRenderer>().flipY  =  true;
     m_FadePlate.GetComponent<SpriteRenderer>().sortingOrder  =  3000;
     m_FadePlate.GetComponent<SpriteRenderer>().color  =  new Color( 0.0f, 0.0f, 0.0f, 0.5f );
@@ -113,7 +113,7 @@ public class ShareMenu : MenuPage
     m_Header  = new GameObject( "Header" );
     m_Header.AddComponent< SpriteRenderer >();
     m_Header.GetComponent< SpriteRenderer >().flipY  =  true;
-    ((Renderer)m_Header.GetComponent<Renderer>()).sortingOrder  =  3010;
+    m_Header.GetComponent<Renderer>().sortingOrder  =  3010;
     m_Header.GetComponent< SpriteRenderer >().sprite  =  (Resources.Load( "Sprites/menu/menu_largepopup_t", typeof( Sprite ) ) as Sprite);
     m_Header.transform.SetParent( m_Plate.transform, false );
     v  =  m_Header.transform.localPosition;
@@ -126,7 +126,7 @@ public class ShareMenu : MenuPage
     m_Footer  = new GameObject( "Footer" );
     m_Footer.AddComponent< SpriteRenderer >();
     m_Footer.GetComponent< SpriteRenderer >().flipY  =  true;
-    ((Renderer)m_Footer.GetComponent<Renderer>()).sortingOrder  =  3010;
+    m_Footer.GetComponent<Renderer>().sortingOrder  =  3010;
     m_Footer.GetComponent< SpriteRenderer >().sprite  =  (Resources.Load( "Sprites/menu/menu_largepopup_b", typeof( Sprite ) ) as Sprite);
     m_Footer.transform.SetParent( m_Plate.transform, false );
     v  =  m_Footer.transform.localPosition;
@@ -138,7 +138,7 @@ public class ShareMenu : MenuPage
     m_Body  = new GameObject( "Body" );
     m_Body.AddComponent< SpriteRenderer >();
     m_Body.GetComponent< SpriteRenderer >().flipY  =  true;
-    ((Renderer)m_Body.GetComponent<Renderer>()).sortingOrder  =  3010;
+    m_Body.GetComponent<Renderer>().sortingOrder  =  3010;
     m_Body.GetComponent< SpriteRenderer >().sprite  =  (Resources.Load( "Sprites/menu/menu_largepopup_m", typeof( Sprite ) ) as Sprite);
     m_Body.transform.SetParent( m_Plate.transform, false );
     v  =  m_Body.transform.localPosition;
@@ -241,7 +241,7 @@ public class ShareMenu : MenuPage
     m_Divider  = new GameObject( "Divider" );
     m_Divider.AddComponent< SpriteRenderer >();
     m_Divider.GetComponent< SpriteRenderer >().flipY  =  true;
-    ( (Renderer)m_Divider.GetComponent<Renderer>() ).sortingOrder  =  3011;
+    m_Divider.GetComponent<Renderer>().sortingOrder  =  3011;
     m_Divider.GetComponent< SpriteRenderer >().sprite  =  (Resources.Load( "Sprites/menu/menu_divider", typeof( Sprite ) ) as Sprite);
     m_Divider.transform.SetParent( m_Plate.transform, false );
     v  =  m_Divider.transform.localPosition;
@@ -252,7 +252,7 @@ public class ShareMenu : MenuPage
     m_Divider2  = new GameObject( "Divider2" );
     m_Divider2.AddComponent< SpriteRenderer >();
     m_Divider2.GetComponent< SpriteRenderer >().flipY  =  true;
-    ( (Renderer)m_Divider2.GetComponent<Renderer>() ).sortingOrder  =  3011;
+    m_Divider2.GetComponent<Renderer>().sortingOrder  =  3011;
     m_Divider2.GetComponent< SpriteRenderer >().sprite  =  (Resources.Load( "Sprites/menu/menu_divider", typeof( Sprite ) ) as Sprite);
     m_Divider2.transform.SetParent( m_Plate.transform, false );
     v  =  m_Divider2.transform.localPosition;
@@ -275,7 +275,7 @@ public class ShareMenu : MenuPage
     v.y  =  GameMaster.s_Instance.GetViewHeight();
     m_BagOfTheDayPlate.transform.localScale  =  v;
     m_BagOfTheDayPlate.AddComponent< SpriteRenderer >();
-    m_BagOfTheDayPlate.GetComponent<SpriteRenderer>().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ 4 ];
+    m_BagOfTheDayPlate.GetComponent<SpriteRenderer>().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.WHITE_1X1 ];
     m_BagOfTheDayPlate.GetComponent<SpriteRenderer>().flipY  =  true;
     m_BagOfTheDayPlate.GetComponent<SpriteRenderer>().sortingOrder  =  8000;
     m_BagOfTheDayPlate.GetComponent<SpriteRenderer>().color  =  new Color( 0.12549019F, 0.12549019F, 0.61960787F, 1.0f );
@@ -283,7 +283,7 @@ public class ShareMenu : MenuPage
     m_BagOfTheDayCircle  = new GameObject( "BagOfTheDayCircle" );
     m_BagOfTheDayCircle.AddComponent< SpriteRenderer >();
     m_BagOfTheDayCircle.GetComponent< SpriteRenderer >().flipY  =  true;
-    ( (Renderer)m_BagOfTheDayCircle.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    m_BagOfTheDayCircle.GetComponent<Renderer>().sortingOrder  =  8011;
     m_BagOfTheDayCircle.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaycircle", typeof( Sprite ) ) as Sprite );
     m_BagOfTheDayCircle.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x + 154.0f;    v.y  =  y - 154.0f;
@@ -293,7 +293,7 @@ public class ShareMenu : MenuPage
     m_BagOfTheDayCircle2.AddComponent< SpriteRenderer >();
     m_BagOfTheDayCircle2.GetComponent< SpriteRenderer >().flipY  =  true;
     m_BagOfTheDayCircle2.GetComponent< SpriteRenderer >().flipX  =  true;
-    ( (Renderer)m_BagOfTheDayCircle2.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    m_BagOfTheDayCircle2.GetComponent<Renderer>().sortingOrder  =  8011;
     m_BagOfTheDayCircle2.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaycircle", typeof( Sprite ) ) as Sprite );
     m_BagOfTheDayCircle2.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x - 154.0f;    v.y  =  y - 154.0f;
@@ -301,7 +301,7 @@ public class ShareMenu : MenuPage
 
     m_BagOfTheDayCircle3  = new GameObject( "BagOfTheDayCircle3" );
     m_BagOfTheDayCircle3.AddComponent< SpriteRenderer >();
-    ( (Renderer)m_BagOfTheDayCircle3.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    m_BagOfTheDayCircle3.GetComponent<Renderer>().sortingOrder  =  8011;
     m_BagOfTheDayCircle3.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaycircle", typeof( Sprite ) ) as Sprite );
     m_BagOfTheDayCircle3.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x + 154.0f;    v.y  =  y + 154.0f;
@@ -310,7 +310,7 @@ public class ShareMenu : MenuPage
     m_BagOfTheDayCircle4  = new GameObject( "BagOfTheDayCircle4" );
     m_BagOfTheDayCircle4.AddComponent< SpriteRenderer >();
     m_BagOfTheDayCircle4.GetComponent< SpriteRenderer >().flipX  =  true;
-    ( (Renderer)m_BagOfTheDayCircle4.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    m_BagOfTheDayCircle4.GetComponent<Renderer>().sortingOrder  =  8011;
     m_BagOfTheDayCircle4.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaycircle", typeof( Sprite ) ) as Sprite );
     m_BagOfTheDayCircle4.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x - 154.0f;    v.y  =  y + 154.0f;
@@ -348,7 +348,7 @@ public class ShareMenu : MenuPage
     GameObject  pGameObject  =  new GameObject( "Agent1" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8011;
     pGameObject.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/agents/default/Agent_grab", typeof( Sprite ) ) as Sprite );
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  pGameObject.GetComponent< SpriteRenderer >().sprite.rect.width * 0.5f;
@@ -360,7 +360,7 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "Agent2" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8011;
     pGameObject.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/agents/default/Agent_point", typeof( Sprite ) ) as Sprite );
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  GameMaster.s_Instance.GetViewWidth() - pGameObject.GetComponent< SpriteRenderer >().sprite.rect.width * 0.5f;
@@ -370,7 +370,7 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "Slogan" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8011;
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8011;
     pGameObject.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaytext", typeof( Sprite ) ) as Sprite );
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x;
@@ -380,7 +380,7 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "Title" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8013;
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8013;
     pGameObject.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_mainmenu_title", typeof( Sprite ) ) as Sprite );
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x;
@@ -390,7 +390,7 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "CaptionPlate" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8012;
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8012;
     pGameObject.GetComponent< SpriteRenderer >().sprite  =  ( Resources.Load( "Sprites/menu/menu_bagofthedaycaption", typeof( Sprite ) ) as Sprite );
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x;
@@ -400,8 +400,8 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "UrlPlage" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8015;
-    pGameObject.GetComponent< SpriteRenderer >().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ 4 ];
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8015;
+    pGameObject.GetComponent< SpriteRenderer >().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.WHITE_1X1 ];
     pGameObject.GetComponent< SpriteRenderer >().color  =  s_White;
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x;
@@ -414,8 +414,8 @@ public class ShareMenu : MenuPage
     pGameObject  =  new GameObject( "UploadButtonsFadePlate" );
     pGameObject.AddComponent< SpriteRenderer >();
     pGameObject.GetComponent<SpriteRenderer>().flipY  =  true;
-    ( (Renderer)pGameObject.GetComponent<Renderer>() ).sortingOrder  =  8025;
-    pGameObject.GetComponent< SpriteRenderer >().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ 4 ];
+    pGameObject.GetComponent<Renderer>().sortingOrder  =  8025;
+    pGameObject.GetComponent< SpriteRenderer >().sprite  =  GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.WHITE_1X1 ];
     pGameObject.GetComponent< SpriteRenderer >().color  =  s_BlackHalfOpaque;
     pGameObject.transform.SetParent( m_BagOfTheDay.transform, false );
     v.x  =  x;
@@ -460,8 +460,8 @@ public class ShareMenu : MenuPage
       "menu/menu_continue_button",
       MenuPage.s_White,
       false,
-      (int)x,
-      (int)(y + 376 - 40 - 32),
+      x,
+      y + 376 - 40 - 32,
       0,
       0,
       0,
@@ -473,8 +473,8 @@ public class ShareMenu : MenuPage
       "menu/menu_sharebutton",
       MenuPage.s_White,
       false,
-      (int)x,
-      (int)(y - 170),
+      x,
+      y - 170,
       0,
       0,
       46,
@@ -486,8 +486,8 @@ public class ShareMenu : MenuPage
       "menu/menu_sharebutton",
       MenuPage.s_White,
       false,
-      (int)x,
-      (int)(y + 190),
+      x,
+      y + 190,
       0,
       0,
       47,
@@ -499,8 +499,8 @@ public class ShareMenu : MenuPage
       "menu/menu_fbupload",
       MenuPage.s_White,
       false,
-      (int)(x - 150),
-      (int)GameMaster.s_Instance.GetViewHeight() - 64,
+      x - 150,
+      GameMaster.s_Instance.GetViewHeight() - 64,
       0,
       0,
       0,
@@ -512,8 +512,8 @@ public class ShareMenu : MenuPage
       "menu/menu_fbcancel",
       MenuPage.s_White,
       false,
-      (int)(x + 150),
-      (int)GameMaster.s_Instance.GetViewHeight() - 64,
+      x + 150,
+      GameMaster.s_Instance.GetViewHeight() - 64,
       0,
       0,
       0,

@@ -97,7 +97,7 @@ public class Tutorial : MenuPage
 		}
 		// Slot 48 reuses a general sprite instead of a file, matching the tip that offers the
 		// feedback page.
-		m_ahSimImages[48] = GameMaster.s_Instance.m_aGenBoxes[124];
+		m_ahSimImages[48] = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_TUTORIAL_48];
 		
 		Vector3 pos = new Vector3();
 		
@@ -110,7 +110,7 @@ public class Tutorial : MenuPage
 		pos.y = GameMaster.s_Instance.GetViewHeight();
 		m_FadePlate.transform.localScale = pos;
 		m_FadePlate.AddComponent<SpriteRenderer>();
-		m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[4];
+		m_FadePlate.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.WHITE_1X1];
 		m_FadePlate.GetComponent<SpriteRenderer>().flipY = true;
 		// The fade sits below the popup canvas at 5500 so it dims only what lies behind the tip.
 		m_FadePlate.GetComponent<SpriteRenderer>().sortingOrder = 5000;
@@ -221,7 +221,7 @@ public class Tutorial : MenuPage
 		m_OkButton = AddMenuItem(new MenuButtonItem(), okData) as MenuButtonItem;
 		
 		MenuItemBaseData simData = new MenuItemBaseData(
-			(int)eItemID.IID_QUIT, GameMaster.s_Instance.m_aGenBoxes[9], s_White, false, 
+			(int)eItemID.IID_QUIT, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_CONTINUE_BUTTON], s_White, false, 
 			x, y + 416 - 40 - 48, 0, 0, 0, 5150);
 		m_SimOkButton = AddMenuItem(new MenuButtonItem(), simData) as MenuButtonItem;
 		m_SimOkButton.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, s_White, "CONTINUE");
@@ -232,7 +232,7 @@ public class Tutorial : MenuPage
 		m_Plate.SetActive(false);
 		
 		MenuItemBaseData qbData = new MenuItemBaseData(
-			(int)eItemID.IID_CANCEL, GameMaster.s_Instance.m_aGenBoxes[29], s_White, false, 
+			(int)eItemID.IID_CANCEL, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED], s_White, false, 
 			x, y + 416 - 40 - 16, 0, 0, 0, 5150);
 		m_CancelButton = AddMenuItem(new MenuButtonItem(), qbData) as MenuButtonItem;
 		m_CancelButton.SetText(0, 12, GameMaster.s_Instance.m_SmallSimFont, s_White, "CANCEL");
@@ -251,7 +251,7 @@ public class Tutorial : MenuPage
                 m_Manager.ClearTutorialPage(0, true);
                 // Tip 48's sim button reads "HELP OUT", so only that tip opens the feedback page,
                 // after the page is cleared.
-                if (m_iTutId == 48)
+                if (m_iTutId == (int)eTutorialId.TID_LAB_HELP)
                 {
                     Application.OpenURL("https://www.tutorialsite.example/en/color-detection-evaluation/" + Settings.s_Instance.GetIdToken());
                 }
@@ -326,7 +326,7 @@ public class Tutorial : MenuPage
 
 				// Tip 48 is the only one with both a cancel button and the browser link; its
 				// continue button moves up 64 to make room for cancel.
-				if (iTut == 48) {
+				if (iTut == (int)eTutorialId.TID_LAB_HELP) {
 					InsertItem(m_CancelButton, null, true);
 					m_SimOkButton.SetPosition((int)m_SimOkButton.GetTargetPos().x, y + 416 - 40 - 48 - 64);
 					m_SimOkButton.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, s_White, "HELP OUT");
@@ -346,8 +346,8 @@ public class Tutorial : MenuPage
 					// otherwise.
 					m_Image.GetComponent<SpriteRenderer>().sprite = m_ahSimImages[iImage];
 					m_Header.GetComponent<SpriteRenderer>().sprite = m_hSimHeader;
-					m_PlateMid.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[11];
-					m_PlateBottom.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[12];
+					m_PlateMid.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_BORDER_M];
+					m_PlateBottom.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_BORDER_B];
 					m_Title.GetComponent<Text>().font = GameMaster.s_Instance.m_BigSimFont;
 					m_Title.GetComponent<Text>().fontSize = 36;
 					m_Message.GetComponent<Text>().font = GameMaster.s_Instance.m_SmallSimFont;

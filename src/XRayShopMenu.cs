@@ -347,7 +347,7 @@ public class XRayShopMenu : MenuPage
 		m_Footer.transform.localPosition = vPos;
 		vPos.y = 1.0f;
 		// Footer stretched to the full view width.
-		vPos.x = (float)GameMaster.s_Instance.GetViewWidth()/(float)m_Footer.GetComponent<SpriteRenderer>().sprite.rect.width;
+		vPos.x = (float)GameMaster.s_Instance.GetViewWidth()/m_Footer.GetComponent<SpriteRenderer>().sprite.rect.width;
 		m_Footer.transform.localScale = vPos;
 
 		m_Tray = new GameObject("Tray");
