@@ -163,7 +163,7 @@ public class LabFront : MenuPage
         body.transform.localPosition = newpos;
 
 
-        MenuItemBaseData MenuData = new MenuItemBaseData((int)eItemID.IID_START, GameMaster.s_Instance.m_aGenBoxes[3],
+        MenuItemBaseData MenuData = new MenuItemBaseData((int)eItemID.IID_START, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_GREEN],
             s_White, false, w, OptionsButtonY, 0, 0, 2 + 32);
 
         m_pStart = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), MenuData);
@@ -174,7 +174,7 @@ public class LabFront : MenuPage
         OptionsButtonY += 116;
 
         MenuItemBaseData pInfoData = new MenuItemBaseData((int)eItemID.IID_INFO,
-                GameMaster.s_Instance.m_aGenBoxes[2], s_White, false, w, OptionsButtonY);
+                GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_L], s_White, false, w, OptionsButtonY);
 
         m_pInfo = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), pInfoData);
         m_pInfo.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, s_White, "TELL ME MORE!");
@@ -183,13 +183,13 @@ public class LabFront : MenuPage
         OptionsButtonY += 116;
 
         MenuItemBaseData pChallengeData = new MenuItemBaseData((int)eItemID.IID_ASSESSMENT_CHALLENGE,
-                GameMaster.s_Instance.m_aGenBoxes[1], s_White, false, w, OptionsButtonY);
+                GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_RED], s_White, false, w, OptionsButtonY);
 
         m_pAssessmentChallenge = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), pChallengeData);
         m_pAssessmentChallenge.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, s_White, "ASSESSMENT CHALLENGE");
         m_pAssessmentChallenge.SetTextShadow(0, 2, s_Black);
 
-        MenuItemBaseData pLogData = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK, GameMaster.s_Instance.m_aGenBoxes[28], s_White, false,
+        MenuItemBaseData pLogData = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON], s_White, false,
             GameMaster.s_Instance.GetViewWidth() - 104,
             GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 156);
 
@@ -197,14 +197,14 @@ public class LabFront : MenuPage
 
 
 
-        MenuItemBaseData pQuitData = new MenuItemBaseData((int)eItemID.IID_QUIT, GameMaster.s_Instance.m_aGenBoxes[29], s_White, false,
+        MenuItemBaseData pQuitData = new MenuItemBaseData((int)eItemID.IID_QUIT, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED], s_White, false,
             104, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 155);
 
         m_pQuitButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), pQuitData);
         m_pQuitButton.SetText(0, 12, GameMaster.s_Instance.m_SmallSimFont, s_White, "EXIT R&D LAB");
         m_pQuitButton.SetTextShadow(0, 2, s_Black);
 
-        MenuItemBaseData pAchievementsData = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS, GameMaster.s_Instance.m_aGenBoxes[30], s_White, false,
+        MenuItemBaseData pAchievementsData = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN], s_White, false,
             w, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 157);
 
         m_pAchievementsButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), pAchievementsData);

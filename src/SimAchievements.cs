@@ -489,9 +489,8 @@ public class SimAchievements : MenuPage
 	private void UpdatePositions( )
 	{
 		int		iCenterX = GameMaster.s_Instance.GetViewWidth() >> 1;
-		// Despite its name, iCenterY holds the full view height. Rows stop being placed once their
-		// top passes the bottom of the view.
-		int		iCenterY = GameMaster.s_Instance.GetViewHeight();
+		// Rows stop being placed once their top passes the bottom of the view.
+		int		iViewHeight = GameMaster.s_Instance.GetViewHeight();
 
 		int		iFadeBottomY = 96 + 50;
 		int		iYoffsetToRenderStart = iFadeBottomY + (int) m_ScrollTop;
@@ -500,7 +499,7 @@ public class SimAchievements : MenuPage
 		int		nActive = 0;
 
 		// Go through our active achievements first
-		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iViewHeight && nActive < 20; ++i )
 		{
 			eAchievement eAchievement = s_aAchievementsRenderOrder[ i ];
 			sAchievementDef pAchievement = s_aAchievementDefs[ (int)eAchievement ];
@@ -512,7 +511,7 @@ public class SimAchievements : MenuPage
 				if( iYoffsetToRenderStart + 100 > iFadeBottomY )
 				{
 					m_aRenderRows[ nActive ].GetComponent< SpriteRenderer >().sprite = pAchievement.m_hIcon;
-					Text pText = (Text)m_aRenderRows[ nActive ].transform.Find( "Info" ).GetComponent<Text>( );
+					Text pText = m_aRenderRows[ nActive ].transform.Find( "Info" ).GetComponent<Text>( );
 					pText.text = "<size=36>" + pAchievement.m_pszName + "</size>\n" + pAchievement.m_pszDescription;
 					pText.color = s_Black;
 					Vector3 vPos = m_aRenderRows[ nActive ].transform.localPosition;
@@ -529,7 +528,7 @@ public class SimAchievements : MenuPage
 
 		// The second pass lists unearned entries whose prerequisite is met, with the locked icon
 		// and grey text. Earned entries therefore always come before available ones.
-		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iCenterY && nActive < 20; ++i )
+		for( int i = 0; i < (int)eAchievement.NUM_ACHIEVEMENT_IDS && iYoffsetToRenderStart < iViewHeight && nActive < 20; ++i )
 		{
 			eAchievement eAchievement = s_aAchievementsRenderOrder[ i ];
 			sAchievementDef pAchievement = s_aAchievementDefs[ (int)eAchievement ];
@@ -541,7 +540,7 @@ public class SimAchievements : MenuPage
 					if( iYoffsetToRenderStart + 100 > iFadeBottomY )
 					{
 						m_aRenderRows[ nActive ].GetComponent< SpriteRenderer >().sprite = GameMaster.s_Instance.m_aGenBoxes[ (int)eGenBox.SIM_ACHIEVEMENT_LOCKED ];
-						Text pText = (Text)m_aRenderRows[ nActive ].transform.Find( "Info" ).GetComponent<Text>( );
+						Text pText = m_aRenderRows[ nActive ].transform.Find( "Info" ).GetComponent<Text>( );
 						pText.text = "<size=36>" + pAchievement.m_pszName + "</size>\n" + pAchievement.m_pszDescription;
 						pText.color = s_Grey;
 						Vector3 vPos = m_aRenderRows[ nActive ].transform.localPosition;

@@ -14,7 +14,7 @@ public class SimChallengeIntro : MenuPage
 	private GameObject					m_Title;
 	private GameObject					m_Message;
 	private GameObject					m_Image;
-	private Sprite[]					m_ahImages	= new Sprite[7];
+	private Sprite[]					m_ahImages	= new Sprite[(int)eChallengeIntroImage.NUM_CII];
 	private GameObject[]				m_aItemLayers	= new GameObject[4];
 
 	//
@@ -46,13 +46,13 @@ public class SimChallengeIntro : MenuPage
 
 		// Grab images from the genboxes.
 
-		m_ahImages[0]	= GameMaster.s_Instance.m_aGenBoxes[20];
-		m_ahImages[1]	= GameMaster.s_Instance.m_aGenBoxes[21];
-		m_ahImages[2]	= GameMaster.s_Instance.m_aGenBoxes[22];
-		m_ahImages[3]	= GameMaster.s_Instance.m_aGenBoxes[23];
-		m_ahImages[4]	= GameMaster.s_Instance.m_aGenBoxes[24];
-		m_ahImages[5]	= GameMaster.s_Instance.m_aGenBoxes[25];
-		m_ahImages[6]	= GameMaster.s_Instance.m_aGenBoxes[26];
+		m_ahImages[(int)eChallengeIntroImage.CII_ACCURACY]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_ACCURACY];
+		m_ahImages[(int)eChallengeIntroImage.CII_ASSESSMENT]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_ASSESSMENT];
+		m_ahImages[(int)eChallengeIntroImage.CII_LOW_PREVALENCE]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_LOWPREVALENCE];
+		m_ahImages[(int)eChallengeIntroImage.CII_NEW_INTEL_ADD]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_NEWINTEL_ADD];
+		m_ahImages[(int)eChallengeIntroImage.CII_NEW_INTEL_HIGHLIGHT]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_NEWINTEL_HIGHLIGHT];
+		m_ahImages[(int)eChallengeIntroImage.CII_NEW_INTEL_REMOVE]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_NEWINTEL_REMOVE];
+		m_ahImages[(int)eChallengeIntroImage.CII_SPEED]	= GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CHALLENGEIMAGE_SPEED];
 
 		// Fade Plate.
 
@@ -131,8 +131,8 @@ public class SimChallengeIntro : MenuPage
 
 		// Slap on buttons.
 
-		data = new MenuItemBaseData(0,
-									GameMaster.s_Instance.m_aGenBoxes[9],
+		data = new MenuItemBaseData((int)eItemID.IID_QUIT,
+									GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_CONTINUE_BUTTON],
 									MenuPage.s_White,
 									false,
 									v2,

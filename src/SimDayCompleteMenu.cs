@@ -104,7 +104,7 @@ public class SimDayCompleteMenu : MenuPage
             for (int wIndex = 0; wIndex < 3; wIndex++)
             {
                 m_aShields[wIndex].GetComponent<SpriteRenderer>().enabled = true;
-                m_aShields[wIndex].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.GetRating() > wIndex ? GameMaster.s_Instance.m_aGenBoxes[19] : GameMaster.s_Instance.m_aGenBoxes[18];
+                m_aShields[wIndex].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.GetRating() > wIndex ? GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_STAR_FILLED] : GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_STAR_EMPTY_BLUE];
                 m_aShields[wIndex].GetComponent<SpriteRenderer>().color = GameMaster.s_Instance.GetRating() > wIndex ? s_White : s_BlackHalfOpaque;
             }
         }
@@ -119,7 +119,7 @@ public class SimDayCompleteMenu : MenuPage
         switch (m_ExitReason)
         {
             case eReason.SUCCESS:
-                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[16];
+                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_LEVELCOMPLETE_ILLUSTRATION];
 
                 // On an assessment success the personal-best line written above is replaced with
                 // the assessment previous best.
@@ -132,13 +132,13 @@ public class SimDayCompleteMenu : MenuPage
 
                 break;
             case eReason.TIMES_UP:
-                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[15];
+                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TIMESUP_ILLUSTRATION];
                 break;
             case eReason.SECURITY_BREACH:
-                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[14];
+                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_SECURITYBREACH_ILLUSTRATION];
                 break;
             case eReason.FALSE_POSITIVE:
-                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[13];
+                m_PlateHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_FALSEPOSITIVES_ILLUSTRATION];
                 break;
         }
 
@@ -238,7 +238,7 @@ public class SimDayCompleteMenu : MenuPage
 
         int wBottomButtonY = wHeight + 282 - 44;
 
-        MenuItemBaseData wData = new MenuItemBaseData((int)eItemID.IID_CONTINUE, GameMaster.s_Instance.m_aGenBoxes[9], MenuPage.s_White, false,
+        MenuItemBaseData wData = new MenuItemBaseData((int)eItemID.IID_CONTINUE, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_CONTINUE_BUTTON], MenuPage.s_White, false,
             wWidth, wBottomButtonY, 0, 0, 0, 2150);
         m_pContinueButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), wData);
         m_pContinueButton.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, MenuPage.s_White, "CONTINUE");

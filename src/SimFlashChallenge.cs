@@ -221,7 +221,7 @@ public class SimFlashChallenge : MenuPage
         MenuItemBaseData baseData;
 
         baseData = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK,
-                                        GameMaster.s_Instance.m_aGenBoxes[28],
+                                        GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON],
                                         MenuPage.s_White,
                                         false,
                                         GameMaster.s_Instance.GetViewWidth() - 104,
@@ -233,7 +233,7 @@ public class SimFlashChallenge : MenuPage
         AddMenuItem(new MenuButtonItem(), baseData);
 
         baseData = new MenuItemBaseData((int)eItemID.IID_QUIT,
-                                        GameMaster.s_Instance.m_aGenBoxes[29],
+                                        GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED],
                                         MenuPage.s_White,
                                         false,
                                         104,
@@ -248,7 +248,7 @@ public class SimFlashChallenge : MenuPage
         m_pQuitButton.SetTextShadow(0, 2, MenuPage.s_Black);
 
         baseData = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS,
-                                        GameMaster.s_Instance.m_aGenBoxes[30],
+                                        GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN],
                                         MenuPage.s_White,
                                         false,
                                         x,
@@ -307,7 +307,7 @@ public class SimFlashChallenge : MenuPage
         m_nWrong = 0;
         for (int i = 0; i < 22; i++)
         {
-            m_aIcons[i].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[33];
+            m_aIcons[i].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_BONUS_EMPTY];
         }
 
         // zone position
@@ -676,7 +676,7 @@ public class SimFlashChallenge : MenuPage
                                     m_iFlashAllowed = 0;
                                     m_iFlashProhibited = 1;
                                     
-                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[34];
+                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_BONUS_CORRECT];
 
                                     GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_FINDITEM);
                                 }
@@ -688,7 +688,7 @@ public class SimFlashChallenge : MenuPage
                                     m_iFlashAllowed = 0;
                                     m_iFlashProhibited = -1;
 
-                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[35];
+                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_BONUS_INCORRECT];
 
                                     GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_CRASHES_CLASS);
                                 }
@@ -704,7 +704,7 @@ public class SimFlashChallenge : MenuPage
                                     m_iFlashAllowed = 1;
                                     m_iFlashProhibited = 0;
 
-                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[34];
+                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_BONUS_CORRECT];
 
                                     GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_FINDITEM);
                                 }
@@ -716,7 +716,7 @@ public class SimFlashChallenge : MenuPage
                                     m_iFlashAllowed = -1;
                                     m_iFlashProhibited = 0;
 
-                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[35];
+                                    m_aIcons[m_nItemsProcessed].GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_BONUS_INCORRECT];
 
                                     GameMaster.s_Instance.PlaySoundFx(eSounds.GMS_CRASHES_CLASS);
                                 }

@@ -162,20 +162,20 @@ public class SimLogBookMenu : MenuPage {
         int locY = 50;
 
         // Button ids 0, 1 and 2 must match the eItemID values that OnTouchEnd switches on.
-        MenuItemBaseData Header = new MenuItemBaseData(0, GameMaster.s_Instance.m_aGenBoxes[0], MenuPage.s_White, false, iCenterX + 272, locY, 0, 0, (int)eGlobalButtonIds.LOGBOOK_CLOSE, 4250);
-        MenuItemBaseData TabLegal   = new MenuItemBaseData(1, (string)null, MenuPage.s_White, false, iCenterX + 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_LEGAL, 4250);
-        MenuItemBaseData TabIllegal = new MenuItemBaseData(2, (string)null, MenuPage.s_White, false, iCenterX - 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_ILLEGAL, 4250);
+        MenuItemBaseData Header = new MenuItemBaseData((int)eItemID.IID_CLOSE, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CLOSE_BUTTON], MenuPage.s_White, false, iCenterX + 272, locY, 0, 0, (int)eGlobalButtonIds.LOGBOOK_CLOSE, 4250);
+        MenuItemBaseData TabLegal   = new MenuItemBaseData((int)eItemID.IID_TAB_LEGAL, (string)null, MenuPage.s_White, false, iCenterX + 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_LEGAL, 4250);
+        MenuItemBaseData TabIllegal = new MenuItemBaseData((int)eItemID.IID_TAB_ILLEGAL, (string)null, MenuPage.s_White, false, iCenterX - 158, 129, 316, 62, (int)eGlobalButtonIds.LOGBOOK_ILLEGAL, 4250);
 
         AddMenuItem(new MenuButtonItem(), Header);
         m_pTabLegal   = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), TabLegal);
-        m_pTabLegal.SetSelectedGfx(GameMaster.s_Instance.m_aGenBoxes[5]);
+        m_pTabLegal.SetSelectedGfx(GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TAB_ALLOWED]);
         m_pTabLegal.SetSelected(false);
         m_pTabIllegal = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), TabIllegal);
-        m_pTabIllegal.SetSelectedGfx(GameMaster.s_Instance.m_aGenBoxes[6]);
+        m_pTabIllegal.SetSelectedGfx(GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TAB_PROHIBITED]);
         m_pTabIllegal.SetSelected(true);
-        for (int i = 0; i < (int)(m_aItems.Length); i++) {
-            m_aItems[i] = new RenderEntry(m_Plate, GameMaster.s_Instance.m_aGenBoxes[7],
-                                                   GameMaster.s_Instance.m_aGenBoxes[8],
+        for (int i = 0; i < m_aItems.Length; i++) {
+            m_aItems[i] = new RenderEntry(m_Plate, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_NEWBADGE],
+                                                   GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_DIVIDER],
                                                    GameMaster.s_Instance.m_SmallFont, null, 4200);
         }
 
@@ -417,26 +417,26 @@ public class SimLogBookMenu : MenuPage {
     }
 
     public void ShowNewItems() {
-        GameMaster   s_Inst  = GameMaster.s_Instance;
-        sGameDay     pDay    = s_Inst.GetCurrentSimGameDay();
+        GameMaster   pMaster = GameMaster.s_Instance;
+        sGameDay     pDay    = pMaster.GetCurrentSimGameDay();
         bool         bFound  = false;
 
         // Assessment levels take items from the fixed assessment lists. Other days take them from
         // the three groups up to the day's maximums.
-        if(s_Inst.isAssessmentLevel()==true)
+        if(pMaster.isAssessmentLevel()==true)
         {
             for (int j = 0; j < Baggage.GetAssessmentLevelIllegalItems(); j++) {
                 // Illegal slots may hold -1 (no item) and are skipped. Legal slots are not checked.
                 if (Baggage.GetAssessmentLevelIllegalItemId(j) != -1) {
                     sBaggageItemDefinition pDef = BaggageItem.GetIllegalItemDef(Baggage.GetAssessmentLevelIllegalItemId(j));
-                    if (s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]) == true) {
+                    if (pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]) == true) {
                         bFound = true;
                     }
                 }
             }
             for (int j = 0; j < Baggage.GetAssessmentLevelLegalItems(); j++) {
                 sBaggageItemDefinition pDef = BaggageItem.GetOkItemDef(Baggage.GetAssessmentLevelLegalItemId(j));
-                if (s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]) == true) {
+                if (pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]) == true) {
                     bFound = true;
                 }
             }
@@ -446,13 +446,13 @@ public class SimLogBookMenu : MenuPage {
             for (int i = 0; i < 3; i++) {
                 for (int j = 0; j < pDay.m_aMaxIllegalItems[i]; j++) {
                     sBaggageItemDefinition pDef = BaggageItem.GetIllegalItemDef(Baggage.GetIllegalItemId(i, j));
-                    if (s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]) == true) {
+                    if (pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]) == true) {
                         bFound = true;
                     }
                 }
                 for (int j = 0; j < pDay.m_aMaxLegalItems[i]; j++) {
                     sBaggageItemDefinition pDef = BaggageItem.GetOkItemDef(Baggage.GetLegalItemId(i, j));
-                    if (s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]) == true) {
+                    if (pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]) == true) {
                         bFound = true;
                     }
                 }
@@ -462,7 +462,7 @@ public class SimLogBookMenu : MenuPage {
         // returning true. Pausing here and clearing m_bPauseOnExit means closing the page does not
         // pause the game again.
         if (bFound == true) {
-            s_Inst.Pause(true);
+            pMaster.Pause(true);
             m_Manager.SetOverlayPage(SimLogBookMenu.s_Instance);
             m_bPauseOnExit = false;
         }
@@ -473,17 +473,17 @@ public class SimLogBookMenu : MenuPage {
     /// used.
     /// </summary>
     public void AddDefaultItems() {
-        GameMaster  s_Inst = GameMaster.s_Instance;
-        sGameDay    pDay   = s_Inst.GetSimGameDay(0, 0);
+        GameMaster  pMaster = GameMaster.s_Instance;
+        sGameDay    pDay   = pMaster.GetSimGameDay(0, 0);
 
         for (int i = 0; i < 3; i++) {
             for (int j = 0; j < pDay.m_aMaxIllegalItems[i]; j++) {
                 sBaggageItemDefinition pDef = BaggageItem.GetIllegalItemDef(Baggage.GetIllegalItemId(i, j));
-                s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]);
+                pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_ILLEGAL, pDef.m_ahBoxes[0]);
             }
             for (int j = 0; j < pDay.m_aMaxLegalItems[i]; j++) {
                 sBaggageItemDefinition pDef = BaggageItem.GetOkItemDef(Baggage.GetLegalItemId(i, j));
-                s_Inst.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]);
+                pMaster.GetLogBook().AddEntry(pDef.m_Id, eLogEntryType.LET_LEGAL, pDef.m_ahBoxes[0]);
             }
         }
     }

@@ -158,19 +158,19 @@ public class SimMissionSelect : MenuPage
 		////////////////////////////////////////
 
 		MenuItemBaseData item = new MenuItemBaseData((int)eItemID.IID_LOG_BOOK,
-			GameMaster.s_Instance.m_aGenBoxes[28], s_White, false,
+			GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON], s_White, false,
 			GameMaster.s_Instance.GetViewWidth() - 104, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 41, 4050);
 		AddMenuItem(new MenuButtonItem(), item);
 
 		item = new MenuItemBaseData((int)eItemID.IID_QUIT,
-			GameMaster.s_Instance.m_aGenBoxes[29], s_White, false,
+			GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED], s_White, false,
 			104, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 42, 4050);
 		m_pQuitButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), item);
 		m_pQuitButton.SetText(0, 12, GameMaster.s_Instance.m_SmallSimFont, s_White, "MAIN MENU");
 		m_pQuitButton.SetTextShadow(0, 2, s_Black);
 
 		item = new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS,
-			GameMaster.s_Instance.m_aGenBoxes[30], s_White, false,
+			GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN], s_White, false,
 			iCenterX, GameMaster.s_Instance.GetViewHeight() - 32, 0, 0, 157, 4050);
 		m_pAchievementsButton = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), item);
 		m_pAchievementsButton.SetText(0, 12, GameMaster.s_Instance.m_SmallSimFont, s_White, "ACHIEVEMENTS");
@@ -185,7 +185,7 @@ public class SimMissionSelect : MenuPage
 			// Only the play buttons use this starting x. UpdatePositions later moves every slot
 			// part to m_SlotWidth spacing. vPos.x carries over from the previous part, and that
 			// stale value is replaced the same way.
-			int iTmp = iCenterX + 640 * i;
+			int iButtonX = iCenterX + 640 * i;
 
 			////////////////////////////////////////
 
@@ -193,7 +193,7 @@ public class SimMissionSelect : MenuPage
 			pSlotHeader.AddComponent<SpriteRenderer>();
 			pSlotHeader.GetComponent<SpriteRenderer>().flipY = true;
 			pSlotHeader.GetComponent<SpriteRenderer>().sortingOrder = 4050;
-			pSlotHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[36];
+			pSlotHeader.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_MISSIONSELECTHEADER];
 			pSlotHeader.transform.SetParent(m_Plate.transform, false);
 			vPos.y = iCenterY - 298 - 96 + 40;
 			pSlotHeader.transform.localPosition = vPos;
@@ -206,7 +206,7 @@ public class SimMissionSelect : MenuPage
 			pSlotFooter.AddComponent<SpriteRenderer>();
 			pSlotFooter.GetComponent<SpriteRenderer>().flipY = true;
 			pSlotFooter.GetComponent<SpriteRenderer>().sortingOrder = 4050;
-			pSlotFooter.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[38];
+			pSlotFooter.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_MISSIONSELECTFOOTER];
 			pSlotFooter.transform.SetParent(m_Plate.transform, false);
 			vPos.y = iCenterY + 422 - 96 + 40;
 			pSlotFooter.transform.localPosition = vPos;
@@ -219,13 +219,13 @@ public class SimMissionSelect : MenuPage
 			pSlotBody.AddComponent<SpriteRenderer>();
 			pSlotBody.GetComponent<SpriteRenderer>().flipY = true;
 			pSlotBody.GetComponent<SpriteRenderer>().sortingOrder = 4050;
-			pSlotBody.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[37];
+			pSlotBody.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_MISSIONSELECTBODY];
 			pSlotBody.transform.SetParent(m_Plate.transform, false);
 			vPos.y = iCenterY - 96 + 40 + 82;
 			pSlotBody.transform.localPosition = vPos;
 			vPos.x = 1.0f;
 			// Scales the body sprite so it is 664 px tall, whatever the sprite's own height.
-			vPos.y = 664.0f / GameMaster.s_Instance.m_aGenBoxes[37].rect.height;
+			vPos.y = 664.0f / GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_MISSIONSELECTBODY].rect.height;
 			pSlotBody.transform.localScale = vPos;
 
 			s_aMissionSlots[i].m_SlotBody = pSlotBody;
@@ -236,7 +236,7 @@ public class SimMissionSelect : MenuPage
 			pSlotLock.AddComponent<SpriteRenderer>();
 			pSlotLock.GetComponent<SpriteRenderer>().flipY = true;
 			pSlotLock.GetComponent<SpriteRenderer>().sortingOrder = 4095;
-			pSlotLock.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[42];
+			pSlotLock.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_LOCK];
 			pSlotLock.transform.SetParent(m_Plate.transform, false);
 			vPos.y = iCenterY;
 			pSlotLock.transform.localPosition = vPos;
@@ -294,40 +294,38 @@ public class SimMissionSelect : MenuPage
 			
 			////////////////////////////////////////
 
-			int iType = s_aMissionSlots[i].m_Type;
-
-			if(iType == 1)
+			if(s_aMissionSlots[i].m_Type == 1)
 			{
 				// Buttons are stacked 130 px apart. The button ID packs level and day, so level 3
 				// day 2 gives ID 32.
-				for (int nTmp = 0; nTmp < s_aMissionSlots[i].m_nCareerDays; nTmp++)
+				for (int iDay = 0; iDay < s_aMissionSlots[i].m_nCareerDays; iDay++)
 				{
-					sGameDay sGameDayInt = GameMaster.s_Instance.GetSimGameDay(s_aMissionSlots[i].m_Level, nTmp);
-					int iTmpY = iCenterY + 40 - 250 + 80 + 130 * nTmp - 96;
+					sGameDay sGameDayInt = GameMaster.s_Instance.GetSimGameDay(s_aMissionSlots[i].m_Level, iDay);
+					int iButtonY = iCenterY + 40 - 250 + 80 + 130 * iDay - 96;
 
-					MenuItemBaseData itemMissionButtonObj = new MenuItemBaseData(s_aMissionSlots[i].m_Level * 10 + nTmp,
-						GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 1 : 2], s_White,
-						false, iTmp, iTmpY, 512, 96, 0, 4060);
-					s_aMissionSlots[i].m_aaPlayButtons[nTmp] = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), itemMissionButtonObj);
-					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetText(-160, sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 12 : 26, GameMaster.s_Instance.m_SmallSimFont, s_White,
-						sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? sGameDayInt.m_pszButtonLabel : "<size=36>LEVEL " + (nTmp + 1) + "</size>");
-					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetTextShadow(0, 2, s_Black);
-					s_aMissionSlots[i].m_aaPlayButtons[nTmp].SetTextAlign(TextAnchor.UpperLeft);
+					MenuItemBaseData itemMissionButtonObj = new MenuItemBaseData(s_aMissionSlots[i].m_Level * 10 + iDay,
+						GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? (int)eGenBox.SIM_MENU_TALLBUTTON_RED : (int)eGenBox.SIM_MENU_TALLBUTTON_L], s_White,
+						false, iButtonX, iButtonY, 512, 96, 0, 4060);
+					s_aMissionSlots[i].m_aaPlayButtons[iDay] = (MenuButtonItem)AddMenuItem(new MenuButtonItem(), itemMissionButtonObj);
+					s_aMissionSlots[i].m_aaPlayButtons[iDay].SetText(-160, sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 12 : 26, GameMaster.s_Instance.m_SmallSimFont, s_White,
+						sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? sGameDayInt.m_pszButtonLabel : "<size=36>LEVEL " + (iDay + 1) + "</size>");
+					s_aMissionSlots[i].m_aaPlayButtons[iDay].SetTextShadow(0, 2, s_Black);
+					s_aMissionSlots[i].m_aaPlayButtons[iDay].SetTextAlign(TextAnchor.UpperLeft);
 
 					////////////////////////////////////////
 
 					for (int j = 0; j < 3; j++)
 					{
-						GameObject pObj4 = new GameObject("Shield");
-						pObj4.AddComponent<SpriteRenderer>();
-						pObj4.GetComponent<SpriteRenderer>().flipY = true;
-						pObj4.GetComponent<SpriteRenderer>().sortingOrder = 4061;
-						pObj4.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[18];
-						pObj4.GetComponent<SpriteRenderer>().color = s_BlackHalfOpaque;
+						GameObject pShield = new GameObject("Shield");
+						pShield.AddComponent<SpriteRenderer>();
+						pShield.GetComponent<SpriteRenderer>().flipY = true;
+						pShield.GetComponent<SpriteRenderer>().sortingOrder = 4061;
+						pShield.GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_STAR_EMPTY_BLUE];
+						pShield.GetComponent<SpriteRenderer>().color = s_BlackHalfOpaque;
 						vPos.x = 80 + 60 * j;
 						vPos.y = 0;
-						pObj4.transform.localPosition = vPos;
-						s_aMissionSlots[i].m_aaPlayButtons[nTmp].AddChild(pObj4);
+						pShield.transform.localPosition = vPos;
+						s_aMissionSlots[i].m_aaPlayButtons[iDay].AddChild(pShield);
 					}
 				}
 			}
@@ -536,7 +534,7 @@ public class SimMissionSelect : MenuPage
 						// rating.
 						SimStartDay.s_Instance.SetStartDayArgs(
 							iLevel, iDay, pGame.GetSimRating(iLevel, iDay) > 0,
-							8);
+							(int)eAirports.AP_SIM);
 
 						m_Manager.PushPage(SimStartDay.s_Instance);
 					}
@@ -700,15 +698,15 @@ public class SimMissionSelect : MenuPage
 				{
 					if(bMissionLocked)
 					{
-						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[40];
+						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().sprite = GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_STAR_LOCKED];
 						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().color = bAvailable ? s_White : s_SimLockedColor;
 					}
 					else
 					{
 						// A rating of 2 fills holders 0 and 1. Empty holders use a different
 						// sprite on challenge days.
-						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().sprite = iRating > j ? GameMaster.s_Instance.m_aGenBoxes[19] :
-							GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge == eSimChallenge.SCI_NONE ? 18 : 41];
+						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().sprite = iRating > j ? GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_STAR_FILLED] :
+							GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge == eSimChallenge.SCI_NONE ? (int)eGenBox.SIM_STAR_EMPTY_BLUE : (int)eGenBox.SIM_STAR_EMPTY_RED];
 
 						s_aMissionSlots[i].m_aaPlayButtons[iDay].GetChild(j).GetComponent<SpriteRenderer>().color = sColor;
 					}
@@ -717,8 +715,8 @@ public class SimMissionSelect : MenuPage
 				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetDisabled(bMissionLocked);
 								
 				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetTextShadow(0, 2, !bMissionLocked ? s_Black : s_SimLockedColor);
-				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetImage(!bMissionLocked ? GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? 1 : 2] : 
-					GameMaster.s_Instance.m_aGenBoxes[39]);
+				s_aMissionSlots[i].m_aaPlayButtons[iDay].SetImage(!bMissionLocked ? GameMaster.s_Instance.m_aGenBoxes[sGameDayInt.m_eSimChallenge != eSimChallenge.SCI_NONE ? (int)eGenBox.SIM_MENU_TALLBUTTON_RED : (int)eGenBox.SIM_MENU_TALLBUTTON_L] : 
+					GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_LOCKED]);
 			}
 		}
 

@@ -13,33 +13,33 @@ public class SimNewTier : MenuPage
 
     public override void OnPageEnter(MenuPage pParent)
     {
-        GameMaster s_Instance = GameMaster.s_Instance;
+        GameMaster pMaster = GameMaster.s_Instance;
         // m_Message is only found in OnInit, so OnInit must run before this page is entered.
-        this.m_Message.GetComponent<UnityEngine.UI.Text>().text = "<size=36>CONGRATULATIONS</size>\n\nYOU HAVE REACHED TIER " + s_Instance.GetSimLevel() + "\n \nYOU MAY RETURN TO TIERS YOU\nHAVE ALREADY COMPLETED AT ANY TIME\nTO TRY AND EARN MORE STARS.";
+        this.m_Message.GetComponent<UnityEngine.UI.Text>().text = "<size=36>CONGRATULATIONS</size>\n\nYOU HAVE REACHED TIER " + pMaster.GetSimLevel() + "\n \nYOU MAY RETURN TO TIERS YOU\nHAVE ALREADY COMPLETED AT ANY TIME\nTO TRY AND EARN MORE STARS.";
         base.OnPageEnter(pParent);
     }
 
     public override bool OnInit()
     {
-        int num = GameMaster.s_Instance.GetViewWidth() >> 1;
-        int num2 = GameMaster.s_Instance.GetViewHeight() >> 1;
+        int iCenterX = GameMaster.s_Instance.GetViewWidth() >> 1;
+        int iCenterY = GameMaster.s_Instance.GetViewHeight() >> 1;
         this.m_Plate = GameObject.Find("SimNewTier");
         Vector3 vector;
         vector = new Vector3();
         this.m_FadePlate = GameObject.Find("SimNewTierFadePlate");
-        vector.x = (float)num;
-        vector.y = (float)num2;
+        vector.x = (float)iCenterX;
+        vector.y = (float)iCenterY;
         this.m_FadePlate.transform.localPosition = vector;
         vector.x = (float)GameMaster.s_Instance.GetViewWidth();
         vector.y = (float)GameMaster.s_Instance.GetViewHeight();
         this.m_FadePlate.transform.localScale = vector;
         GameObject gameObject = GameObject.Find("SimNewTier/PlateHeader");
-        vector.x = (float)num;
-        vector.y = (float)(num2 - 160);
+        vector.x = (float)iCenterX;
+        vector.y = (float)(iCenterY - 160);
         gameObject.transform.localPosition = vector;
         gameObject = GameObject.Find("SimNewTier/PlateBody");
-        vector.x = (float)num;
-        vector.y = (float)(num2 + 178);
+        vector.x = (float)iCenterX;
+        vector.y = (float)(iCenterY + 178);
         gameObject.transform.localPosition = vector;
         vector.x = vector.z = 1f;
         // Scales the body plate vertically so it always spans 374 units whatever the sprite's
@@ -47,19 +47,19 @@ public class SimNewTier : MenuPage
         vector.y = 374f / gameObject.GetComponent<SpriteRenderer>().sprite.rect.height;
         gameObject.transform.localScale = vector;
         gameObject = GameObject.Find("SimNewTier/PlateBottom");
-        vector.x = (float)num;
+        vector.x = (float)iCenterX;
         // Puts the bottom plate 360 below centre (178 + 167 + 15), just past the body plate.
-        vector.y = (float)(num2 + 178 + 167 + 15);
+        vector.y = (float)(iCenterY + 178 + 167 + 15);
         gameObject.transform.localPosition = vector;
         this.m_Message = GameObject.Find("SimNewTier/Message");
-        vector.x = (float)num;
+        vector.x = (float)iCenterX;
         // The message sits 11 below centre (178 - 187 + 20).
-        vector.y = (float)(num2 + 178 - 187 + 20);
+        vector.y = (float)(iCenterY + 178 - 187 + 20);
         this.m_Message.transform.localPosition = vector;
         // The button ends up 274 below centre (-228 + 502).
-        int num3 = num2 - 228;
-        num3 += 502;
-        MenuItemBaseData buttonData = new MenuItemBaseData(0, GameMaster.s_Instance.m_aGenBoxes[9], MenuPage.s_White, false, num, num3, 0, 0, 0, 5050);
+        int iButtonY = iCenterY - 228;
+        iButtonY += 502;
+        MenuItemBaseData buttonData = new MenuItemBaseData((int)eItemID.IID_CONTINUE, GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_CONTINUE_BUTTON], MenuPage.s_White, false, iCenterX, iButtonY, 0, 0, 0, 5050);
         this.m_pContinueButton = (MenuButtonItem)this.AddMenuItem(new MenuButtonItem(), buttonData);
         this.m_pContinueButton.SetText(0, 28, GameMaster.s_Instance.m_BigSimFont, MenuPage.s_White, "CONTINUE");
         this.m_pContinueButton.SetTextShadow(0, 2, MenuPage.s_Black);
@@ -71,7 +71,7 @@ public class SimNewTier : MenuPage
     public override void OnTouchEnd(int buttonID)
     {
         // Only ID 0, the Continue button's ID, closes the overlay.
-        if (buttonID == 0)
+        if (buttonID == (int)eItemID.IID_CONTINUE)
         {
             this.m_Manager.ClearOverlayPage(0);
             return;

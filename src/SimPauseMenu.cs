@@ -96,7 +96,7 @@ public class SimPauseMenu : MenuPage
 		//Buttons
 		/////////////////
 		MenuItemBaseData pResume = new MenuItemBaseData((int)eItemID.IID_RESUME, 
-														GameMaster.s_Instance.m_aGenBoxes[0],
+														GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_CLOSE_BUTTON],
 														MenuPage.s_White,
 														false,
 														iCx + 272,
@@ -110,7 +110,7 @@ public class SimPauseMenu : MenuPage
 		// QUIT sits at 896, RESTART at 768, RESUME at 640.
 		int iY = GameMaster.s_Instance.GetViewHeight() - 128;
 		MenuItemBaseData pQuit =	new MenuItemBaseData(	(int)eItemID.IID_QUIT, 
-															GameMaster.s_Instance.m_aGenBoxes[1],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_RED],
 															MenuPage.s_White,
 															false,
 															iCx,
@@ -122,7 +122,7 @@ public class SimPauseMenu : MenuPage
 
 		iY -= 128;
 		MenuItemBaseData pRestart =	new MenuItemBaseData(	(int)eItemID.IID_RESTART, 
-															GameMaster.s_Instance.m_aGenBoxes[2],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_L],
 															MenuPage.s_White,
 															false,
 															iCx,
@@ -136,7 +136,7 @@ public class SimPauseMenu : MenuPage
 		// A second item reuses IID_RESUME, so both this RESUME button and the first one take the
 		// same resume path in OnTouchEnd and OnExit.
 		MenuItemBaseData pClose =	new MenuItemBaseData(	(int)eItemID.IID_RESUME, 
-															GameMaster.s_Instance.m_aGenBoxes[3],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_GREEN],
 															MenuPage.s_White,
 															false,
 															iCx,

@@ -129,7 +129,7 @@ public class SimResults : MenuPage
 		int iY = iCy + 70;
 		iY += 76;
 		MenuItemBaseData pItemBigButton = new MenuItemBaseData((int)eItemID.IID_PLAY, 
-														GameMaster.s_Instance.m_aGenBoxes[3],
+														GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_GREEN],
 														MenuPage.s_White,
 														false,
 														iCx,
@@ -142,7 +142,7 @@ public class SimResults : MenuPage
 		// Both small buttons start with IID_PLAY; OnPageEnter reassigns their ids and labels on
 		// every entry.
 		MenuItemBaseData pItemSmallButtons0 =	new MenuItemBaseData((int)eItemID.IID_PLAY, 
-															GameMaster.s_Instance.m_aGenBoxes[2],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_L],
 															MenuPage.s_White,
 															false,
 															iCx,
@@ -153,7 +153,7 @@ public class SimResults : MenuPage
 															1950);
 		iY += 104;
 		MenuItemBaseData pItemSmallButtons1 =	new MenuItemBaseData((int)eItemID.IID_PLAY, 
-															GameMaster.s_Instance.m_aGenBoxes[2],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_MENU_TALLBUTTON_L],
 															MenuPage.s_White,
 															false,
 															iCx,
@@ -173,7 +173,7 @@ public class SimResults : MenuPage
 		m_apSmallButtons[1].SetTextShadow(0, 2, s_Black);
 		
 		MenuItemBaseData pItemLogBook =	new MenuItemBaseData((int)eItemID.IID_LOG_BOOK, 
-															GameMaster.s_Instance.m_aGenBoxes[28],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.RANDLAB_ITEMLOG_ICON],
 															MenuPage.s_White,
 															false,
 															GameMaster.s_Instance.GetViewWidth() - 104,
@@ -185,7 +185,7 @@ public class SimResults : MenuPage
 		AddMenuItem(new MenuButtonItem(), pItemLogBook);
 
 		MenuItemBaseData pItemQuit =	new MenuItemBaseData((int)eItemID.IID_QUIT, 
-															GameMaster.s_Instance.m_aGenBoxes[29],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_RED],
 															MenuPage.s_White,
 															false,
 															104,
@@ -199,7 +199,7 @@ public class SimResults : MenuPage
 		m_pQuitButton.SetTextShadow(0, 2, s_Black);
 
 		MenuItemBaseData pItemAchievements =	new MenuItemBaseData((int)eItemID.IID_ACHIEVEMENTS, 
-															GameMaster.s_Instance.m_aGenBoxes[30],
+															GameMaster.s_Instance.m_aGenBoxes[(int)eGenBox.SIM_FOOTER_BUTTON_GREEN],
 															MenuPage.s_White,
 															false,
 															iCx,
@@ -356,7 +356,7 @@ public class SimResults : MenuPage
 			m_aRatingStars[i].GetComponent<SpriteRenderer>().enabled = true;
 			// A star is lit when the rating exceeds its index, so rating 2 lights stars 0 and 1
 			// and dims star 2.
-			m_aRatingStars[i].GetComponent<SpriteRenderer>().sprite = pMaster.GetRating() > i ? pMaster.m_aGenBoxes[32] : pMaster.m_aGenBoxes[31];
+			m_aRatingStars[i].GetComponent<SpriteRenderer>().sprite = pMaster.GetRating() > i ? pMaster.m_aGenBoxes[(int)eGenBox.SIM_STAR_FILLED_RESULTS] : pMaster.m_aGenBoxes[(int)eGenBox.SIM_STAR_EMPTY_RESULTS];
 			m_aRatingStars[i].GetComponent<SpriteRenderer>().color = pMaster.GetRating() > i ? MenuPage.s_White : MenuPage.s_BlackHalfOpaque;
 		}
 		

@@ -347,7 +347,7 @@ public class SimStartDay : MenuPage
 			}
 
 			// Show a quick tip if this is the first time the player has gone into this screen
-			Tutorial.s_Instance.InitTutorial(47,"TIP","<size=36><color=#bc0000ff>DIFFERENCES</color></size>\n\nITEMS IN THE R&D LAB ARE DIFFERENT\nAND MORE REALISTIC.\n \nIT MAY BE HARDER TO IDENTIFY\nPROHIBITED ITEMS.<color=#bc0000ff>\n \nSTUDY THE ITEM LOG CAREFULLY!</color>",28,false,true);
+			Tutorial.s_Instance.InitTutorial((int)eTutorialId.TID_LAB_RULES,"TIP","<size=36><color=#bc0000ff>DIFFERENCES</color></size>\n\nITEMS IN THE R&D LAB ARE DIFFERENT\nAND MORE REALISTIC.\n \nIT MAY BE HARDER TO IDENTIFY\nPROHIBITED ITEMS.<color=#bc0000ff>\n \nSTUDY THE ITEM LOG CAREFULLY!</color>",28,false,true);
 		}
 
 		base.OnTick(fTimeStep);
