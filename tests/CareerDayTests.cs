@@ -123,13 +123,7 @@ public class CareerDayTests
 	public void TraineeDay2_StartsWithTheSmallAirCraft()
 	{
 		// A trainee who has played day 1, as a save of an earlier run leaves it.
-		string dir = System.IO.Directory.CreateTempSubdirectory("xray").FullName;
-		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
-		IFFWriter iFFWriter = new IFFWriter();
-		iFFWriter.Open("Game.Sav");
-		iFFWriter.WriteCU32(0x43444159u, 1u);	// CDAY
-		iFFWriter.Close();
-		TestGame.Start(dir);
+		TestGame.StartFromSave(0x43444159u, 1u);	// CDAY
 		CloseTips();
 		TapText("PLAY GAME");
 		TapText("DAY 2");

@@ -30,6 +30,18 @@ public static class TestGame
 		return dataDir;
 	}
 
+	/// <summary>Starts the game from a save that holds one progress value, as an earlier run leaves it.</summary>
+	public static void StartFromSave(uint chunkId, uint value)
+	{
+		string dir = Directory.CreateTempSubdirectory("xray").FullName;
+		System.Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
+		IFFWriter iFFWriter = new IFFWriter();
+		iFFWriter.Open("Game.Sav");
+		iFFWriter.WriteCU32(chunkId, value);
+		iFFWriter.Close();
+		Start(dir);
+	}
+
 	public static void Run(params string[] commands)
 	{
 		foreach (string command in commands)

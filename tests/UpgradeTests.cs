@@ -194,13 +194,7 @@ public class UpgradeTests
 	public void ChallengeFinishedWithoutStars_OpensTheNextInMissionSelect()
 	{
 		// An operator, as a save of an earlier run leaves it.
-		string dir = System.IO.Directory.CreateTempSubdirectory("xray").FullName;
-		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
-		IFFWriter iFFWriter = new IFFWriter();
-		iFFWriter.Open("Game.Sav");
-		iFFWriter.WriteCU32(0x434C564Cu, 1u);	// CLVL
-		iFFWriter.Close();
-		TestGame.Start(dir);
+		TestGame.StartFromSave(0x434C564Cu, 1u);	// CLVL
 		CloseTips();
 		TapText("PLAY GAME");
 		TapText("MISSION 2");
