@@ -169,14 +169,7 @@ public class SystemTests : IDisposable
 	public void ReviewButtonOpensTheStorePage()
 	{
 		// A player past the first career level, as a save of an earlier run leaves it.
-		string dir = Directory.CreateTempSubdirectory("xray").FullName;
-		Environment.SetEnvironmentVariable("XRAY_DATA_DIR", dir);
-		IFFWriter iFFWriter = new IFFWriter();
-		iFFWriter.Open("Game.Sav");
-		iFFWriter.WriteCU32(Tag("CLVL"), 1u);
-		iFFWriter.Close();
-
-		TestGame.Start(dir);
+		TestGame.StartFromSave(Tag("CLVL"), 1u);
 		PlayerHost.Wait(1);
 		Assert.True(TestGame.Shows("Not Now"));
 		Tap("text \"Not Now\"");
