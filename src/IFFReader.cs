@@ -212,9 +212,8 @@ public class IFFReader
 	}
 	
 	/// <summary>
-	/// Standard files only check the outer header and form type and return there, never walking
-	/// inner chunks; other files let OnVerifyFile consume a header, then each chunk goes to
-	/// OnChunck until it returns false or data ends.
+	/// Standard files check the outer header and form type first; other files let OnVerifyFile
+	/// consume a header. Then each chunk goes to OnChunck until it returns false or data ends.
 	/// </summary>
 	public virtual bool ParseFile()
 	{
@@ -248,8 +247,6 @@ public class IFFReader
 			// 'FORM'
 			if(ch != 0x464F524D )
 				return false;
-
-			return true;
 		}
 		else
 		{
